@@ -432,7 +432,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmMain), ex.Message);
+                Log.WriteLog(typeof(FrmSaleBrileNor), ex.Message);
             }
             return dRet;
         }

@@ -1,0 +1,27 @@
+-- 前台本地数据库：首次启动时创建
+CREATE TABLE sys_para (param_key TEXT PRIMARY KEY, param_value TEXT, param_memo TEXT);
+CREATE TABLE sys_oper (oper_id TEXT PRIMARY KEY, oper_name TEXT, oper_pwd TEXT);
+-- 操作员权限；min_value / max_value 为空表示不限
+CREATE TABLE sys_oper_right (oper_id TEXT, right_code TEXT, min_value NUMERIC, max_value NUMERIC, PRIMARY KEY (oper_id, right_code));
+CREATE TABLE bi_item (item_id INTEGER PRIMARY KEY, softid INTEGER, item_barcode TEXT, item_subno TEXT, item_name TEXT,
+  unit_no TEXT, item_size TEXT, in_prc NUMERIC DEFAULT 0, sale_prc NUMERIC DEFAULT 0, lowsale_prc NUMERIC DEFAULT 0,
+  item_flag TEXT DEFAULT '00', zk_flag TEXT DEFAULT '1', stock_flag TEXT DEFAULT '0', cs_flag TEXT DEFAULT '', itemcs_flag TEXT DEFAULT '0',
+  unit_factor NUMERIC DEFAULT 1, color_id INTEGER DEFAULT 0, cm_id INTEGER DEFAULT 0, sup_no TEXT DEFAULT '0000',
+  cls_no TEXT DEFAULT '00', brand_no TEXT DEFAULT '0000', parent_no TEXT DEFAULT '0');
+CREATE INDEX ix_bi_item_barcode ON bi_item (item_barcode);
+-- 自动拆分：子商品对应的主商品
+CREATE TABLE bi_item_split (item_id INTEGER PRIMARY KEY, parent_item_id INTEGER);
+CREATE TABLE pos_payway (pay_way TEXT PRIMARY KEY, pay_name TEXT, is_use TEXT DEFAULT '1', is_integral TEXT DEFAULT '1');
+
+INSERT INTO sys_oper VALUES ('1001', '管理员', '');
+INSERT INTO sys_oper_right (oper_id, right_code, min_value, max_value) VALUES
+  ('1001', 'A0', NULL, NULL), ('1001', 'A7', 50, NULL), ('1001', 'AW', NULL, 10), ('1001', 'AG', NULL, NULL);
+INSERT INTO pos_payway VALUES ('100', '现金', '1', '1'), ('102', '会员赊账', '1', '0'), ('104', '优惠券', '1', '0'),
+  ('200', '储值卡', '1', '1'), ('201', '换购余额', '1', '0'), ('202', '换购余额', '1', '0'), ('203', '返利', '1', '0'),
+  ('300', '银行卡', '1', '1'), ('400', '支付宝', '1', '1'), ('500', '微信', '1', '1'), ('502', '钱包', '1', '1');
+INSERT INTO sys_para (param_key, param_value, param_memo) VALUES
+  ('IsMoneyRudPriceAmt', '0', '金额取整：2 行金额取整，3 整单自动抹零'),
+  ('IsCheckStock', '0', '库存检查：1 禁止，2 提示'),
+  ('tx_pay', '0', '微信支付可改支付方式'),
+  ('1001', '欢迎光临', '小票店名'), ('1002', '', '小票地址'), ('1003', '', '小票电话'),
+  ('1004', '谢谢惠顾', '小票页脚1'), ('1005', '', '小票页脚2'), ('1006', '', '小票页脚3');

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using MILELOR.Cloud.POS;
+using MILELOR.Cloud.POS.BLL;
+using MILELOR.Cloud.POS.ControlEx;
+using MILELOR.Cloud.POS.Model;
+using MILELOR.Cloud.POS.Pub;
+using MILELOR.Utility;
+
+namespace MILELOR.Clound.VALVOZO
+{
+    /// <summary>
+    /// 销售主界面：条码录入、购物车、合计与各功能键
+    /// </summary>
+    public partial class FrmSaleBrileNor : FrmBase
+    {
+        /// <summary>
+        /// 当前购物车的商品行
+        /// </summary>
+        public static List<UserItem> listUserItem = new List<UserItem>();
+
+        public SellWay sellWay = SellWay.Sale;
+        public UserItem selItem;
+
+        public FrmSaleBrileNor()
+        {
+            InitializeComponent();
+            ActiveControl = txtBarcode;
+            listUserItem.Clear();
+        }
+
+        /// <summary>
+        /// 按条码加入一行，数量 1、售价，退货时为负
+        /// </summary>
+        public bool AddItem(string barcode)
+        {
+            bi_item item = new BizItemInfo().GetItemInfoByBarcode(barcode);
+            if (item == null)
+            {
+                MessageBoxEx.Show(this, "商品不存在:" + barcode);
+                return false;
+            }
+            return AddLine(item);
+        }
+
+        bool AddLine(bi_item item)
+        {
+            UserItem ui = new UserItem(item) { sale_prc = item.sale_prc, item_qty = 0 };
+            listUserItem.Add(ui);
+            if (!FrmCommonBrileNor.ChangQty(ui, 1, sellWay))
+            {
+                listUserItem.Remove(ui);
+                return false;
+            }
+            ui.Click += (s, e) => SelectLine(ui);
+            pnlCart.Controls.Add(ui);
+            pnlCart.Controls.SetChildIndex(ui, 0);
+            SelectLine(ui);
+            return true;
+        }
+
+        void SelectLine(UserItem ui)
+        {
+            foreach (UserItem u in listUserItem)
+                u.Selected = u == ui;
+            selItem = ui;
+            ShowTotal();
+        }
+
+        public void ShowTotal()
+        {
+            lblTotal.Text = listUserItem.Sum(u => u.sale_amt).ToString("0.00");
+            lblCount.Text = listUserItem.Sum(u => u.item_qty).ToString("0.###");
+            lblSellWay.Text = sellWay == SellWay.Return ? "退货" : "销售";
+        }
+
+        /// <summary>
+        /// 改选中行的数量
+        /// </summary>
+        public void ChangeQty()
+        {
+            if (selItem == null) return;
+            using (FrmItemEdit frm = new FrmItemEdit(OperType.修改数量, Math.Abs(selItem.item_qty)))
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                    FrmCommonBrileNor.ChangQty(selItem, frm.Result, sellWay);
+            ShowTotal();
+        }
+
+        /// <summary>
+        /// 改选中行的金额
+        /// </summary>
+        public void ChangeAmt()
+        {
+            if (selItem == null) return;
+            using (FrmItemEdit frm = new FrmItemEdit(OperType.修改金额, Math.Abs(selItem.sale_amt)))
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                    FrmCommonBrileNor.ChangAmt(selItem, frm.Result, sellWay);
+            ShowTotal();
+        }
+
+        public void DeleteLine()
+        {
+            if (selItem == null) return;
+            listUserItem.Remove(selItem);
+            pnlCart.Controls.Remove(selItem);
+            selItem.Dispose();
+            selItem = null;
+            if (listUserItem.Count > 0) SelectLine(listUserItem.Last());
+            ShowTotal();
+        }
+
+        /// <summary>
+        /// 销售与退货切换，已有的行随之改符号
+        /// </summary>
+        public void SwitchReturn()
+        {
+            sellWay = sellWay == SellWay.Return ? SellWay.Sale : SellWay.Return;
+            foreach (UserItem u in listUserItem)
+                FrmCommonBrileNor.ChangQty(u, Math.Abs(u.item_qty), sellWay);
+            ShowTotal();
+        }
+
+        public void ClearCart()
+        {
+            foreach (UserItem u in listUserItem)
+                u.Dispose();
+            listUserItem.Clear();
+            pnlCart.Controls.Clear();
+            selItem = null;
+            sellWay = SellWay.Sale;
+            ShowTotal();
+        }
+
+        private void txtBarcode_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter || txtBarcode.Text.Trim() == "") return;
+            AddItem(txtBarcode.Text.Trim());
+            txtBarcode.Clear();
+            e.SuppressKeyPress = true;
+        }
+
+        private void FrmSaleBrileNor_KeyDown(object sender, KeyEventArgs e)
+        {
+            switch (e.KeyCode)
+            {
+                case Keys.F2: ChangeQty(); break;
+                case Keys.F3: ChangeAmt(); break;
+                case Keys.Delete: DeleteLine(); break;
+                case Keys.F6: SwitchReturn(); break;
+                case Keys.Up:
+                case Keys.Down:
+                    int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
+                    if (i >= 0 && i < listUserItem.Count) SelectLine(listUserItem[i]);
+                    break;
+                default: return;
+            }
+            e.Handled = true;
+        }
+
+        private void btnQty_Click(object sender, EventArgs e) { ChangeQty(); }
+        private void btnAmt_Click(object sender, EventArgs e) { ChangeAmt(); }
+        private void btnDel_Click(object sender, EventArgs e) { DeleteLine(); }
+        private void btnReturn_Click(object sender, EventArgs e) { SwitchReturn(); }
+    }
+}

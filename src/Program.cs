@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+using MILELOR.Cloud.POS.DAL;
+using MILELOR.Cloud.POS.Model;
+using MILELOR.Utility;
+
+namespace MILELOR.Clound.VALVOZO
+{
+    static class Program
+    {
+        /// <summary>
+        /// 读入 App.config，打开（或新建）本地数据库，进入销售界面
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Start();
+            Application.Run(new FrmSaleBrileNor());
+        }
+
+        public static void Start()
+        {
+            SysPara.Load();
+            DbHelper.Init(SysPara.DbFile);
+            Log.WriteDebug("启动，数据库:" + DbHelper.DbFile);
+        }
+    }
+}
