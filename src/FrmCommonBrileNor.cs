@@ -231,11 +231,9 @@ namespace MILELOR.Clound.VALVOZO
                         return bRet;
                     }
                 }
-                // The minimum uses the current quantity, not the new one, with a floor of 1. Lines
-                // under 1, including negative return lines, are checked as if the quantity were 1.
-                // With lowsale_prc 8 and quantity 3, unit A gives 24, and unit B with factor 6
-                // gives 144.
-                decimal minAmt = uItem.item_qty < 1 ? 1 : uItem.item_qty;
+                // The minimum uses the new quantity, with a floor of 1. With lowsale_prc 8 and
+                // quantity 3, unit A gives 24, and unit B with factor 6 gives 144.
+                decimal minAmt = dQty < 1 ? 1 : dQty;
                 decimal lowSaleNum = 0;
                 if (uItem.unit_type == "A")
                     lowSaleNum = uItem.itemInfo.lowsale_prc * minAmt;

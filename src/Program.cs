@@ -6,7 +6,7 @@ using MILELOR.Utility;
 
 namespace MILELOR.Clound.VALVOZO
 {
-    static class Program
+    public static class Program
     {
         /// <summary>
         /// 读入 App.config，打开（或新建）本地数据库，进入销售界面
