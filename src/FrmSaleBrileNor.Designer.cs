@@ -79,7 +79,10 @@ namespace MILELOR.Clound.VALVOZO
             this.lblHead.Height = 26;
             this.lblHead.Name = "lblHead";
             this.lblHead.BackColor = System.Drawing.Color.Gainsboro;
-            this.lblHead.Text = "品名                                                           数量        单价        金额";
+            this.lblHead.Text = "品名";
+            this.lblHead.Controls.Add(new System.Windows.Forms.Label { Dock = System.Windows.Forms.DockStyle.Right, Width = 90, Text = "数量", TextAlign = System.Drawing.ContentAlignment.MiddleRight });
+            this.lblHead.Controls.Add(new System.Windows.Forms.Label { Dock = System.Windows.Forms.DockStyle.Right, Width = 90, Text = "单价", TextAlign = System.Drawing.ContentAlignment.MiddleRight });
+            this.lblHead.Controls.Add(new System.Windows.Forms.Label { Dock = System.Windows.Forms.DockStyle.Right, Width = 100, Text = "金额", TextAlign = System.Drawing.ContentAlignment.MiddleRight });
             // 
             // pnlBottom
             // 

@@ -74,6 +74,7 @@ namespace MILELOR.Clound.VALVOZO
             lblTotal.Text = listUserItem.Sum(u => u.sale_amt).ToString("0.00");
             lblCount.Text = listUserItem.Sum(u => u.item_qty).ToString("0.###");
             lblSellWay.Text = sellWay == SellWay.Return ? "退货" : "销售";
+            txtBarcode.Focus();
         }
 
         /// <summary>
