@@ -342,10 +342,10 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 else
                 {
-                    // The result of saving the "C" sheet is replaced by the next call. Only the
-                    // main sheet's outcome decides whether the step goes on.
+                    // A failed "C" sheet stops the step before the main sheet is saved.
                     if (cMaster != null && !string.IsNullOrEmpty(cMaster.sheet_no))
                         result = bizSale.Add(cMaster, ChangeDetail, cpays, null, isSync);
+                    if (cMaster != null && !result.bResult) return result;
                     result = bizSale.Add(master, SaleDetail, pays, null, isSync);
                 }
                 if (!result.bResult) return result;
@@ -430,11 +430,6 @@ namespace MILELOR.Clound.VALVOZO
 
                 finish = false;
                 frmwait = new FrmWait("正在" + printInfo + "...");
-                Thread thread = new Thread(() =>
-                    {
-                        frmwait.ShowDialog();
-                    });
-                thread.Start();
 
                 #region 打印线程
                 // Printing runs on a background thread. The modal ShowDialog below keeps SaveSale

@@ -11,11 +11,6 @@ namespace MILELOR.Clound.VALVOZO
 {
     public partial class FrmPayBrileNor : FrmBase
     {
-        /// <summary>
-        /// 单品折扣通知委托
-        /// </summary>
-        public delegate DiscountItemInfo ItemDiscounteEventHandle(DisType disType, decimal disValue);
-
         #region 整单折扣
         /// <summary>
         /// 整单折扣/取消整单折扣
@@ -103,7 +98,7 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 // Manual rounding and a new discount cannot be combined. The cancel path above
                 // clears mlAmt for this reason.
-                if (this.mlAmt > 0)
+                if (this.mlAmt != 0)
                 {
                     MessageBoxEx.Show("已经手动抹零，不允许再折扣", "", false);
                     return;
@@ -336,7 +331,7 @@ namespace MILELOR.Clound.VALVOZO
             {
                 isListen = true;
                 MessageBoxEx.Show("微信付款出现异常，转为现金付款！");
-                cardNo = string.Empty;
+                payId = string.Empty;
                 payWay = "100";
                 Log.WriteLog(typeof(FrmPayBrileNor), ex);
             }

@@ -170,6 +170,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
+                this.payName = ((Control)sender).Name;
                 switch (this.payName)
                 {
                     case "400":

@@ -28,6 +28,8 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel = new System.Windows.Forms.Button();
             this.btnReturn = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
+            this.btnPay = new System.Windows.Forms.Button();
+            this.lblLast = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
             this.pnlTop.SuspendLayout();
@@ -88,6 +90,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             this.pnlBottom.Controls.Add(this.flpKeys);
             this.pnlBottom.Controls.Add(this.lblCount);
+            this.pnlBottom.Controls.Add(this.lblLast);
             this.pnlBottom.Controls.Add(this.lblTotal);
             this.pnlBottom.Controls.Add(this.lblTotalTitle);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -123,6 +126,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnAmt);
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
+            this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -147,6 +151,19 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel.Name = "btnDel";
             this.btnDel.Text = "删除(Del)";
             this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
+            // 
+            // btnPay
+            // 
+            this.btnPay.Size = new System.Drawing.Size(110, 42);
+            this.btnPay.Name = "btnPay";
+            this.btnPay.Text = "结算(F12)";
+            this.btnPay.Click += new System.EventHandler(this.btnPay_Click);
+            // 
+            // lblLast
+            // 
+            this.lblLast.Location = new System.Drawing.Point(400, 10);
+            this.lblLast.Size = new System.Drawing.Size(500, 30);
+            this.lblLast.Name = "lblLast";
             // 
             // btnReturn
             // 
@@ -188,5 +205,7 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;
+        private System.Windows.Forms.Button btnPay;
+        private System.Windows.Forms.Label lblLast;
     }
 }

@@ -84,7 +84,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             if (selItem == null) return;
             using (FrmItemEdit frm = new FrmItemEdit(OperType.修改数量, Math.Abs(selItem.item_qty)))
-                if (frm.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.Yes)
                     FrmCommonBrileNor.ChangQty(selItem, frm.Result, sellWay);
             ShowTotal();
         }
@@ -96,7 +96,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             if (selItem == null) return;
             using (FrmItemEdit frm = new FrmItemEdit(OperType.修改金额, Math.Abs(selItem.sale_amt)))
-                if (frm.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.Yes)
                     FrmCommonBrileNor.ChangAmt(selItem, frm.Result, sellWay);
             ShowTotal();
         }
@@ -150,6 +150,7 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.F3: ChangeAmt(); break;
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
+                case Keys.F12: Checkout(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);

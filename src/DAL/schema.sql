@@ -25,3 +25,14 @@ INSERT INTO sys_para (param_key, param_value, param_memo) VALUES
   ('tx_pay', '0', '微信支付可改支付方式'),
   ('1001', '欢迎光临', '小票店名'), ('1002', '', '小票地址'), ('1003', '', '小票电话'),
   ('1004', '谢谢惠顾', '小票页脚1'), ('1005', '', '小票页脚2'), ('1006', '', '小票页脚3');
+-- 销售单：单头、明细、付款；upload_flag 0 未上传，1 已上传
+CREATE TABLE pos_master (sheet_no TEXT PRIMARY KEY, softid TEXT, branch_no TEXT, deal_no TEXT, jh_no TEXT, oper_id TEXT,
+  oper_date TEXT, oper_txt TEXT, sheet_type TEXT, appr_flag TEXT, pay_amt NUMERIC, org_amt NUMERIC, real_amt NUMERIC,
+  ml_amt NUMERIC, vip_no TEXT, org_sheet TEXT, pos_memo TEXT, upload_flag TEXT DEFAULT '0');
+CREATE TABLE pos_detail (sheet_no TEXT, flow_id INTEGER, item_id INTEGER, item_barcode TEXT, item_name TEXT,
+  item_qty NUMERIC, org_prc NUMERIC, sale_prc NUMERIC, sale_amt NUMERIC, real_amt NUMERIC, vip_integral NUMERIC,
+  sale_memo TEXT, oper_date TEXT);
+CREATE TABLE pos_pay (sheet_no TEXT, sheet_sort INTEGER, pay_way TEXT, pay_type TEXT, pay_amt NUMERIC, card_no TEXT,
+  trade_no TEXT, pay_memo TEXT, vipin_id TEXT, softid TEXT, oper_date TEXT);
+CREATE TABLE pos_poison (sheet_no TEXT, check_no TEXT, check_result TEXT, check_memo TEXT);
+CREATE TABLE pos_log (log_id INTEGER PRIMARY KEY, oper_id TEXT, jh_no TEXT, oper_date TEXT, oper_type TEXT, sheet_no TEXT, oper_txt TEXT);

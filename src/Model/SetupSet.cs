@@ -5,5 +5,9 @@ namespace MILELOR.Cloud.POS.Model
     /// </summary>
     public class SetupSet
     {
+        public SetupMoneyBox setupMoneyBox = new SetupMoneyBox();
+        public SetupPrintSet setupPrintSet = new SetupPrintSet();
+        public SetupFoodSet setupFoodSet = new SetupFoodSet();
+        public SetupVideoSet setupVideoSet = new SetupVideoSet();
     }
 }

@@ -19,7 +19,7 @@ namespace MILELOR.Cloud.POS.Model
         public static PosTrade Trade;
         public static string DbFile = "pos.db";
         public static bool IsExercisePay;
-        public static decimal PayCode;
+        public static string PayCode;
         public static int PayCodeCount;
         public static SetupSet Instance = new SetupSet();
 

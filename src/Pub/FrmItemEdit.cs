@@ -42,7 +42,7 @@ namespace MILELOR.Cloud.POS.Pub
                 return;
             }
             Result = d;
-            DialogResult = DialogResult.OK;
+            DialogResult = DialogResult.Yes;
         }
     }
 }
