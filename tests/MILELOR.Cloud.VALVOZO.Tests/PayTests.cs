@@ -132,6 +132,20 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
+        public void CashSaleOpensTheDrawerBehindOneWaitForm()
+        {
+            SysPara.Instance = new SetupSet();
+            SysPara.Instance.setupMoneyBox.MoneyBoxPort = "COM9";
+            SysPara.Instance.setupMoneyBox.IsConPrinter = false;
+            Cart("6901");
+            FrmPayBrileNor pay = Checkout(f => Press(f, Keys.Enter));
+            SysPara.Instance = new SetupSet();
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Empty(Application.OpenForms.OfType<FrmWait>());
+            Assert.Equal(1L, One("SELECT COUNT(*) FROM pos_log WHERE oper_type = ?", ((int)PosLogType.打开钱箱).ToString()));
+        }
+
+        [Fact]
         public void PaymentInTwoParts()
         {
             Cart("6902", "6902");
