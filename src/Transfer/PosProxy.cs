@@ -29,5 +29,25 @@ namespace MILELOR.Cloud.POS.Transfer
                 return new Result { bResult = false, errMsg = ex.Message };
             }
         }
+
+        /// <summary>
+        /// 加密调用：encrypted 为 IOEDString.Request 的密文，sign 为其 MD5；
+        /// 服务器的应答（内层 Result 的 JSON）以同一密钥加密返回，这里解密后放回 oResult
+        /// </summary>
+        public static Result NetRequest(Condition condition, string encrypted, string sign, string key)
+        {
+            Result r = Post("NetRequest", new { softid = SysPara.softid, condition = condition.ToString(), data = encrypted, sign });
+            if (r.bResult)
+                r.oResult = IOEDString.Response(r.oResult.ToStringEx(), key.Substring(0, 8));
+            return r;
+        }
+
+        /// <summary>
+        /// 公共条码库：oResult 为 bwGdsResult 列表
+        /// </summary>
+        public static Result GetBwGdsInfo(string barcode)
+        {
+            return Post("GetBwGdsInfo", new { barcode });
+        }
     }
 }

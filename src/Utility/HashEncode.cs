@@ -1,0 +1,22 @@
+using System.Security.Cryptography;
+using System.Text;
+
+namespace MILELOR.Utility
+{
+    public static class HashEncode
+    {
+        /// <summary>
+        /// UTF-8 文本的 MD5，32 位小写十六进制
+        /// </summary>
+        public static string GetMD5(string text)
+        {
+            using (var md5 = MD5.Create())
+            {
+                var sb = new StringBuilder();
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(text)))
+                    sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
+        }
+    }
+}
