@@ -19,6 +19,9 @@ namespace MILELOR.Clound.VALVOZO
             this.lblSellWay = new System.Windows.Forms.Label();
             this.txtBarcode = new System.Windows.Forms.TextBox();
             this.lblBarcode = new System.Windows.Forms.Label();
+            this.lblVipTitle = new System.Windows.Forms.Label();
+            this.txtVip = new System.Windows.Forms.TextBox();
+            this.lblVip = new System.Windows.Forms.Label();
             this.pnlCart = new System.Windows.Forms.Panel();
             this.lblHead = new System.Windows.Forms.Label();
             this.pnlBottom = new System.Windows.Forms.Panel();
@@ -40,6 +43,9 @@ namespace MILELOR.Clound.VALVOZO
             this.pnlTop.Controls.Add(this.lblSellWay);
             this.pnlTop.Controls.Add(this.txtBarcode);
             this.pnlTop.Controls.Add(this.lblBarcode);
+            this.pnlTop.Controls.Add(this.lblVipTitle);
+            this.pnlTop.Controls.Add(this.txtVip);
+            this.pnlTop.Controls.Add(this.lblVip);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Height = 50;
             this.pnlTop.Name = "pnlTop";
@@ -65,6 +71,27 @@ namespace MILELOR.Clound.VALVOZO
             this.lblSellWay.Name = "lblSellWay";
             this.lblSellWay.ForeColor = System.Drawing.Color.Red;
             this.lblSellWay.Text = "销售";
+            // 
+            // lblVipTitle
+            // 
+            this.lblVipTitle.Location = new System.Drawing.Point(480, 14);
+            this.lblVipTitle.Size = new System.Drawing.Size(50, 24);
+            this.lblVipTitle.Name = "lblVipTitle";
+            this.lblVipTitle.Text = "会员:";
+            // 
+            // txtVip
+            // 
+            this.txtVip.Location = new System.Drawing.Point(530, 10);
+            this.txtVip.Size = new System.Drawing.Size(160, 28);
+            this.txtVip.Name = "txtVip";
+            this.txtVip.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtVip_KeyDown);
+            // 
+            // lblVip
+            // 
+            this.lblVip.Location = new System.Drawing.Point(700, 14);
+            this.lblVip.Size = new System.Drawing.Size(200, 24);
+            this.lblVip.Name = "lblVip";
+            this.lblVip.ForeColor = System.Drawing.Color.Blue;
             // 
             // pnlCart
             // 
@@ -177,6 +204,9 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblBarcode;
         private System.Windows.Forms.TextBox txtBarcode;
         private System.Windows.Forms.Label lblSellWay;
+        private System.Windows.Forms.Label lblVipTitle;
+        private System.Windows.Forms.TextBox txtVip;
+        private System.Windows.Forms.Label lblVip;
         private System.Windows.Forms.Panel pnlCart;
         private System.Windows.Forms.Label lblHead;
         private System.Windows.Forms.Panel pnlBottom;

@@ -23,6 +23,10 @@ namespace MILELOR.Clound.VALVOZO
 
         public SellWay sellWay = SellWay.Sale;
         public UserItem selItem;
+        /// <summary>
+        /// 本单会员（会员框按卡号查得），交给结算
+        /// </summary>
+        public vip_infoResult vipInfo;
 
         public FrmSaleBrileNor()
         {
@@ -131,7 +135,22 @@ namespace MILELOR.Clound.VALVOZO
             pnlCart.Controls.Clear();
             selItem = null;
             sellWay = SellWay.Sale;
+            FindVip("");
             ShowTotal();
+        }
+
+        /// <summary>
+        /// 按卡号到云端查会员并显示；空卡号取消会员，查不到时提示
+        /// </summary>
+        public bool FindVip(string cardNo)
+        {
+            string msg = null;
+            vipInfo = cardNo == "" ? null : new BizVipInfo().GetVipInfo(cardNo, out msg);
+            txtVip.Text = vipInfo == null ? "" : cardNo;
+            lblVip.Text = vipInfo == null ? "" : vipInfo.vip_name;
+            if (msg != null)
+                MessageBoxEx.Show(this, "会员查询失败:" + msg);
+            return vipInfo != null;
         }
 
         private void txtBarcode_KeyDown(object sender, KeyEventArgs e)
@@ -139,6 +158,14 @@ namespace MILELOR.Clound.VALVOZO
             if (e.KeyCode != Keys.Enter || txtBarcode.Text.Trim() == "") return;
             AddItem(txtBarcode.Text.Trim());
             txtBarcode.Clear();
+            e.SuppressKeyPress = true;
+        }
+
+        private void txtVip_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter) return;
+            FindVip(txtVip.Text.Trim());
+            txtBarcode.Focus();
             e.SuppressKeyPress = true;
         }
 
