@@ -27,6 +27,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnAmt = new System.Windows.Forms.Button();
             this.btnDel = new System.Windows.Forms.Button();
             this.btnReturn = new System.Windows.Forms.Button();
+            this.btnSetup = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
@@ -120,6 +121,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnAmt);
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
+            this.flpKeys.Controls.Add(this.btnSetup);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -152,6 +154,13 @@ namespace MILELOR.Clound.VALVOZO
             this.btnReturn.Text = "退货(F6)";
             this.btnReturn.Click += new System.EventHandler(this.btnReturn_Click);
             // 
+            // btnSetup
+            // 
+            this.btnSetup.Size = new System.Drawing.Size(110, 42);
+            this.btnSetup.Name = "btnSetup";
+            this.btnSetup.Text = "设置(F9)";
+            this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
+            // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
@@ -182,6 +191,7 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnAmt;
         private System.Windows.Forms.Button btnDel;
         private System.Windows.Forms.Button btnReturn;
+        private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;

@@ -149,6 +149,7 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.F3: ChangeAmt(); break;
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
+                case Keys.F9: OpenSetup(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
@@ -163,5 +164,14 @@ namespace MILELOR.Clound.VALVOZO
         private void btnAmt_Click(object sender, EventArgs e) { ChangeAmt(); }
         private void btnDel_Click(object sender, EventArgs e) { DeleteLine(); }
         private void btnReturn_Click(object sender, EventArgs e) { SwitchReturn(); }
+        private void btnSetup_Click(object sender, EventArgs e) { OpenSetup(); }
+
+        /// <summary>
+        /// 系统参数设置，关闭时保存并生效
+        /// </summary>
+        public void OpenSetup()
+        {
+            using (var frm = new FrmSetupBrileNor()) frm.ShowDialog(this);
+        }
     }
 }

@@ -283,6 +283,11 @@ namespace MILELOR.Clound.VALVOZO
 
             this.PnlPrintSet.cmbTDPrint.SelectedIndexChanged += new EventHandler(this.cmbTDPrint_SelectedIndexChanged);
             this.PnlPrintSet.cmbTDPrintModel.SelectedIndexChanged += new EventHandler(this.cmbTDPrintModel_SelectedIndexChanged);
+            this.pnlWPaySet.btnUpload.Click += new EventHandler(this.btnUpload_Click);
+            this.pnlWPaySet.btnDownValidate.Click += new EventHandler(this.btnDownValidate_Click);
+            this.pnlElebalance.btnEBDown.Click += new EventHandler(this.btnEBDown_Click);
+            this.pnlElebalance.bntResetHotkey.Click += new EventHandler(this.bntResetHotkey_Click);
+            this.pnlPageSet.btnTDPrintSetup.Click += new EventHandler(this.btnTDPrintSetup_Click);
 
             //设置对齐的坐标线条
             this.PnlPrintSet.rbtNormalPrint.Visible = PnlPrintSet.chkIsPrint.Checked;
@@ -398,11 +403,13 @@ namespace MILELOR.Clound.VALVOZO
                 this.setupSet.setupOpSet.DisPaly_X = this.pnlWPaySet.TxtDis_X.Text.ToIntEx();
                 this.setupSet.setupOpSet.DisPaly_Y = this.pnlWPaySet.TxtDis_Y.Text.ToIntEx();
                 this.setupSet.setupOpSet.MediaPath = this.pnlWPaySet.txbMedia.Text;
+                this.setupSet.setupOpSet.SelfImgUrl = this.pnlWPaySet.txtSelfImg.Text;
                 this.setupSet.setupOpSet.IsShowMedia = this.pnlWPaySet.chkMedia.Checked;
                 Log.WriteDebug("2.参数setupSet:" + setupSet);
                 // Config.xml is written before RestartPrint, so the settings are on disk even when
                 // the service restart does not complete.
                 Xml.SaveConfig<SetupSet>(setupSet, "", "Config.xml");
+                SysPara.Instance = setupSet;
                 Log.WriteDebug("3.保存参数配置完成");
                 RestartPrint();
             }
@@ -540,6 +547,7 @@ namespace MILELOR.Clound.VALVOZO
             this.pnlPageSet.cbIsPrintImage.Checked = setupSet.setupPrintPageSet.IsPrintImage;
             this.pnlPageSet.txtPrintImg.Text = setupSet.setupPrintPageSet.PrintImgUrl;
             this.pnlPageSet.chkNameIsFeedLine.Checked = setupSet.setupPrintPageSet.IsPrintNameFeedLine;
+            this.pnlPageSet.cbxTraditional.Checked = setupSet.setupPrintPageSet.IsTraditional;
             // The saved text is loaded before TextChanged is attached. Otherwise loading would run
             // txtCutPaper_TextChanged and write the command back trimmed.
             this.pnlPageSet.txtCutPaper.Text = setupSet.setupPrintPageSet.CutPaperCmd;
@@ -682,7 +690,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     this.PnlPrintSet.cmbPrintList.Items.Add(prt);
                 }
-                if (this.PnlPrintSet.cmbPrintList.Items.Count > 0 && this.PnlPrintSet.cmbPrintList.Items.Count >= selprintindex)
+                if (this.PnlPrintSet.cmbPrintList.Items.Count > 0 && this.PnlPrintSet.cmbPrintList.Items.Count > selprintindex)
                 {
                     this.PnlPrintSet.cmbPrintList.SelectedIndex = selprintindex;
                 }
@@ -747,10 +755,8 @@ namespace MILELOR.Clound.VALVOZO
         {
             if (this.PnlPrintSet.cmbPrintList != null)
             {
-                // SaveConfig later overwrites PrinterName with the combo's Text, so the name
-                // stored here lasts only until the next save.
                 this.setupSet.setupPrintSet.SelIndex = this.PnlPrintSet.cmbPrintList.SelectedIndex;
-                this.setupSet.setupPrintSet.PrinterName = this.PnlPrintSet.cmbPrintList.SelectedText;
+                this.setupSet.setupPrintSet.PrinterName = this.PnlPrintSet.cmbPrintList.Text;
             }
         }
 
@@ -1386,7 +1392,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmSetup), ex);
+                Log.WriteLog(typeof(FrmSetupBrileNor), ex);
             }
             return relativeImgPath;
         }
@@ -1711,7 +1717,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                if (!this.ChkPageWidth() || this.pnlPageSet.ndExPageSet_priceWd.Value < 0)
+                if (!this.ChkPageWidth() || this.pnlPageSet.ndExPageSet_orgPriceWd.Value < 0)
                 {
                     this.pnlPageSet.ndExPageSet_orgPriceWd.Value = setupSet.setupPrintPageSet.OrgPriceWidth;
                     this.pnlPageSet.ndExPageSet_orgPriceWd.SetFocus();
@@ -1916,6 +1922,7 @@ namespace MILELOR.Clound.VALVOZO
                     else
                     {
                         FrmWait(frmWait);
+                        finish = true;
                         MessageBoxEx.Show(this, "打印成功");
                         print = true;
                     }
@@ -3187,7 +3194,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmSetup), ex);
+                Log.WriteLog(typeof(FrmSetupBrileNor), ex);
             }
         }
     }

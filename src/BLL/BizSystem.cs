@@ -17,5 +17,13 @@ namespace MILELOR.Cloud.POS.BLL
         {
             return DbHelper.Scalar("SELECT " + (isMemo ? "param_memo" : "param_value") + " FROM sys_para WHERE param_key = ?", key).ToStringEx();
         }
+
+        /// <summary>
+        /// 清除本地数据（设置界面的下一个议题完成）
+        /// </summary>
+        public static Model.Result ClearDb(string tables)
+        {
+            return new Model.Result { bResult = false, errMsg = "清除数据尚未实现" };
+        }
     }
 }

@@ -12,6 +12,8 @@ CREATE INDEX ix_bi_item_barcode ON bi_item (item_barcode);
 -- 自动拆分：子商品对应的主商品
 CREATE TABLE bi_item_split (item_id INTEGER PRIMARY KEY, parent_item_id INTEGER);
 CREATE TABLE pos_payway (pay_way TEXT PRIMARY KEY, pay_name TEXT, is_use TEXT DEFAULT '1', is_integral TEXT DEFAULT '1');
+-- 前台操作日志
+CREATE TABLE pos_log (log_id INTEGER PRIMARY KEY, oper_id TEXT, jh_no TEXT, oper_date TEXT, oper_type TEXT, oper_txt TEXT, sheet_no TEXT);
 
 INSERT INTO sys_oper VALUES ('1001', '管理员', '');
 INSERT INTO sys_oper_right (oper_id, right_code, min_value, max_value) VALUES

@@ -16,6 +16,11 @@ namespace MILELOR.Utility
             Write("DEBUG", msg);
         }
 
+        public static void WriteDebug(Type type, Exception ex)
+        {
+            Write("DEBUG", type + " " + ex);
+        }
+
         public static void WriteLog(Type type, Exception ex)
         {
             Write("ERROR", type + " " + ex);

@@ -1,0 +1,41 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MILELOR.Cloud.POS.ControlEx
+{
+    /// <summary>
+    /// 带边线的面板：BorderType 为画线的一边（Fill 四边，None 不画）
+    /// </summary>
+    public class PanelLine : Panel
+    {
+        public PanelLine()
+        {
+            SetStyle(ControlStyles.ResizeRedraw, true);
+        }
+
+        public PanelLine(IContainer container) : this()
+        {
+            container?.Add(this);
+        }
+
+        public Color BorderColor { get; set; } = Color.FromArgb(78, 78, 78);
+        public DockStyle BorderType { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (var p = new Pen(BorderColor))
+            {
+                switch (BorderType)
+                {
+                    case DockStyle.Fill: e.Graphics.DrawRectangle(p, 0, 0, Width - 1, Height - 1); break;
+                    case DockStyle.Top: e.Graphics.DrawLine(p, 0, 0, Width, 0); break;
+                    case DockStyle.Bottom: e.Graphics.DrawLine(p, 0, Height - 1, Width, Height - 1); break;
+                    case DockStyle.Left: e.Graphics.DrawLine(p, 0, 0, 0, Height); break;
+                    case DockStyle.Right: e.Graphics.DrawLine(p, Width - 1, 0, Width - 1, Height); break;
+                }
+            }
+        }
+    }
+}
