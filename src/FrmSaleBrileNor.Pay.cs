@@ -13,11 +13,6 @@ namespace MILELOR.Clound.VALVOZO
     /// </summary>
     public partial class FrmSaleBrileNor
     {
-        /// <summary>
-        /// 当前会员（没有时为 null）
-        /// </summary>
-        public vip_infoResult vipInfo;
-
         List<UserItem> payLines;
         List<pos_detail> payDetails;
         List<decimal[]> payOrg;

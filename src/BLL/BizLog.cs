@@ -1,4 +1,3 @@
-using System;
 using MILELOR.Cloud.POS.DAL;
 using MILELOR.Cloud.POS.Model;
 using MILELOR.Utility;
@@ -6,7 +5,7 @@ using MILELOR.Utility;
 namespace MILELOR.Cloud.POS.BLL
 {
     /// <summary>
-    /// 前台操作日志（pos_log）
+    /// 操作日志（pos_log）
     /// </summary>
     public static class BizLog
     {
@@ -14,11 +13,11 @@ namespace MILELOR.Cloud.POS.BLL
         {
             try
             {
-                DbHelper.Execute("INSERT INTO pos_log (oper_id, jh_no, oper_date, oper_type, sheet_no, oper_txt) VALUES (?, ?, ?, ?, ?, ?)",
-                    SysPara.operId, SysPara.Jh, DateTimeEx.GetNowLongDate, log.oper_type, log.sheet_no, log.oper_txt);
+                DbHelper.Execute("INSERT INTO pos_log (oper_id, jh_no, oper_date, oper_type, oper_txt, sheet_no) VALUES (?, ?, ?, ?, ?, ?)",
+                    SysPara.operId, SysPara.Jh, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), log.oper_type, log.oper_txt, log.sheet_no);
                 return true;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 Log.WriteLog(typeof(BizLog), ex);
                 return false;

@@ -4,27 +4,24 @@ using System.Windows.Forms;
 namespace MILELOR.Cloud.POS.ControlEx
 {
     /// <summary>
-    /// 等待框：显示提示文字与滚动条，后台工作结束后关闭
+    /// 等待提示窗体
     /// </summary>
     public class FrmWait : Form
     {
-        readonly ProgressBar bar = new ProgressBar { Style = ProgressBarStyle.Marquee, Dock = DockStyle.Bottom, Height = 14 };
-
-        public FrmWait(string text)
+        public FrmWait(string message)
         {
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
+            Size = new Size(300, 80);
+            BackColor = Color.FromArgb(50, 50, 50);
             ShowInTaskbar = false;
-            TopMost = true;
-            ClientSize = new Size(300, 80);
-            BackColor = Color.White;
-            Controls.Add(new Label { Text = text, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = new Font("微软雅黑", 10.5F) });
-            Controls.Add(bar);
+            UseWaitCursor = true;
+            Controls.Add(new Label { Text = message, Dock = DockStyle.Fill, ForeColor = Color.White, TextAlign = ContentAlignment.MiddleCenter, Font = new Font("微软雅黑", 12F) });
         }
 
         public void StopLoading()
         {
-            bar.Style = ProgressBarStyle.Continuous;
+            UseWaitCursor = false;
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace MILELOR.Cloud.POS.ControlEx
 {
     /// <summary>
-    /// 带边框线的标签
+    /// 带边框的标签：BorderType 为 None 以外时画 BorderWidth 宽的边框
     /// </summary>
     public class LabelEx : Label
     {
@@ -20,7 +20,9 @@ namespace MILELOR.Cloud.POS.ControlEx
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (BorderWidth > 0) PanelLine.DrawBorder(e.Graphics, ClientRectangle, BorderColor, BorderType);
+            if (BorderWidth > 0 && BorderType != DockStyle.None && BorderColor.A > 0)
+                using (var p = new Pen(BorderColor, BorderWidth))
+                    e.Graphics.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
         }
     }
 }

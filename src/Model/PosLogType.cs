@@ -5,7 +5,7 @@ namespace MILELOR.Cloud.POS.Model
     /// </summary>
     public enum PosLogType
     {
-        打印 = 20,
-        打开钱箱 = 21
+        打印 = 30,
+        打开钱箱 = 31
     }
 }

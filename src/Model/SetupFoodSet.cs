@@ -1,10 +1,12 @@
 namespace MILELOR.Cloud.POS.Model
 {
     /// <summary>
-    /// 餐饮标签设置（结算用到的项；设置开发者完善）
+    /// 生鲜：标签打印
     /// </summary>
     public class SetupFoodSet
     {
-        public bool IsLabelPrint; public string LabePrintMold = "", LabePrintName = "";
+        public bool IsLabelPrint { get; set; }
+        public string LabePrintMold { get; set; } = "";
+        public string LabePrintName { get; set; } = "";
     }
 }

@@ -1,10 +1,10 @@
 namespace MILELOR.Cloud.POS.Model
 {
     /// <summary>
-    /// 录像设置（结算用到的项；设置开发者完善）
+    /// 视频（监控叠加）设置
     /// </summary>
     public class SetupVideoSet
     {
-        public bool IsVideo;
+        public bool IsVideo { get; set; }
     }
 }
