@@ -145,6 +145,37 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             Assert.Equal(1L, One("SELECT COUNT(*) FROM pos_log WHERE oper_type = ?", ((int)PosLogType.打开钱箱).ToString()));
         }
 
+        static object Cloud(TestServer srv, string sql)
+        {
+            using (var con = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + srv.DbFile + ";Version=3;"))
+            {
+                con.Open();
+                using (var cmd = new Mono.Data.Sqlite.SqliteCommand(sql, con))
+                    return cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void ASaleTheServerDidNotTakeGoesWithTheNextUpload()
+        {
+            using (TestServer srv = TestServer.Start())
+            {
+                string url = SysPara.ServerUrl;
+                SysPara.ServerUrl = "http://127.0.0.1:1/";
+                Cart("6901");
+                FrmPayBrileNor first = Checkout(f => Press(f, Keys.Enter));
+                Assert.Equal(DialogResult.OK, first.DialogResult);
+                Assert.Equal("0", One("SELECT upload_flag FROM pos_master WHERE sheet_no = ?", first.SheetNo));
+                SysPara.ServerUrl = url;
+                Cart("6902");
+                FrmPayBrileNor second = Checkout(f => Press(f, Keys.Enter));
+                Assert.Equal(0L, One("SELECT COUNT(*) FROM pos_master WHERE upload_flag = '0'"));
+                Assert.Equal(2L, Cloud(srv, "SELECT COUNT(*) FROM pos_master"));
+                Assert.Equal(10m, Convert.ToDecimal(Cloud(srv, "SELECT pay_amt FROM pos_pay WHERE sheet_no = '" + second.SheetNo + "'")));
+                Assert.Equal("商品1", Cloud(srv, "SELECT item_name FROM pos_detail WHERE sheet_no = '" + first.SheetNo + "'"));
+            }
+        }
+
         [Fact]
         public void PaymentInTwoParts()
         {
