@@ -1,4 +1,6 @@
 using System.Data;
+using MILELOR.Cloud.POS.DAL;
+using MILELOR.Utility;
 
 namespace MILELOR.Cloud.POS.BLL
 {
@@ -15,6 +17,14 @@ namespace MILELOR.Cloud.POS.BLL
             var dt = new DataTable();
             foreach (var c in new[] { "table_name", "field_name", "field_desc", "data_type" }) dt.Columns.Add(c, typeof(string));
             return dt;
+        }
+
+        /// <summary>
+        /// 付款方式是否启用（pos_payway.is_use = 1）
+        /// </summary>
+        public static bool GetPosPayWayIsUse(string payWay)
+        {
+            return DbHelper.Scalar("SELECT is_use FROM pos_payway WHERE pay_way = ?", payWay).ToStringEx() == "1";
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using MILELOR.Cloud.POS.DAL;
 using MILELOR.Cloud.POS.Model;
 using MILELOR.Utility;
@@ -5,7 +6,7 @@ using MILELOR.Utility;
 namespace MILELOR.Cloud.POS.BLL
 {
     /// <summary>
-    /// 操作日志（pos_log）
+    /// 前台操作日志（pos_log）
     /// </summary>
     public static class BizLog
     {
@@ -13,11 +14,11 @@ namespace MILELOR.Cloud.POS.BLL
         {
             try
             {
-                DbHelper.Execute("INSERT INTO pos_log (oper_id, jh_no, oper_date, oper_type, oper_txt, sheet_no) VALUES (?, ?, ?, ?, ?, ?)",
-                    SysPara.operId, SysPara.Jh, System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), log.oper_type, log.oper_txt, log.sheet_no);
+                DbHelper.Execute("INSERT INTO pos_log (oper_id, jh_no, oper_date, oper_type, sheet_no, oper_txt) VALUES (?, ?, ?, ?, ?, ?)",
+                    SysPara.operId, SysPara.Jh, DateTimeEx.GetNowLongDate, log.oper_type, log.sheet_no, log.oper_txt);
                 return true;
             }
-            catch (System.Exception ex)
+            catch (Exception ex)
             {
                 Log.WriteLog(typeof(BizLog), ex);
                 return false;

@@ -6,7 +6,7 @@ namespace MILELOR.Cloud.POS.Model
     public class pos_log
     {
         public string oper_type { get; set; }
-        public string oper_txt { get; set; }
         public string sheet_no { get; set; }
+        public string oper_txt { get; set; }
     }
 }

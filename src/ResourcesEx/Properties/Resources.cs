@@ -9,6 +9,8 @@ namespace MILELOR.Cloud.POS.ResourcesEx.Properties
     public class Resources
     {
         public static Bitmap pageStyle { get { return Blank(300, 600); } }
+        /// <summary>删除键图片</summary>
+        public static Bitmap del2 { get { return Blank(32, 32); } }
 
         static Bitmap Blank(int width, int height)
         {
