@@ -36,7 +36,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(MILELOR.Cloud.POS.Pub.FrmSelItemInfo),ex);
+                Log.WriteLog(typeof(FrmSelItemInfoDT),ex);
             }
         }
 
@@ -180,7 +180,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(MILELOR.Cloud.POS.Pub.FrmSelItemInfo), ex);
+                Log.WriteLog(typeof(FrmSelItemInfoDT), ex);
             }
         }
 
@@ -229,7 +229,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(MILELOR.Cloud.POS.Pub.FrmSelItemInfo), ex);
+                Log.WriteLog(typeof(FrmSelItemInfoDT), ex);
             }
             
         }
@@ -289,7 +289,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(MILELOR.Cloud.POS.Pub.FrmSelItemInfo),ex);
+                Log.WriteLog(typeof(FrmSelItemInfoDT),ex);
             }
 
         }

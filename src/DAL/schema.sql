@@ -25,3 +25,8 @@ INSERT INTO sys_para (param_key, param_value, param_memo) VALUES
   ('tx_pay', '0', '微信支付可改支付方式'),
   ('1001', '欢迎光临', '小票店名'), ('1002', '', '小票地址'), ('1003', '', '小票电话'),
   ('1004', '谢谢惠顾', '小票页脚1'), ('1005', '', '小票页脚2'), ('1006', '', '小票页脚3');
+-- 门店库存与门店价（数据下载、盘点时写入）
+CREATE TABLE bi_branch_stock (branch_no TEXT, item_id INTEGER, stock_qty NUMERIC DEFAULT 0, PRIMARY KEY (branch_no, item_id));
+CREATE TABLE bi_branch_price (branch_no TEXT, item_id INTEGER, price_type TEXT, price NUMERIC, PRIMARY KEY (branch_no, item_id, price_type));
+-- 前台操作日志
+CREATE TABLE pos_log (log_id INTEGER PRIMARY KEY, oper_date TEXT, oper_id TEXT, jh TEXT, oper_type TEXT, oper_txt TEXT, sheet_no TEXT);

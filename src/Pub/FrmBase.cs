@@ -12,6 +12,17 @@ namespace MILELOR.Cloud.POS.Pub
         {
             Font = new Font("微软雅黑", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
             StartPosition = FormStartPosition.CenterScreen;
+            KeyPreview = true;
+        }
+
+        /// <summary>
+        /// 对话框按 Esc 关闭（窗体自己处理了 Esc 时不再关）
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled && e.KeyCode == Keys.Escape && Modal)
+                Close();
         }
     }
 }
