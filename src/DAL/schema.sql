@@ -37,3 +37,6 @@ CREATE TABLE pos_detail (sheet_no TEXT, flow_id INTEGER, item_id INTEGER, item_b
 CREATE TABLE pos_pay (sheet_no TEXT, sheet_sort INTEGER, pay_way TEXT, pay_type TEXT, pay_amt NUMERIC, card_no TEXT,
   trade_no TEXT, pay_memo TEXT, vipin_id TEXT, softid TEXT, oper_date TEXT);
 CREATE TABLE pos_poison (sheet_no TEXT, check_no TEXT, check_result TEXT, check_memo TEXT);
+-- 门店库存与门店价（数据下载、盘点时写入）
+CREATE TABLE bi_branch_stock (branch_no TEXT, item_id INTEGER, stock_qty NUMERIC DEFAULT 0, PRIMARY KEY (branch_no, item_id));
+CREATE TABLE bi_branch_price (branch_no TEXT, item_id INTEGER, price_type TEXT, price NUMERIC, PRIMARY KEY (branch_no, item_id, price_type));
