@@ -30,6 +30,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lblCount = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
+            this.ucWeight1 = new MILELOR.Clound.VALVOZO.ucWeight();
             this.pnlTop.SuspendLayout();
             this.pnlBottom.SuspendLayout();
             this.flpKeys.SuspendLayout();
@@ -155,11 +156,18 @@ namespace MILELOR.Clound.VALVOZO
             this.btnReturn.Text = "退货(F6)";
             this.btnReturn.Click += new System.EventHandler(this.btnReturn_Click);
             // 
+            // ucWeight1
+            // 
+            this.ucWeight1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucWeight1.Height = 111;
+            this.ucWeight1.Name = "ucWeight1";
+            // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
             this.Controls.Add(this.pnlCart);
             this.Controls.Add(this.lblHead);
+            this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
             this.KeyPreview = true;
@@ -188,5 +196,6 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;
+        public MILELOR.Clound.VALVOZO.ucWeight ucWeight1;
     }
 }

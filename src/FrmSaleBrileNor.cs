@@ -29,6 +29,9 @@ namespace MILELOR.Clound.VALVOZO
             InitializeComponent();
             ActiveControl = txtBarcode;
             listUserItem.Clear();
+            ucWeight1.lblWeight.Text = BizCommon.FormatWeight(0);
+            ucWeight1.lblAmt.Text = "0.00";
+            ShowWeighItem(null);
         }
 
         /// <summary>
@@ -49,7 +52,9 @@ namespace MILELOR.Clound.VALVOZO
         {
             UserItem ui = new UserItem(item) { sale_prc = item.sale_prc, item_qty = 0 };
             listUserItem.Add(ui);
-            if (!FrmCommonBrileNor.ChangQty(ui, 1, sellWay))
+            // 称重商品取电子秤的稳定重量
+            decimal qty = item.item_flag == "01" && ucWeight1.bstate && ucWeight1.deckg > 0 ? ucWeight1.deckg : 1;
+            if (!FrmCommonBrileNor.ChangQty(ui, qty, sellWay))
             {
                 listUserItem.Remove(ui);
                 return false;
@@ -69,11 +74,21 @@ namespace MILELOR.Clound.VALVOZO
             ShowTotal();
         }
 
+        /// <summary>
+        /// 电子秤栏显示选中行的品名与单价（金额随下一次读数算出）
+        /// </summary>
+        void ShowWeighItem(UserItem ui)
+        {
+            ucWeight1.lblName.Text = ui == null ? "" : ui.itemInfo.item_name;
+            ucWeight1.lblPrice.Text = ui == null ? "" : ui.sale_prc.ToString("0.00");
+        }
+
         public void ShowTotal()
         {
             lblTotal.Text = listUserItem.Sum(u => u.sale_amt).ToString("0.00");
             lblCount.Text = listUserItem.Sum(u => u.item_qty).ToString("0.###");
             lblSellWay.Text = sellWay == SellWay.Return ? "退货" : "销售";
+            ShowWeighItem(selItem);
             txtBarcode.Focus();
         }
 

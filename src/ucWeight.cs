@@ -411,6 +411,7 @@ namespace MILELOR.Clound.VALVOZO
             this.Font = new Font("微软雅黑", 9F);
             this.Name = "ucWeight";
             this.Size = new Size(749, 111);
+            this.Load += new EventHandler(this.ucWeight_Load);
             this.pnlWeight.ResumeLayout(false);
             this.pnlItemWeight.ResumeLayout(false);
             this.pnlItemWeight.PerformLayout();
@@ -465,10 +466,12 @@ namespace MILELOR.Clound.VALVOZO
                     serialPort.DataReceived += new SerialDataReceivedEventHandler(Sp_DataReceived);
                     // DataReceived is raised as soon as one byte arrives. That is why some models
                     // buffer partial frames.
-                    serialPort.ReceivedBytesThreshold = 1;
+                    // 1 is the default already; Mono does not implement the setter.
+                    if (serialPort.ReceivedBytesThreshold != 1) serialPort.ReceivedBytesThreshold = 1;
                     // Close first so Open starts from a closed port even when called again.
                     serialPort.Close();
                     serialPort.Open();
+                    SerialReceive.Watch(serialPort, Sp_DataReceived);
 
                 }
 
@@ -552,6 +555,7 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 // The polling thread is a background thread, so it does not keep the process
                 // alive.
+                isContinue = true;
                 threadScale = new Thread(new ThreadStart(SetUpdateDataDll));
                 threadScale.Start();
                 threadScale.IsBackground = true;
@@ -675,7 +679,7 @@ namespace MILELOR.Clound.VALVOZO
                         break;
                     case "麟罗ACS-PC":
                         string[] lstyky = txt.Split(',');
-                        if (lstyky.Length < 2)
+                        if (lstyky.Length < 3)
                         {
                             listening = false;
                             return;
@@ -695,8 +699,7 @@ namespace MILELOR.Clound.VALVOZO
                         string strukg = lstyky[2].Replace("+", "");
                         deckg = strukg.Replace("KG", "").ToDecimal();
                         // A zero weight waits 100 ms, is marked unstable and leaves lastDeckg
-                        // untouched. Otherwise stability means the value is unchanged from the
-                        // previous frame.
+                        // untouched.
                         if (deckg == 0)
                         {
                             System.Threading.Thread.Sleep(100);
@@ -706,23 +709,13 @@ namespace MILELOR.Clound.VALVOZO
                         }
                         else
                         {
-                            if (deckg == lastDeckg)
-                            {
-                                strstate = "稳定";
-                                bstate = true;
-                            }
-                            else
-                            {
-                                strstate = "不稳定";
-                                bstate = false;
-                            }
                             lastDeckg = deckg;
                             Log.WriteDebug("deckg" + deckg);
                         }
                         break;
                     case "力度一体机":
                         string[] lstly = txt.Split(',');
-                        if (lstly.Length < 2)
+                        if (lstly.Length < 3)
                         {
                             return;
 
@@ -793,9 +786,9 @@ namespace MILELOR.Clound.VALVOZO
                         {
                             return;
                         }
-                        // Frames with an empty first field, or a first field of "000", are skipped
+                        // Frames whose first field is shorter than four characters or "000" are skipped
                         // after a 100 ms pause.
-                        if (strztlist.Length < 1 || (strztlist[0].Length < 4 && strztlist[0].Equals("000")) || strztlist[0].Length < 1)
+                        if (strztlist.Length < 1 || (strztlist[0].Length < 4 || strztlist[0].Equals("000")) || strztlist[0].Length < 1)
                         {
                             System.Threading.Thread.Sleep(100);
                             return;
@@ -841,11 +834,12 @@ namespace MILELOR.Clound.VALVOZO
                         }
                         string strztn = strlist[0];
                         // The whole first field is read as an integer in thousandths. For example
-                        // "750" gives 0.750. Zero keeps the previous deckg and only marks the
+                        // "750" gives 0.750. Zero keeps the previous reading and only marks the
                         // state unstable.
                         decimal decmk = (strztn.ToIntEx()) * 0.001M;
                         if (decmk == 0)
                         {
+                            deckg = lastDeckg;
                             System.Threading.Thread.Sleep(100);
                             strstate = "不稳定";
                             bstate = false;
@@ -1006,18 +1000,9 @@ namespace MILELOR.Clound.VALVOZO
                             result = Cloud.POS.Device.EBRongDa.pcbox_GetWeight(ref NetWeight, ref TareWeight, ref IsStable, ref AtZero, ref AtTare) == 1;
                             if (result)
                             {
-                                // Splits the driver's integer net weight into a whole part and
-                                // three decimal digits. For example 1205 gives h=1, ls=205, k=2,
-                                // s=(5/10)=0, w=5, so "1.205". The middle digit comes from
-                                // ls%100/10, which keeps inner zeros that a plain ls.ToString()
-                                // would lose for values like 5.
-                                int h = NetWeight / 1000;
-                                int ls = NetWeight % 1000;
-                                int k = ls / 100;
-                                int s = ls % 100;
-                                s = s / 10;
-                                int w = ls % 10;
-                                deckg = (h.ToString() + "." + k.ToString() + s.ToString() + w.ToString()).ToDecimal();
+                                // The driver's integer net weight is in grams. For example 1205
+                                // gives 1.205; a negative net weight (after tare) keeps its sign.
+                                deckg = NetWeight / 1000M;
                                 // Stable only when the driver flags it and the weight is positive,
                                 // so a steady empty scale shows as unstable.
                                 bstate = IsStable > 0 && deckg > 0;
@@ -1162,7 +1147,7 @@ namespace MILELOR.Clound.VALVOZO
                 isContinue = false;
                 // isClose is set before waiting, so new frames return at once while one still in
                 // progress finishes. Only then is the port closed.
-                if (serialPort != null)
+                if (serialPort != null && serialPort.IsOpen)
                 {
                     Log.WriteDebug("触发关闭窗口事件");
                     isClose = true;
@@ -1174,7 +1159,7 @@ namespace MILELOR.Clound.VALVOZO
                     isClose = false;
                     Log.WriteDebug("关闭com");
                 }
-                else if (sport != null)
+                else if (sport != null && sport.IsOpen)
                 {
                     Log.WriteDebug("触发关闭窗口事件");
                     isClose = true;
@@ -1189,6 +1174,8 @@ namespace MILELOR.Clound.VALVOZO
                     isClose = true;
                     while (listening)
                         Application.DoEvents();
+                    // The old polling thread ends before the driver is released or reopened.
+                    if (threadScale != null) threadScale.Join();
                     // Vendor drivers are released only for the models listed here.
                     if (EbName == "容大AURORA-S1" || EbName == "容大AURORA-Y2")
                     {

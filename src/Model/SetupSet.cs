@@ -5,5 +5,6 @@ namespace MILELOR.Cloud.POS.Model
     /// </summary>
     public class SetupSet
     {
+        public SelScaleSet SelScaleShow { get; set; } = new SelScaleSet();
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for the ACS-S313 scale driver: reads ScaleFile (see ScaleFile.cs).
+namespace MILELOR.Cloud.POS.Device
+{
+    public static class EBYingTai
+    {
+        public static bool GetStandard(ref bool stable, ref decimal kg, ref string msg)
+        {
+            return ScaleFile.Read(ref stable, ref kg, ref msg);
+        }
+    }
+}
