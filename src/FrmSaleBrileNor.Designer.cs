@@ -36,6 +36,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lblLast = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
+            this.ucWeight1 = new MILELOR.Clound.VALVOZO.ucWeight();
             this.pnlTop.SuspendLayout();
             this.pnlBottom.SuspendLayout();
             this.flpKeys.SuspendLayout();
@@ -207,12 +208,18 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSetup.Name = "btnSetup";
             this.btnSetup.Text = "设置(F9)";
             this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
+            // ucWeight1
+            // 
+            this.ucWeight1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucWeight1.Height = 111;
+            this.ucWeight1.Name = "ucWeight1";
             // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
             this.Controls.Add(this.pnlCart);
             this.Controls.Add(this.lblHead);
+            this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
             this.KeyPreview = true;
@@ -247,5 +254,6 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblCount;
         private System.Windows.Forms.Button btnPay;
         private System.Windows.Forms.Label lblLast;
+        public MILELOR.Clound.VALVOZO.ucWeight ucWeight1;
     }
 }
