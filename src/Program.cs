@@ -9,7 +9,7 @@ namespace MILELOR.Clound.VALVOZO
     public static class Program
     {
         /// <summary>
-        /// 读入 App.config，打开（或新建）本地数据库，进入销售界面
+        /// 读入 App.config 与 Config.xml，打开（或新建）本地数据库，进入销售界面
         /// </summary>
         [STAThread]
         static void Main()
@@ -23,6 +23,7 @@ namespace MILELOR.Clound.VALVOZO
         public static void Start()
         {
             SysPara.Load();
+            SysPara.Instance = Xml.LoadCoinfig<SetupSet>("Config.xml") ?? new SetupSet();
             DbHelper.Init(SysPara.DbFile);
             Log.WriteDebug("启动，数据库:" + DbHelper.DbFile);
         }
