@@ -6,5 +6,7 @@ namespace MILELOR.Cloud.POS.Model
     public class SetupVideoSet
     {
         public bool IsVideo { get; set; }
+        /// <summary>录像机字符叠加器的端口（COMn/LPTn）</summary>
+        public string VideoPort { get; set; } = "NONE";
     }
 }
