@@ -2344,7 +2344,7 @@ namespace MILELOR.Clound.VALVOZO
                 StartPrint();
                 RestartPrint();
                 this.Hide();
-                string path = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+                string path = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
                 string printModelPath = Path.Combine(path, "Print", "PrintTDModel");
                 if (!Directory.Exists(printModelPath))
                 {
@@ -2610,12 +2610,9 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     string Result = Sender(strUrl, "param=" + sb.ToString() + "&respon_type=json");
                     PrintModel model = JsonHelp.ToObject<PrintModel>(Result);
-                    bool boolReturn = model.boolReturn;
-                    string returnMsg = string.Empty;
-                    if (boolReturn)
-                    {
-                        returnMsg = model.message;
-                    }
+                    // No answer or a refusal keeps the template as it was.
+                    if (model == null || !model.boolReturn) return;
+                    string returnMsg = model.message;
                     if (Directory.Exists(tempPath))
                     {
                         File.Delete(tempPath);
@@ -2694,7 +2691,7 @@ namespace MILELOR.Clound.VALVOZO
             // name, an existing target or no chosen source is refused before anything is copied.
             try
             {
-                string path = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+                string path = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
                 string printModelPath = Path.Combine(path, "Print", "PrintTDModel");
                 if (!Directory.Exists(printModelPath))
                 {
@@ -2794,7 +2791,7 @@ namespace MILELOR.Clound.VALVOZO
             // This ensures the template folder exists and lists every file in it by name. The
             // selection is set to modelName, or to "default" when modelName is blank, and the
             // source list always starts at "default".
-            string parentPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+            string parentPath = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
             string printModelPath = Path.Combine(parentPath, "Print", "PrintTDModel");
             if (!Directory.Exists(printModelPath))
             {
@@ -2820,7 +2817,7 @@ namespace MILELOR.Clound.VALVOZO
             foreach (string s in files)
             {
                 // The file name is the text after the last backslash of the full path.
-                string[] item = s.Split('\\');
+                string[] item = s.Split('\\', '/');
                 string fileName = item[item.Length - 1];
                 this.PnlPrintSet.cmbTDPrintModel.Items.Add(fileName);
                 this.PnlPrintSet.cmbNewPrintModel.Items.Add(fileName);
@@ -2889,7 +2886,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Config.xml.
                 this.SaveConfig();
                 XmlDocument doc = new XmlDocument();
-                string currFile = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;//当前文件目录
+                string currFile = Application.ExecutablePath;//当前文件目录
                 // The directory is everything before the last backslash of the executable's path.
                 string startupPath = currFile.Substring(0, currFile.LastIndexOf("\\"));//上级目录
                 string fileNamePos = Path.Combine(startupPath, "Config.xml");
@@ -3012,7 +3009,7 @@ namespace MILELOR.Clound.VALVOZO
                     MessageBoxEx.Show("请选择您要删除的样式！");
                     return;
                 }
-                string path = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+                string path = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
                 string printModelPath = Path.Combine(path, "Print", "PrintTDModel");
                 string tempPath = Path.Combine(printModelPath, tempName);
                 if (!File.Exists(tempPath))
@@ -3021,7 +3018,7 @@ namespace MILELOR.Clound.VALVOZO
                     return;
                 }
                 File.Delete(tempPath);
-                GetTDPrintModel(this.PnlPrintSet.cmbTDPrintModel.Text.Trim());
+                GetTDPrintModel("");
                 MessageBoxEx.Show("删除" + tempName + "样式成功!");
             }
             catch (Exception ex)

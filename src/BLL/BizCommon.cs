@@ -1,3 +1,4 @@
+using MILELOR.Cloud.POS.DAL;
 using System.Data;
 
 namespace MILELOR.Cloud.POS.BLL
@@ -8,13 +9,12 @@ namespace MILELOR.Cloud.POS.BLL
     public class BizCommon
     {
         /// <summary>
-        /// 模板打印可用的表字段说明（table_name, field_name, field_desc, data_type）；字段表由模板打印的议题提供
+        /// 模板打印可用的表字段说明（table_name, field_name, field_desc, data_type），单头在前，按字段顺序
         /// </summary>
+        /// <param name="tableSet">Business、Food、Clothing、SelfService</param>
         public DataTable GetTabFieldDesc(string tableSet)
         {
-            var dt = new DataTable();
-            foreach (var c in new[] { "table_name", "field_name", "field_desc", "data_type" }) dt.Columns.Add(c, typeof(string));
-            return dt;
+            return DbHelper.Query("SELECT table_name, field_name, field_desc, data_type FROM sys_tab_field WHERE table_set = ? ORDER BY table_name DESC, field_sort", tableSet);
         }
     }
 }

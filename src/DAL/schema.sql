@@ -25,5 +25,20 @@ INSERT INTO sys_para (param_key, param_value, param_memo) VALUES
   ('IsMoneyRudPriceAmt', '0', '金额取整：2 行金额取整，3 整单自动抹零'),
   ('IsCheckStock', '0', '库存检查：1 禁止，2 提示'),
   ('tx_pay', '0', '微信支付可改支付方式'),
-  ('1001', '欢迎光临', '小票店名'), ('1002', '', '小票地址'), ('1003', '', '小票电话'),
-  ('1004', '谢谢惠顾', '小票页脚1'), ('1005', '', '小票页脚2'), ('1006', '', '小票页脚3');
+  ('1001', '欢迎光临', '企业名称'), ('1002', '', '企业电话'), ('1003', '', '备忘信息'),
+  ('1004', '', '提示信息'), ('1005', '谢谢惠顾', '谢谢惠顾'), ('1006', '', '企业地址');
+-- 模板打印可用的字段（BizCommon.GetTabFieldDesc）：按行业的表集，按 field_sort 排列
+CREATE TABLE sys_tab_field (table_set TEXT, table_name TEXT, field_sort NUMERIC, field_name TEXT, field_desc TEXT, data_type TEXT);
+INSERT INTO sys_tab_field VALUES ('Business', 'pos_master', 1, 'sheet_no', '单号', 'String'),
+  ('Business', 'pos_master', 2, 'sheet_type', '单据类型', 'String'), ('Business', 'pos_master', 3, 'oper_date', '销售时间', 'DateTime'),
+  ('Business', 'pos_master', 4, 'jh_no', '机号', 'String'), ('Business', 'pos_master', 5, 'oper_id', '收银员', 'String'),
+  ('Business', 'pos_master', 6, 'real_amt', '实收金额', 'Decimal'),
+  ('Business', 'pos_detail', 1, 'item_name', '品名', 'String'), ('Business', 'pos_detail', 2, 'item_subno', '货号', 'String'),
+  ('Business', 'pos_detail', 3, 'item_qty', '数量', 'Decimal'), ('Business', 'pos_detail', 4, 'sale_prc', '单价', 'Decimal'),
+  ('Business', 'pos_detail', 5, 'sale_amt', '金额', 'Decimal'), ('Business', 'pos_detail', 6, 'item_barcode', '条码', 'String'),
+  ('Business', 'pos_detail', 7, 'unit_no', '单位', 'String'), ('Business', 'pos_detail', 8, 'sale_man', '营业员', 'String'),
+  ('Business', 'pos_detail', 9, 'dis_amt', '优惠金额', 'Decimal'), ('Business', 'pos_detail', 10, 'item_size', '规格', 'String');
+INSERT INTO sys_tab_field SELECT t.s, table_name, field_sort, field_name, field_desc, data_type FROM sys_tab_field,
+  (SELECT 'Food' AS s UNION SELECT 'Clothing' UNION SELECT 'SelfService') t WHERE table_set = 'Business';
+INSERT INTO sys_tab_field VALUES ('Food', 'pos_master', 7, 'meal_name', '餐段', 'String'), ('Food', 'pos_master', 8, 'desk_no', '桌号', 'String'),
+  ('Clothing', 'pos_detail', 7.1, 'color_name', '颜色', 'String'), ('Clothing', 'pos_detail', 7.2, 'size_name', '尺码', 'String');
