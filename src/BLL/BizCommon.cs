@@ -1,5 +1,7 @@
 using MILELOR.Cloud.POS.DAL;
 using System.Data;
+using MILELOR.Cloud.POS.DAL;
+using MILELOR.Utility;
 
 namespace MILELOR.Cloud.POS.BLL
 {
@@ -15,6 +17,14 @@ namespace MILELOR.Cloud.POS.BLL
         public DataTable GetTabFieldDesc(string tableSet)
         {
             return DbHelper.Query("SELECT table_name, field_name, field_desc, data_type FROM sys_tab_field WHERE table_set = ? ORDER BY table_name DESC, field_sort", tableSet);
+        }
+
+        /// <summary>
+        /// 付款方式是否启用（pos_payway.is_use = 1）
+        /// </summary>
+        public static bool GetPosPayWayIsUse(string payWay)
+        {
+            return DbHelper.Scalar("SELECT is_use FROM pos_payway WHERE pay_way = ?", payWay).ToStringEx() == "1";
         }
     }
 }

@@ -27,6 +27,16 @@ INSERT INTO sys_para (param_key, param_value, param_memo) VALUES
   ('tx_pay', '0', '微信支付可改支付方式'),
   ('1001', '欢迎光临', '企业名称'), ('1002', '', '企业电话'), ('1003', '', '备忘信息'),
   ('1004', '', '提示信息'), ('1005', '谢谢惠顾', '谢谢惠顾'), ('1006', '', '企业地址');
+-- 销售单：单头、明细、付款；upload_flag 0 未上传，1 已上传
+CREATE TABLE pos_master (sheet_no TEXT PRIMARY KEY, softid TEXT, branch_no TEXT, deal_no TEXT, jh_no TEXT, oper_id TEXT,
+  oper_date TEXT, oper_txt TEXT, sheet_type TEXT, appr_flag TEXT, pay_amt NUMERIC, org_amt NUMERIC, real_amt NUMERIC,
+  ml_amt NUMERIC, vip_no TEXT, org_sheet TEXT, pos_memo TEXT, upload_flag TEXT DEFAULT '0');
+CREATE TABLE pos_detail (sheet_no TEXT, flow_id INTEGER, item_id INTEGER, item_barcode TEXT, item_name TEXT,
+  item_qty NUMERIC, org_prc NUMERIC, sale_prc NUMERIC, sale_amt NUMERIC, real_amt NUMERIC, vip_integral NUMERIC,
+  sale_memo TEXT, oper_date TEXT);
+CREATE TABLE pos_pay (sheet_no TEXT, sheet_sort INTEGER, pay_way TEXT, pay_type TEXT, pay_amt NUMERIC, card_no TEXT,
+  trade_no TEXT, pay_memo TEXT, vipin_id TEXT, softid TEXT, oper_date TEXT);
+CREATE TABLE pos_poison (sheet_no TEXT, check_no TEXT, check_result TEXT, check_memo TEXT);
 -- 模板打印可用的字段（BizCommon.GetTabFieldDesc）：按行业的表集，按 field_sort 排列
 CREATE TABLE sys_tab_field (table_set TEXT, table_name TEXT, field_sort NUMERIC, field_name TEXT, field_desc TEXT, data_type TEXT);
 INSERT INTO sys_tab_field VALUES ('Business', 'pos_master', 1, 'sheet_no', '单号', 'String'),
@@ -42,3 +52,4 @@ INSERT INTO sys_tab_field SELECT t.s, table_name, field_sort, field_name, field_
   (SELECT 'Food' AS s UNION SELECT 'Clothing' UNION SELECT 'SelfService') t WHERE table_set = 'Business';
 INSERT INTO sys_tab_field VALUES ('Food', 'pos_master', 7, 'meal_name', '餐段', 'String'), ('Food', 'pos_master', 8, 'desk_no', '桌号', 'String'),
   ('Clothing', 'pos_detail', 7.1, 'color_name', '颜色', 'String'), ('Clothing', 'pos_detail', 7.2, 'size_name', '尺码', 'String');
+
