@@ -25,3 +25,5 @@ INSERT INTO sys_para (param_key, param_value, param_memo) VALUES
   ('tx_pay', '0', '微信支付可改支付方式'),
   ('1001', '欢迎光临', '小票店名'), ('1002', '', '小票地址'), ('1003', '', '小票电话'),
   ('1004', '谢谢惠顾', '小票页脚1'), ('1005', '', '小票页脚2'), ('1006', '', '小票页脚3');
+-- 库存单据号（盘点 PD、采购入库 PI）的当日流水
+CREATE TABLE sys_sheet_no (sheet_type TEXT, sheet_date TEXT, sheet_value INTEGER, PRIMARY KEY (sheet_type, sheet_date));
