@@ -19,6 +19,9 @@ namespace MILELOR.Clound.VALVOZO
             this.lblSellWay = new System.Windows.Forms.Label();
             this.txtBarcode = new System.Windows.Forms.TextBox();
             this.lblBarcode = new System.Windows.Forms.Label();
+            this.lblVipTitle = new System.Windows.Forms.Label();
+            this.txtVip = new System.Windows.Forms.TextBox();
+            this.lblVip = new System.Windows.Forms.Label();
             this.pnlCart = new System.Windows.Forms.Panel();
             this.lblHead = new System.Windows.Forms.Label();
             this.pnlBottom = new System.Windows.Forms.Panel();
@@ -27,6 +30,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnAmt = new System.Windows.Forms.Button();
             this.btnDel = new System.Windows.Forms.Button();
             this.btnReturn = new System.Windows.Forms.Button();
+            this.btnSetup = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
@@ -40,6 +44,9 @@ namespace MILELOR.Clound.VALVOZO
             this.pnlTop.Controls.Add(this.lblSellWay);
             this.pnlTop.Controls.Add(this.txtBarcode);
             this.pnlTop.Controls.Add(this.lblBarcode);
+            this.pnlTop.Controls.Add(this.lblVipTitle);
+            this.pnlTop.Controls.Add(this.txtVip);
+            this.pnlTop.Controls.Add(this.lblVip);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Height = 50;
             this.pnlTop.Name = "pnlTop";
@@ -65,6 +72,27 @@ namespace MILELOR.Clound.VALVOZO
             this.lblSellWay.Name = "lblSellWay";
             this.lblSellWay.ForeColor = System.Drawing.Color.Red;
             this.lblSellWay.Text = "销售";
+            // 
+            // lblVipTitle
+            // 
+            this.lblVipTitle.Location = new System.Drawing.Point(480, 14);
+            this.lblVipTitle.Size = new System.Drawing.Size(50, 24);
+            this.lblVipTitle.Name = "lblVipTitle";
+            this.lblVipTitle.Text = "会员:";
+            // 
+            // txtVip
+            // 
+            this.txtVip.Location = new System.Drawing.Point(530, 10);
+            this.txtVip.Size = new System.Drawing.Size(160, 28);
+            this.txtVip.Name = "txtVip";
+            this.txtVip.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtVip_KeyDown);
+            // 
+            // lblVip
+            // 
+            this.lblVip.Location = new System.Drawing.Point(700, 14);
+            this.lblVip.Size = new System.Drawing.Size(200, 24);
+            this.lblVip.Name = "lblVip";
+            this.lblVip.ForeColor = System.Drawing.Color.Blue;
             // 
             // pnlCart
             // 
@@ -123,6 +151,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnAmt);
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
+            this.flpKeys.Controls.Add(this.btnSetup);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -155,6 +184,13 @@ namespace MILELOR.Clound.VALVOZO
             this.btnReturn.Text = "退货(F6)";
             this.btnReturn.Click += new System.EventHandler(this.btnReturn_Click);
             // 
+            // btnSetup
+            // 
+            this.btnSetup.Size = new System.Drawing.Size(110, 42);
+            this.btnSetup.Name = "btnSetup";
+            this.btnSetup.Text = "设置(F9)";
+            this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
+            // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
@@ -177,6 +213,9 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblBarcode;
         private System.Windows.Forms.TextBox txtBarcode;
         private System.Windows.Forms.Label lblSellWay;
+        private System.Windows.Forms.Label lblVipTitle;
+        private System.Windows.Forms.TextBox txtVip;
+        private System.Windows.Forms.Label lblVip;
         private System.Windows.Forms.Panel pnlCart;
         private System.Windows.Forms.Label lblHead;
         private System.Windows.Forms.Panel pnlBottom;
@@ -185,6 +224,7 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnAmt;
         private System.Windows.Forms.Button btnDel;
         private System.Windows.Forms.Button btnReturn;
+        private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;

@@ -1,13 +1,27 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using MILELOR.Cloud.POS.DAL;
 using MILELOR.Cloud.POS.Model;
 using MILELOR.Utility;
 
 namespace MILELOR.Cloud.POS.BLL
 {
-    public static class BizCommon
+    /// <summary>
+    /// 公共业务
+    /// </summary>
+    public class BizCommon
     {
+        /// <summary>
+        /// 模板打印可用的表字段说明（table_name, field_name, field_desc, data_type）；字段表由模板打印的议题提供
+        /// </summary>
+        public DataTable GetTabFieldDesc(string tableSet)
+        {
+            var dt = new DataTable();
+            foreach (var c in new[] { "table_name", "field_name", "field_desc", "data_type" }) dt.Columns.Add(c, typeof(string));
+            return dt;
+        }
+
         /// <summary>
         /// 新的库存单据号：类型 + 分店 + 机号 + 日期 + 当日流水（本地计数，本机唯一）
         /// </summary>

@@ -11,6 +11,14 @@ namespace MILELOR.Cloud.POS.BLL
     public class BizRegister
     {
         /// <summary>
+        /// 代理商电话，oResult 为电话号码
+        /// </summary>
+        public Result GetTagentTel()
+        {
+            return new Result { bResult = false, errMsg = "代理商电话查询尚未实现" };
+        }
+
+        /// <summary>
         /// oResult 为令牌
         /// </summary>
         public Result GetEmpToken()

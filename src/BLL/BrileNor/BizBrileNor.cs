@@ -6,10 +6,15 @@ using MILELOR.Cloud.POS.Transfer;
 namespace MILELOR.Cloud.POS.BLL.BrileNor
 {
     /// <summary>
-    /// 前台上传云端的单据
+    /// 前台上传云端的单据；微付账户（设置界面的下一个议题完成）
     /// </summary>
     public class BizBrileNor
     {
+        public Result DTUpBwPay(sys_system_branchParam param)
+        {
+            return new Result { bResult = false, errMsg = "微付账户提交尚未实现" };
+        }
+
         /// <summary>
         /// 上传库存盘点单
         /// </summary>
