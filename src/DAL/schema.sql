@@ -56,3 +56,5 @@ INSERT INTO sys_tab_field SELECT t.s, table_name, field_sort, field_name, field_
 INSERT INTO sys_tab_field VALUES ('Food', 'pos_master', 7, 'meal_name', '餐段', 'String'), ('Food', 'pos_master', 8, 'desk_no', '桌号', 'String'),
   ('Clothing', 'pos_detail', 7.1, 'color_name', '颜色', 'String'), ('Clothing', 'pos_detail', 7.2, 'size_name', '尺码', 'String');
 
+-- 库存单据号（盘点 PD、采购入库 PI）的当日流水
+CREATE TABLE sys_sheet_no (sheet_type TEXT, sheet_date TEXT, sheet_value INTEGER, PRIMARY KEY (sheet_type, sheet_date));
