@@ -441,7 +441,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum7.Name = "btnnum7";
             this.btnnum7.ButtonText = "7";
             this.btnnum7.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum7.ForeColor = System.Drawing.Color.Black;
             this.btnnum7.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum7.TabStop = false;
             this.btnnum7.Tag = System.Windows.Forms.Keys.D7;
@@ -452,7 +451,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum8.Name = "btnnum8";
             this.btnnum8.ButtonText = "8";
             this.btnnum8.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum8.ForeColor = System.Drawing.Color.Black;
             this.btnnum8.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum8.TabStop = false;
             this.btnnum8.Tag = System.Windows.Forms.Keys.D8;
@@ -463,7 +461,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum9.Name = "btnnum9";
             this.btnnum9.ButtonText = "9";
             this.btnnum9.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum9.ForeColor = System.Drawing.Color.Black;
             this.btnnum9.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum9.TabStop = false;
             this.btnnum9.Tag = System.Windows.Forms.Keys.D9;
@@ -474,7 +471,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum4.Name = "btnnum4";
             this.btnnum4.ButtonText = "4";
             this.btnnum4.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum4.ForeColor = System.Drawing.Color.Black;
             this.btnnum4.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum4.TabStop = false;
             this.btnnum4.Tag = System.Windows.Forms.Keys.D4;
@@ -485,7 +481,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum5.Name = "btnnum5";
             this.btnnum5.ButtonText = "5";
             this.btnnum5.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum5.ForeColor = System.Drawing.Color.Black;
             this.btnnum5.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum5.TabStop = false;
             this.btnnum5.Tag = System.Windows.Forms.Keys.D5;
@@ -496,7 +491,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum6.Name = "btnnum6";
             this.btnnum6.ButtonText = "6";
             this.btnnum6.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum6.ForeColor = System.Drawing.Color.Black;
             this.btnnum6.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum6.TabStop = false;
             this.btnnum6.Tag = System.Windows.Forms.Keys.D6;
@@ -507,7 +501,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum1.Name = "btnnum1";
             this.btnnum1.ButtonText = "1";
             this.btnnum1.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum1.ForeColor = System.Drawing.Color.Black;
             this.btnnum1.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum1.TabStop = false;
             this.btnnum1.Tag = System.Windows.Forms.Keys.D1;
@@ -518,7 +511,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum2.Name = "btnnum2";
             this.btnnum2.ButtonText = "2";
             this.btnnum2.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum2.ForeColor = System.Drawing.Color.Black;
             this.btnnum2.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum2.TabStop = false;
             this.btnnum2.Tag = System.Windows.Forms.Keys.D2;
@@ -529,7 +521,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum3.Name = "btnnum3";
             this.btnnum3.ButtonText = "3";
             this.btnnum3.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum3.ForeColor = System.Drawing.Color.Black;
             this.btnnum3.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum3.TabStop = false;
             this.btnnum3.Tag = System.Windows.Forms.Keys.D3;
@@ -540,7 +531,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum0.Name = "btnnum0";
             this.btnnum0.ButtonText = "0";
             this.btnnum0.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum0.ForeColor = System.Drawing.Color.Black;
             this.btnnum0.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum0.TabStop = false;
             this.btnnum0.Tag = System.Windows.Forms.Keys.D0;
@@ -551,7 +541,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum1_.Name = "btnnum1_";
             this.btnnum1_.ButtonText = ".";
             this.btnnum1_.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum1_.ForeColor = System.Drawing.Color.Black;
             this.btnnum1_.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
             this.btnnum1_.TabStop = false;
             this.btnnum1_.Tag = System.Windows.Forms.Keys.OemPeriod;
@@ -562,7 +551,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel.Name = "btnDel";
             this.btnDel.ButtonText = "删除";
             this.btnDel.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnDel.ForeColor = System.Drawing.Color.Black;
             this.btnDel.TabStop = false;
             this.btnDel.Tag = System.Windows.Forms.Keys.Back;
             this.btnDel.Click += new System.EventHandler(this.btnNum_Click);
@@ -658,7 +646,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDiscount.Size = new System.Drawing.Size(135, 44);
             this.btnDiscount.Name = "btnDiscount";
             this.btnDiscount.BorderColor = System.Drawing.Color.FromArgb(21, 184, 199);
-            this.btnDiscount.BorderType = System.Windows.Forms.DockStyle.Fill;
             this.btnDiscount.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular);
             this.btnDiscount.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnDiscount.Text = "整单折扣(D)";
@@ -669,7 +656,6 @@ namespace MILELOR.Clound.VALVOZO
             this.btnML.Name = "btnML";
             this.btnML.ButtonText = "手动抹零(F4)";
             this.btnML.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnML.ForeColor = System.Drawing.Color.Black;
             this.btnML.TabStop = false;
             this.btnML.Click += new System.EventHandler(this.btnML_Click);
             // FrmPayBrileNor

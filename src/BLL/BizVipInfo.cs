@@ -18,7 +18,7 @@ namespace MILELOR.Cloud.POS.BLL
             errMsg = r.bResult ? null : r.errMsg;
             return r.bResult ? JsonHelp.ToObject<vip_infoResult>(r.oResult.ToStringEx()) : null;
         }
-
+    
         /// <summary>
         /// 会员已签帐未还的金额（oResult）
         /// </summary>
