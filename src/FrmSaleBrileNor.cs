@@ -88,7 +88,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             if (selItem == null) return;
             using (FrmItemEdit frm = new FrmItemEdit(OperType.修改数量, Math.Abs(selItem.item_qty)))
-                if (frm.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.Yes)
                     FrmCommonBrileNor.ChangQty(selItem, frm.Result, sellWay);
             ShowTotal();
         }
@@ -100,7 +100,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             if (selItem == null) return;
             using (FrmItemEdit frm = new FrmItemEdit(OperType.修改金额, Math.Abs(selItem.sale_amt)))
-                if (frm.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.Yes)
                     FrmCommonBrileNor.ChangAmt(selItem, frm.Result, sellWay);
             ShowTotal();
         }
@@ -177,6 +177,8 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.F3: ChangeAmt(); break;
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
+                case Keys.F9: OpenSetup(); break;
+                case Keys.F12: Checkout(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
@@ -191,5 +193,14 @@ namespace MILELOR.Clound.VALVOZO
         private void btnAmt_Click(object sender, EventArgs e) { ChangeAmt(); }
         private void btnDel_Click(object sender, EventArgs e) { DeleteLine(); }
         private void btnReturn_Click(object sender, EventArgs e) { SwitchReturn(); }
+        private void btnSetup_Click(object sender, EventArgs e) { OpenSetup(); }
+
+        /// <summary>
+        /// 系统参数设置，关闭时保存并生效
+        /// </summary>
+        public void OpenSetup()
+        {
+            using (var frm = new FrmSetupBrileNor()) frm.ShowDialog(this);
+        }
     }
 }
