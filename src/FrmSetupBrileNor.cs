@@ -2344,7 +2344,7 @@ namespace MILELOR.Clound.VALVOZO
                 StartPrint();
                 RestartPrint();
                 this.Hide();
-                string path = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+                string path = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
                 string printModelPath = Path.Combine(path, "Print", "PrintTDModel");
                 if (!Directory.Exists(printModelPath))
                 {
@@ -2694,7 +2694,7 @@ namespace MILELOR.Clound.VALVOZO
             // name, an existing target or no chosen source is refused before anything is copied.
             try
             {
-                string path = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+                string path = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
                 string printModelPath = Path.Combine(path, "Print", "PrintTDModel");
                 if (!Directory.Exists(printModelPath))
                 {
@@ -2794,7 +2794,7 @@ namespace MILELOR.Clound.VALVOZO
             // This ensures the template folder exists and lists every file in it by name. The
             // selection is set to modelName, or to "default" when modelName is blank, and the
             // source list always starts at "default".
-            string parentPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+            string parentPath = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
             string printModelPath = Path.Combine(parentPath, "Print", "PrintTDModel");
             if (!Directory.Exists(printModelPath))
             {
@@ -3012,7 +3012,7 @@ namespace MILELOR.Clound.VALVOZO
                     MessageBoxEx.Show("请选择您要删除的样式！");
                     return;
                 }
-                string path = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);//当前文件目录
+                string path = Path.GetDirectoryName(Application.ExecutablePath);//当前文件目录
                 string printModelPath = Path.Combine(path, "Print", "PrintTDModel");
                 string tempPath = Path.Combine(printModelPath, tempName);
                 if (!File.Exists(tempPath))
