@@ -19,6 +19,9 @@ namespace MILELOR.Clound.VALVOZO
             this.lblSellWay = new System.Windows.Forms.Label();
             this.txtBarcode = new System.Windows.Forms.TextBox();
             this.lblBarcode = new System.Windows.Forms.Label();
+            this.lblVipTitle = new System.Windows.Forms.Label();
+            this.txtVip = new System.Windows.Forms.TextBox();
+            this.lblVip = new System.Windows.Forms.Label();
             this.pnlCart = new System.Windows.Forms.Panel();
             this.lblHead = new System.Windows.Forms.Label();
             this.pnlBottom = new System.Windows.Forms.Panel();
@@ -29,8 +32,11 @@ namespace MILELOR.Clound.VALVOZO
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
+            this.btnPay = new System.Windows.Forms.Button();
+            this.lblLast = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
+            this.ucWeight1 = new MILELOR.Clound.VALVOZO.ucWeight();
             this.pnlTop.SuspendLayout();
             this.pnlBottom.SuspendLayout();
             this.flpKeys.SuspendLayout();
@@ -41,6 +47,9 @@ namespace MILELOR.Clound.VALVOZO
             this.pnlTop.Controls.Add(this.lblSellWay);
             this.pnlTop.Controls.Add(this.txtBarcode);
             this.pnlTop.Controls.Add(this.lblBarcode);
+            this.pnlTop.Controls.Add(this.lblVipTitle);
+            this.pnlTop.Controls.Add(this.txtVip);
+            this.pnlTop.Controls.Add(this.lblVip);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Height = 50;
             this.pnlTop.Name = "pnlTop";
@@ -67,6 +76,27 @@ namespace MILELOR.Clound.VALVOZO
             this.lblSellWay.ForeColor = System.Drawing.Color.Red;
             this.lblSellWay.Text = "销售";
             // 
+            // lblVipTitle
+            // 
+            this.lblVipTitle.Location = new System.Drawing.Point(480, 14);
+            this.lblVipTitle.Size = new System.Drawing.Size(50, 24);
+            this.lblVipTitle.Name = "lblVipTitle";
+            this.lblVipTitle.Text = "会员:";
+            // 
+            // txtVip
+            // 
+            this.txtVip.Location = new System.Drawing.Point(530, 10);
+            this.txtVip.Size = new System.Drawing.Size(160, 28);
+            this.txtVip.Name = "txtVip";
+            this.txtVip.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtVip_KeyDown);
+            // 
+            // lblVip
+            // 
+            this.lblVip.Location = new System.Drawing.Point(700, 14);
+            this.lblVip.Size = new System.Drawing.Size(200, 24);
+            this.lblVip.Name = "lblVip";
+            this.lblVip.ForeColor = System.Drawing.Color.Blue;
+            // 
             // pnlCart
             // 
             this.pnlCart.AutoScroll = true;
@@ -80,12 +110,16 @@ namespace MILELOR.Clound.VALVOZO
             this.lblHead.Height = 26;
             this.lblHead.Name = "lblHead";
             this.lblHead.BackColor = System.Drawing.Color.Gainsboro;
-            this.lblHead.Text = "品名                                                           数量        单价        金额";
+            this.lblHead.Text = "品名";
+            this.lblHead.Controls.Add(new System.Windows.Forms.Label { Dock = System.Windows.Forms.DockStyle.Right, Width = 90, Text = "数量", TextAlign = System.Drawing.ContentAlignment.MiddleRight });
+            this.lblHead.Controls.Add(new System.Windows.Forms.Label { Dock = System.Windows.Forms.DockStyle.Right, Width = 90, Text = "单价", TextAlign = System.Drawing.ContentAlignment.MiddleRight });
+            this.lblHead.Controls.Add(new System.Windows.Forms.Label { Dock = System.Windows.Forms.DockStyle.Right, Width = 100, Text = "金额", TextAlign = System.Drawing.ContentAlignment.MiddleRight });
             // 
             // pnlBottom
             // 
             this.pnlBottom.Controls.Add(this.flpKeys);
             this.pnlBottom.Controls.Add(this.lblCount);
+            this.pnlBottom.Controls.Add(this.lblLast);
             this.pnlBottom.Controls.Add(this.lblTotal);
             this.pnlBottom.Controls.Add(this.lblTotalTitle);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -122,6 +156,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -147,6 +182,19 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel.Text = "删除(Del)";
             this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
             // 
+            // btnPay
+            // 
+            this.btnPay.Size = new System.Drawing.Size(110, 42);
+            this.btnPay.Name = "btnPay";
+            this.btnPay.Text = "结算(F12)";
+            this.btnPay.Click += new System.EventHandler(this.btnPay_Click);
+            // 
+            // lblLast
+            // 
+            this.lblLast.Location = new System.Drawing.Point(400, 10);
+            this.lblLast.Size = new System.Drawing.Size(500, 30);
+            this.lblLast.Name = "lblLast";
+            // 
             // btnReturn
             // 
             this.btnReturn.Size = new System.Drawing.Size(110, 42);
@@ -160,12 +208,18 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSetup.Name = "btnSetup";
             this.btnSetup.Text = "设置(F9)";
             this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
+            // ucWeight1
+            // 
+            this.ucWeight1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucWeight1.Height = 111;
+            this.ucWeight1.Name = "ucWeight1";
             // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
             this.Controls.Add(this.pnlCart);
             this.Controls.Add(this.lblHead);
+            this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
             this.KeyPreview = true;
@@ -183,6 +237,9 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblBarcode;
         private System.Windows.Forms.TextBox txtBarcode;
         private System.Windows.Forms.Label lblSellWay;
+        private System.Windows.Forms.Label lblVipTitle;
+        private System.Windows.Forms.TextBox txtVip;
+        private System.Windows.Forms.Label lblVip;
         private System.Windows.Forms.Panel pnlCart;
         private System.Windows.Forms.Label lblHead;
         private System.Windows.Forms.Panel pnlBottom;
@@ -195,5 +252,8 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;
+        private System.Windows.Forms.Button btnPay;
+        private System.Windows.Forms.Label lblLast;
+        public MILELOR.Clound.VALVOZO.ucWeight ucWeight1;
     }
 }

@@ -23,12 +23,19 @@ namespace MILELOR.Clound.VALVOZO
 
         public SellWay sellWay = SellWay.Sale;
         public UserItem selItem;
+        /// <summary>
+        /// 本单会员（会员框按卡号查得），交给结算
+        /// </summary>
+        public vip_infoResult vipInfo;
 
         public FrmSaleBrileNor()
         {
             InitializeComponent();
             ActiveControl = txtBarcode;
             listUserItem.Clear();
+            ucWeight1.lblWeight.Text = BizCommon.FormatWeight(0);
+            ucWeight1.lblAmt.Text = "0.00";
+            ShowWeighItem(null);
         }
 
         /// <summary>
@@ -49,7 +56,9 @@ namespace MILELOR.Clound.VALVOZO
         {
             UserItem ui = new UserItem(item) { sale_prc = item.sale_prc, item_qty = 0 };
             listUserItem.Add(ui);
-            if (!FrmCommonBrileNor.ChangQty(ui, 1, sellWay))
+            // 称重商品取电子秤的稳定重量
+            decimal qty = item.item_flag == "01" && ucWeight1.bstate && ucWeight1.deckg > 0 ? ucWeight1.deckg : 1;
+            if (!FrmCommonBrileNor.ChangQty(ui, qty, sellWay))
             {
                 listUserItem.Remove(ui);
                 return false;
@@ -69,11 +78,22 @@ namespace MILELOR.Clound.VALVOZO
             ShowTotal();
         }
 
+        /// <summary>
+        /// 电子秤栏显示选中行的品名与单价（金额随下一次读数算出）
+        /// </summary>
+        void ShowWeighItem(UserItem ui)
+        {
+            ucWeight1.lblName.Text = ui == null ? "" : ui.itemInfo.item_name;
+            ucWeight1.lblPrice.Text = ui == null ? "" : ui.sale_prc.ToString("0.00");
+        }
+
         public void ShowTotal()
         {
             lblTotal.Text = listUserItem.Sum(u => u.sale_amt).ToString("0.00");
             lblCount.Text = listUserItem.Sum(u => u.item_qty).ToString("0.###");
             lblSellWay.Text = sellWay == SellWay.Return ? "退货" : "销售";
+            ShowWeighItem(selItem);
+            txtBarcode.Focus();
         }
 
         /// <summary>
@@ -83,7 +103,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             if (selItem == null) return;
             using (FrmItemEdit frm = new FrmItemEdit(OperType.修改数量, Math.Abs(selItem.item_qty)))
-                if (frm.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.Yes)
                     FrmCommonBrileNor.ChangQty(selItem, frm.Result, sellWay);
             ShowTotal();
         }
@@ -95,7 +115,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             if (selItem == null) return;
             using (FrmItemEdit frm = new FrmItemEdit(OperType.修改金额, Math.Abs(selItem.sale_amt)))
-                if (frm.ShowDialog(this) == DialogResult.OK)
+                if (frm.ShowDialog(this) == DialogResult.Yes)
                     FrmCommonBrileNor.ChangAmt(selItem, frm.Result, sellWay);
             ShowTotal();
         }
@@ -130,7 +150,22 @@ namespace MILELOR.Clound.VALVOZO
             pnlCart.Controls.Clear();
             selItem = null;
             sellWay = SellWay.Sale;
+            FindVip("");
             ShowTotal();
+        }
+
+        /// <summary>
+        /// 按卡号到云端查会员并显示；空卡号取消会员，查不到时提示
+        /// </summary>
+        public bool FindVip(string cardNo)
+        {
+            string msg = null;
+            vipInfo = cardNo == "" ? null : new BizVipInfo().GetVipInfo(cardNo, out msg);
+            txtVip.Text = vipInfo == null ? "" : cardNo;
+            lblVip.Text = vipInfo == null ? "" : vipInfo.vip_name;
+            if (msg != null)
+                MessageBoxEx.Show(this, "会员查询失败:" + msg);
+            return vipInfo != null;
         }
 
         private void txtBarcode_KeyDown(object sender, KeyEventArgs e)
@@ -138,6 +173,14 @@ namespace MILELOR.Clound.VALVOZO
             if (e.KeyCode != Keys.Enter || txtBarcode.Text.Trim() == "") return;
             AddItem(txtBarcode.Text.Trim());
             txtBarcode.Clear();
+            e.SuppressKeyPress = true;
+        }
+
+        private void txtVip_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Enter) return;
+            FindVip(txtVip.Text.Trim());
+            txtBarcode.Focus();
             e.SuppressKeyPress = true;
         }
 
@@ -150,6 +193,7 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
                 case Keys.F9: OpenSetup(); break;
+                case Keys.F12: Checkout(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);

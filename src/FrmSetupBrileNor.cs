@@ -2610,12 +2610,9 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     string Result = Sender(strUrl, "param=" + sb.ToString() + "&respon_type=json");
                     PrintModel model = JsonHelp.ToObject<PrintModel>(Result);
-                    bool boolReturn = model.boolReturn;
-                    string returnMsg = string.Empty;
-                    if (boolReturn)
-                    {
-                        returnMsg = model.message;
-                    }
+                    // No answer or a refusal keeps the template as it was.
+                    if (model == null || !model.boolReturn) return;
+                    string returnMsg = model.message;
                     if (Directory.Exists(tempPath))
                     {
                         File.Delete(tempPath);
@@ -2820,7 +2817,7 @@ namespace MILELOR.Clound.VALVOZO
             foreach (string s in files)
             {
                 // The file name is the text after the last backslash of the full path.
-                string[] item = s.Split('\\');
+                string[] item = s.Split('\\', '/');
                 string fileName = item[item.Length - 1];
                 this.PnlPrintSet.cmbTDPrintModel.Items.Add(fileName);
                 this.PnlPrintSet.cmbNewPrintModel.Items.Add(fileName);
@@ -2889,7 +2886,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Config.xml.
                 this.SaveConfig();
                 XmlDocument doc = new XmlDocument();
-                string currFile = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;//当前文件目录
+                string currFile = Application.ExecutablePath;//当前文件目录
                 // The directory is everything before the last backslash of the executable's path.
                 string startupPath = currFile.Substring(0, currFile.LastIndexOf("\\"));//上级目录
                 string fileNamePos = Path.Combine(startupPath, "Config.xml");
@@ -3021,7 +3018,7 @@ namespace MILELOR.Clound.VALVOZO
                     return;
                 }
                 File.Delete(tempPath);
-                GetTDPrintModel(this.PnlPrintSet.cmbTDPrintModel.Text.Trim());
+                GetTDPrintModel("");
                 MessageBoxEx.Show("删除" + tempName + "样式成功!");
             }
             catch (Exception ex)

@@ -1,7 +1,7 @@
 namespace MILELOR.Cloud.POS.Model
 {
     /// <summary>
-    /// 模板打印服务的应答
+    /// 模板打印服务（bwWebDriveSrv）的应答
     /// </summary>
     public class PrintModel
     {
