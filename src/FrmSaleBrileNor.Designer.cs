@@ -31,6 +31,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel = new System.Windows.Forms.Button();
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
+            this.btnPwd = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
@@ -152,6 +153,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -191,6 +193,13 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSetup.Text = "设置(F9)";
             this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
             // 
+            // btnPwd
+            // 
+            this.btnPwd.Size = new System.Drawing.Size(110, 42);
+            this.btnPwd.Name = "btnPwd";
+            this.btnPwd.Text = "改密(F11)";
+            this.btnPwd.Click += new System.EventHandler(this.btnPwd_Click);
+            // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
@@ -225,6 +234,7 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnDel;
         private System.Windows.Forms.Button btnReturn;
         private System.Windows.Forms.Button btnSetup;
+        private System.Windows.Forms.Button btnPwd;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;

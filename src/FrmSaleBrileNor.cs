@@ -178,6 +178,7 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
                 case Keys.F9: OpenSetup(); break;
+                case Keys.F11: OpenUpdatePwd(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
@@ -193,6 +194,7 @@ namespace MILELOR.Clound.VALVOZO
         private void btnDel_Click(object sender, EventArgs e) { DeleteLine(); }
         private void btnReturn_Click(object sender, EventArgs e) { SwitchReturn(); }
         private void btnSetup_Click(object sender, EventArgs e) { OpenSetup(); }
+        private void btnPwd_Click(object sender, EventArgs e) { OpenUpdatePwd(); }
 
         /// <summary>
         /// 系统参数设置，关闭时保存并生效
@@ -200,6 +202,14 @@ namespace MILELOR.Clound.VALVOZO
         public void OpenSetup()
         {
             using (var frm = new FrmSetupBrileNor()) frm.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// 经注册手机验证重置操作员 1001 的密码
+        /// </summary>
+        public void OpenUpdatePwd()
+        {
+            using (var frm = new FrmUpdatePwd { soft_id = SysPara.softid }) frm.ShowDialog(this);
         }
     }
 }

@@ -101,10 +101,9 @@ namespace MILELOR.Clound.VALVOZO
                     MessageBoxEx.Show("图形验证码不能为空， 请确认!");
                     return;
                 }
-                // This compares the raw box text, not the trimmed checkCode1, and the comparison
-                // is case-sensitive. A mismatch fetches a new token and image, so the same captcha
-                // cannot be tried twice.
-                if (!txtValidCode.Text.Equals(checkCode))
+                // The comparison is case-sensitive. A mismatch fetches a new token and image, so
+                // the same captcha cannot be tried twice.
+                if (!checkCode1.Equals(checkCode))
                 {
                     MessageBoxEx.Show(" 请输入正确的图形验证码!");
                     picValidCode_Click(null, null);
@@ -126,16 +125,19 @@ namespace MILELOR.Clound.VALVOZO
                     {
                         rRet = bizRegister.GetMobileCode(token, checkCode1, mobile);
                         CloseWait(frmwait);
-                        if (!rRet.bResult)
+                        Invoke(new ThreadStart(() =>
                         {
-                            lblMsg.Text = "获取手机号验证码失败!" + rRet.errMsg;
-                            btnmobilecode.Enabled = true;
-                            btnmobilecode.ButtonText = "获取验证码";
-                            tmrClose.Enabled = false;
-                            time = 60;
-                        }
-                        else
-                            lblMsg.Text = "";
+                            if (!rRet.bResult)
+                            {
+                                lblMsg.Text = "获取手机号验证码失败!" + rRet.errMsg;
+                                btnmobilecode.Enabled = true;
+                                btnmobilecode.ButtonText = "获取验证码";
+                                tmrClose.Enabled = false;
+                                time = 60;
+                            }
+                            else
+                                lblMsg.Text = "";
+                        }));
                     })
                     { IsBackground = true }.Start();
                 }));
@@ -171,7 +173,7 @@ namespace MILELOR.Clound.VALVOZO
                 MessageBoxEx.Show("手机验证码为空，请确认!");
                 return flag;
             }
-            if (!txtValidCode.Text.Equals(checkCode))
+            if (!txtValidCode.Text.Trim().Equals(checkCode))
             {
                 MessageBoxEx.Show(" 请输入正确的图形验证码!");
                 picValidCode_Click(null, null);
@@ -207,7 +209,8 @@ namespace MILELOR.Clound.VALVOZO
                     // UpdatePassword then runs on a pool thread, and its finally closes the form.
                     BeginInvoke(new ThreadStart(delegate ()
                     {
-                        frmwait.ShowDialog();
+                        if (!frmwait.IsDisposed)
+                            frmwait.ShowDialog();
                     }));
 
                     new Task(new Action(() =>
@@ -228,7 +231,7 @@ namespace MILELOR.Clound.VALVOZO
             try
             {
 
-                string mobile = txtRegMobile.Text;//手机号
+                string mobile = txtRegMobile.Text.Trim();//手机号
                 Result rRet = new Result();
                 MILELOR.Cloud.POS.Model.BrileNor.DTRegisterInfo info = new MILELOR.Cloud.POS.Model.BrileNor.DTRegisterInfo()
                 {
@@ -259,15 +262,16 @@ namespace MILELOR.Clound.VALVOZO
                     };
                     rRet = bizRegister.UpOperPwd(oper);
                     // DialogResult is set to OK only when both the server reset and the local
-                    // update succeed. A failed local update shows no message and leaves the dialog
-                    // open.
+                    // update succeed.
+                }
+                // The dialog result and the message belong to the UI thread.
+                Invoke(new ThreadStart(delegate ()
+                {
                     if (rRet.bResult)
                         this.DialogResult = System.Windows.Forms.DialogResult.OK;
-                }
-                else
-                {
-                    MessageBoxEx.Show(this, "重置密码失败" + rRet.errMsg);
-                }
+                    else
+                        MessageBoxEx.Show(this, "重置密码失败" + rRet.errMsg);
+                }));
             }
             catch (Exception ex)
             {
