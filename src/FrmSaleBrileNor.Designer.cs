@@ -33,8 +33,11 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSetup = new System.Windows.Forms.Button();
             this.btnPwd = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
+            this.btnPay = new System.Windows.Forms.Button();
+            this.lblLast = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
+            this.ucWeight1 = new MILELOR.Clound.VALVOZO.ucWeight();
             this.pnlTop.SuspendLayout();
             this.pnlBottom.SuspendLayout();
             this.flpKeys.SuspendLayout();
@@ -117,6 +120,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             this.pnlBottom.Controls.Add(this.flpKeys);
             this.pnlBottom.Controls.Add(this.lblCount);
+            this.pnlBottom.Controls.Add(this.lblLast);
             this.pnlBottom.Controls.Add(this.lblTotal);
             this.pnlBottom.Controls.Add(this.lblTotalTitle);
             this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -154,6 +158,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
             this.flpKeys.Controls.Add(this.btnPwd);
+            this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -179,6 +184,19 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel.Text = "删除(Del)";
             this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
             // 
+            // btnPay
+            // 
+            this.btnPay.Size = new System.Drawing.Size(110, 42);
+            this.btnPay.Name = "btnPay";
+            this.btnPay.Text = "结算(F12)";
+            this.btnPay.Click += new System.EventHandler(this.btnPay_Click);
+            // 
+            // lblLast
+            // 
+            this.lblLast.Location = new System.Drawing.Point(400, 10);
+            this.lblLast.Size = new System.Drawing.Size(500, 30);
+            this.lblLast.Name = "lblLast";
+            // 
             // btnReturn
             // 
             this.btnReturn.Size = new System.Drawing.Size(110, 42);
@@ -192,6 +210,11 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSetup.Name = "btnSetup";
             this.btnSetup.Text = "设置(F9)";
             this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
+            // ucWeight1
+            // 
+            this.ucWeight1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucWeight1.Height = 111;
+            this.ucWeight1.Name = "ucWeight1";
             // 
             // btnPwd
             // 
@@ -205,6 +228,7 @@ namespace MILELOR.Clound.VALVOZO
             this.ClientSize = new System.Drawing.Size(1000, 650);
             this.Controls.Add(this.pnlCart);
             this.Controls.Add(this.lblHead);
+            this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
             this.KeyPreview = true;
@@ -238,5 +262,8 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;
+        private System.Windows.Forms.Button btnPay;
+        private System.Windows.Forms.Label lblLast;
+        public MILELOR.Clound.VALVOZO.ucWeight ucWeight1;
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using MILELOR.Cloud.POS.DAL;
 using MILELOR.Cloud.POS.Model;
 using MILELOR.Utility;
@@ -13,13 +14,29 @@ namespace MILELOR.Cloud.POS.BLL
     public class BizCommon
     {
         /// <summary>
-        /// 模板打印可用的表字段说明（table_name, field_name, field_desc, data_type）；字段表由模板打印的议题提供
+        /// 模板打印可用的表字段说明（table_name, field_name, field_desc, data_type），单头在前，按字段顺序
         /// </summary>
+        /// <param name="tableSet">Business、Food、Clothing、SelfService</param>
         public DataTable GetTabFieldDesc(string tableSet)
         {
-            var dt = new DataTable();
-            foreach (var c in new[] { "table_name", "field_name", "field_desc", "data_type" }) dt.Columns.Add(c, typeof(string));
-            return dt;
+            return DbHelper.Query("SELECT table_name, field_name, field_desc, data_type FROM sys_tab_field WHERE table_set = ? ORDER BY table_name DESC, field_sort", tableSet);
+        }
+
+        /// <summary>
+        /// 付款方式是否启用（pos_payway.is_use = 1）
+        /// </summary>
+        public static bool GetPosPayWayIsUse(string payWay)
+        {
+            return DbHelper.Scalar("SELECT is_use FROM pos_payway WHERE pay_way = ?", payWay).ToStringEx() == "1";
+        }
+
+        /// <summary>
+        /// 重量按设置的小数位（电子秤设置 WeightNum，默认 3 位）格式化，不带单位
+        /// </summary>
+        public static string FormatWeight(decimal kg)
+        {
+            string num = SysPara.Instance.SelScaleShow.WeightNum;
+            return kg.ToString("F" + (string.IsNullOrEmpty(num) ? 3 : num.ToIntEx()), CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -1,49 +1,41 @@
-using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace MILELOR.Cloud.POS.ControlEx
 {
     /// <summary>
-    /// 文本框：为空且无焦点时显示灰色提示 HintText（不进 Text）；TextHeight 大于 0 时为固定高度
+    /// 文本框：HintText 为空内容时的提示
     /// </summary>
     public class TextBoxEx : TextBox
     {
-        readonly Label hint = new Label { ForeColor = Color.Gray, BackColor = Color.Transparent, AutoSize = true, Location = new Point(1, 1), Cursor = Cursors.IBeam };
-        int textHeight;
+        string hint;
 
-        public TextBoxEx()
+        public string HintText { get { return hint; } set { hint = value; Invalidate(); } }
+        public int TextHeight { get; set; }
+
+        protected override void OnCreateControl()
         {
-            Controls.Add(hint);
-            hint.Click += (s, e) => Focus();
+            base.OnCreateControl();
+            if (string.IsNullOrEmpty(Text) && !string.IsNullOrEmpty(hint)) ShowHint(true);
         }
 
-        public string HintText
+        protected override void OnEnter(System.EventArgs e) { ShowHint(false); base.OnEnter(e); }
+        protected override void OnLeave(System.EventArgs e) { if (Text == "") ShowHint(true); base.OnLeave(e); }
+
+        bool hinting;
+        System.Drawing.Color fore;
+
+        void ShowHint(bool on)
         {
-            get { return hint.Text; }
-            set { hint.Text = value; ShowHint(); }
+            if (on == hinting || string.IsNullOrEmpty(hint)) return;
+            hinting = on;
+            if (on) { fore = ForeColor; ForeColor = System.Drawing.Color.Gray; base.Text = hint; }
+            else { base.Text = ""; ForeColor = fore; }
         }
 
-        public int TextHeight
+        public override string Text
         {
-            get { return textHeight; }
-            set
-            {
-                textHeight = value;
-                if (value <= 0) return;
-                AutoSize = false;
-                Height = value;
-            }
+            get { return hinting ? "" : base.Text; }
+            set { if (hinting) ShowHint(false); base.Text = value; }
         }
-
-        void ShowHint()
-        {
-            hint.Visible = !string.IsNullOrEmpty(hint.Text) && TextLength == 0 && !Focused;
-        }
-
-        protected override void OnTextChanged(EventArgs e) { ShowHint(); base.OnTextChanged(e); }
-        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); ShowHint(); }
-        protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); ShowHint(); }
-        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); hint.Font = Font; }
     }
 }

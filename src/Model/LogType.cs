@@ -5,6 +5,9 @@ namespace MILELOR.Cloud.POS.Model
     /// </summary>
     public enum LogType
     {
-        通用设置窗体加载 = 20
+        通用设置窗体加载 = 1,
+        Item_Discount = 2,
+        Pay_Cancel = 3,
+        ML_Clean = 4
     }
 }
