@@ -31,6 +31,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel = new System.Windows.Forms.Button();
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
+            this.btnPwd = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.btnPay = new System.Windows.Forms.Button();
             this.lblLast = new System.Windows.Forms.Label();
@@ -156,6 +157,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
@@ -214,6 +216,13 @@ namespace MILELOR.Clound.VALVOZO
             this.ucWeight1.Height = 111;
             this.ucWeight1.Name = "ucWeight1";
             // 
+            // btnPwd
+            // 
+            this.btnPwd.Size = new System.Drawing.Size(110, 42);
+            this.btnPwd.Name = "btnPwd";
+            this.btnPwd.Text = "改密(F11)";
+            this.btnPwd.Click += new System.EventHandler(this.btnPwd_Click);
+            // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
@@ -249,6 +258,7 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnDel;
         private System.Windows.Forms.Button btnReturn;
         private System.Windows.Forms.Button btnSetup;
+        private System.Windows.Forms.Button btnPwd;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;
