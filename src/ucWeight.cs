@@ -466,8 +466,7 @@ namespace MILELOR.Clound.VALVOZO
                     serialPort.DataReceived += new SerialDataReceivedEventHandler(Sp_DataReceived);
                     // DataReceived is raised as soon as one byte arrives. That is why some models
                     // buffer partial frames.
-                    // 1 is the default already; Mono does not implement the setter.
-                    if (serialPort.ReceivedBytesThreshold != 1) serialPort.ReceivedBytesThreshold = 1;
+                    // (ReceivedBytesThreshold = 1 is the default, so it is not set: Mono does not implement it.)
                     // Close first so Open starts from a closed port even when called again.
                     serialPort.Close();
                     serialPort.Open();
