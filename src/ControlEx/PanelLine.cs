@@ -1,56 +1,43 @@
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace MILELOR.Cloud.POS.ControlEx
 {
     /// <summary>
-    /// 面板：圆角（CornerRadius）与边线（BorderType：None 无，Fill 四边，Top/Bottom/Left/Right 一边）
+    /// 带边框线的面板：BorderType 为 None 时画四边，否则只画那一边
     /// </summary>
     public class PanelLine : Panel
     {
-        int cornerRadius;
+        public PanelLine() { }
 
-        public PanelLine() { DoubleBuffered = true; }
+        public PanelLine(IContainer container) { container?.Add(this); }
 
-        public PanelLine(IContainer container) : this() { container.Add(this); }
-
-        public Color BorderColor { get; set; } = Color.Gray;
+        public Color BorderColor { get; set; } = Color.FromArgb(165, 172, 181);
         public DockStyle BorderType { get; set; } = DockStyle.None;
-        public int CornerRadius { get { return cornerRadius; } set { cornerRadius = value; SetRegion(); } }
-        /// <summary>得到焦点时的颜色</summary>
-        public Color GotColor { get; set; }
-        /// <summary>失去焦点时的颜色</summary>
-        public Color LostColor { get; set; }
-        /// <summary>分组号</summary>
+        public int CornerRadius { get; set; }
+        public Color GotColor { get; set; } = Color.Transparent;
+        public Color LostColor { get; set; } = Color.Transparent;
         public int Grp { get; set; }
-
-        protected override void OnResize(System.EventArgs e)
-        {
-            base.OnResize(e);
-            SetRegion();
-        }
-
-        void SetRegion()
-        {
-            if (cornerRadius <= 0 || Width <= 0 || Height <= 0) { Region = null; return; }
-            int d = cornerRadius * 2;
-            using (GraphicsPath p = new GraphicsPath())
-            {
-                p.AddArc(0, 0, d, d, 180, 90);
-                p.AddArc(Width - d, 0, d, d, 270, 90);
-                p.AddArc(Width - d, Height - d, d, d, 0, 90);
-                p.AddArc(0, Height - d, d, d, 90, 90);
-                p.CloseFigure();
-                Region = new Region(p);
-            }
-        }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            LabelEx.DrawBorder(e.Graphics, ClientRectangle, BorderType, BorderColor, 1);
+            DrawBorder(e.Graphics, ClientRectangle, BorderColor, BorderType);
+        }
+
+        internal static void DrawBorder(Graphics g, Rectangle r, Color color, DockStyle side)
+        {
+            if (color.A == 0 || side == DockStyle.Fill) return;
+            using (var pen = new Pen(color))
+            {
+                int right = r.Right - 1, bottom = r.Bottom - 1;
+                if (side == DockStyle.None) g.DrawRectangle(pen, r.X, r.Y, right - r.X, bottom - r.Y);
+                else if (side == DockStyle.Top) g.DrawLine(pen, r.X, r.Y, right, r.Y);
+                else if (side == DockStyle.Bottom) g.DrawLine(pen, r.X, bottom, right, bottom);
+                else if (side == DockStyle.Left) g.DrawLine(pen, r.X, r.Y, r.X, bottom);
+                else g.DrawLine(pen, right, r.Y, right, bottom);
+            }
         }
     }
 }

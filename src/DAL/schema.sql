@@ -12,6 +12,8 @@ CREATE INDEX ix_bi_item_barcode ON bi_item (item_barcode);
 -- 自动拆分：子商品对应的主商品
 CREATE TABLE bi_item_split (item_id INTEGER PRIMARY KEY, parent_item_id INTEGER);
 CREATE TABLE pos_payway (pay_way TEXT PRIMARY KEY, pay_name TEXT, is_use TEXT DEFAULT '1', is_integral TEXT DEFAULT '1');
+-- 前台操作日志
+CREATE TABLE pos_log (log_id INTEGER PRIMARY KEY, oper_id TEXT, jh_no TEXT, oper_date TEXT, oper_type TEXT, oper_txt TEXT, sheet_no TEXT);
 
 INSERT INTO sys_oper VALUES ('1001', '管理员', '');
 INSERT INTO sys_oper_right (oper_id, right_code, min_value, max_value) VALUES
@@ -25,3 +27,16 @@ INSERT INTO sys_para (param_key, param_value, param_memo) VALUES
   ('tx_pay', '0', '微信支付可改支付方式'),
   ('1001', '欢迎光临', '小票店名'), ('1002', '', '小票地址'), ('1003', '', '小票电话'),
   ('1004', '谢谢惠顾', '小票页脚1'), ('1005', '', '小票页脚2'), ('1006', '', '小票页脚3');
+-- 销售单：单头、明细、付款；upload_flag 0 未上传，1 已上传
+CREATE TABLE pos_master (sheet_no TEXT PRIMARY KEY, softid TEXT, branch_no TEXT, deal_no TEXT, jh_no TEXT, oper_id TEXT,
+  oper_date TEXT, oper_txt TEXT, sheet_type TEXT, appr_flag TEXT, pay_amt NUMERIC, org_amt NUMERIC, real_amt NUMERIC,
+  ml_amt NUMERIC, vip_no TEXT, org_sheet TEXT, pos_memo TEXT, upload_flag TEXT DEFAULT '0');
+CREATE TABLE pos_detail (sheet_no TEXT, flow_id INTEGER, item_id INTEGER, item_barcode TEXT, item_name TEXT,
+  item_qty NUMERIC, org_prc NUMERIC, sale_prc NUMERIC, sale_amt NUMERIC, real_amt NUMERIC, vip_integral NUMERIC,
+  sale_memo TEXT, oper_date TEXT);
+CREATE TABLE pos_pay (sheet_no TEXT, sheet_sort INTEGER, pay_way TEXT, pay_type TEXT, pay_amt NUMERIC, card_no TEXT,
+  trade_no TEXT, pay_memo TEXT, vipin_id TEXT, softid TEXT, oper_date TEXT);
+CREATE TABLE pos_poison (sheet_no TEXT, check_no TEXT, check_result TEXT, check_memo TEXT);
+-- 门店库存与门店价（数据下载、盘点时写入）
+CREATE TABLE bi_branch_stock (branch_no TEXT, item_id INTEGER, stock_qty NUMERIC DEFAULT 0, PRIMARY KEY (branch_no, item_id));
+CREATE TABLE bi_branch_price (branch_no TEXT, item_id INTEGER, price_type TEXT, price NUMERIC, PRIMARY KEY (branch_no, item_id, price_type));
