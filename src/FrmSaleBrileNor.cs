@@ -216,6 +216,8 @@ namespace MILELOR.Clound.VALVOZO
         public void OpenSetup()
         {
             using (var frm = new FrmSetupBrileNor()) frm.ShowDialog(this);
+            // 电子秤按新的设置重连
+            ucWeight1.ReLoad();
         }
     }
 }

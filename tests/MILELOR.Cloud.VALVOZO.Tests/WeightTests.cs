@@ -182,6 +182,41 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
+        public void ScaleReconnectsWhenTheSettingsClose()
+        {
+            string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config.xml");
+            File.WriteAllText(scaleFile, "0.420 1");
+            using (var frm = new FrmSaleBrileNor())
+            {
+                frm.Show();
+                var set = new SetupSet();
+                set.SelScaleShow.scalgeName = "LONGFLY ACS-C6";
+                Xml.SaveConfig(set, "", "Config.xml");
+                var t = new System.Windows.Forms.Timer { Interval = 50 };
+                t.Tick += (s, e) =>
+                {
+                    Form f = Application.OpenForms.OfType<FrmSetupBrileNor>().FirstOrDefault(x => x.Visible);
+                    if (f == null) return;
+                    t.Dispose();
+                    f.Close();
+                };
+                t.Start();
+                try
+                {
+                    frm.OpenSetup();
+                    Assert.Equal("LONGFLY ACS-C6", SysPara.Instance.SelScaleShow.scalgeName);
+                    WaitFor(() => frm.ucWeight1.lblWeight.Text == "0.420" && frm.ucWeight1.bstate);
+                }
+                finally
+                {
+                    File.Delete(config);
+                    SysPara.Instance.SelScaleShow.scalgeName = "";
+                    frm.ucWeight1.ReLoad();
+                }
+            }
+        }
+
+        [Fact]
         public void WeighedItemIsSoldWithTheStableWeight()
         {
             TestDb.Item(7, "2007", 10m);
