@@ -139,6 +139,7 @@ namespace MILELOR.Clound.VALVOZO
             this.txtSize.Name = "txtSize";
             this.txtSize.Size = new System.Drawing.Size(132, 23);
             this.txtSize.TabIndex = 3;
+            this.txtSize.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtBrand_KeyDown);
             // 
             // label5
             // 
@@ -275,6 +276,7 @@ namespace MILELOR.Clound.VALVOZO
             this.txtUnit.Name = "txtUnit";
             this.txtUnit.Size = new System.Drawing.Size(132, 23);
             this.txtUnit.TabIndex = 2;
+            this.txtUnit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtUnit_KeyDown);
             // 
             // label4
             // 
@@ -369,6 +371,7 @@ namespace MILELOR.Clound.VALVOZO
             this.txtInPrice.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtInPrice.TextHeight = 0;
             this.txtInPrice.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtInPrice_KeyPress);
+            this.txtInPrice.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtInPrice_KeyDown);
             // 
             // txtItemName
             // 
@@ -380,6 +383,7 @@ namespace MILELOR.Clound.VALVOZO
             this.txtItemName.Size = new System.Drawing.Size(132, 26);
             this.txtItemName.TabIndex = 1;
             this.txtItemName.TextHeight = 0;
+            this.txtItemName.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtItemName_KeyDown);
             // 
             // lblTitle
             // 

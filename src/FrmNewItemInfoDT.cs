@@ -8,6 +8,7 @@ using MILELOR.Cloud.POS.Pub;
 using System.Threading.Tasks;
 using System.Threading;
 using MILELOR.Cloud.POS.ControlEx;
+using MILELOR.Cloud.POS.Transfer;
 
 namespace MILELOR.Clound.VALVOZO
 {
@@ -77,8 +78,9 @@ namespace MILELOR.Clound.VALVOZO
                 isNew = true;
                 cmbItemFlag.SelectedIndex = 0;
             }
-            // The online lookup and its wait dialog run only when the network is enabled.
-            if (SysPara.Net)
+            // The online lookup and its wait dialog run only for a new item when the network is
+            // enabled.
+            if (SysPara.Net && isNew)
             {
                 // BeginInvoke lets Load return before the modal wait dialog opens. Calling
                 // ShowDialog directly here would block Load until the dialog closed.
@@ -112,8 +114,7 @@ namespace MILELOR.Clound.VALVOZO
                     List<bwGdsResult> gdsInfo = JsonHelp.ToObject<List<bwGdsResult>>(result.oResult.ToStringEx());
                     if (gdsInfo != null && gdsInfo.Count > 0)
                     {
-                        // Controls may only be touched on the UI thread. In edit mode this also
-                        // overwrites the name, unit and size that Load filled in.
+                        // Controls may only be touched on the UI thread.
                         ThreadStart th = () =>
                         {
                             txtItemName.Text = gdsInfo[0].item_name;
@@ -128,7 +129,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmNewItemInfo), ex);    //异常日志记录
+                Log.WriteLog(typeof(FrmNewItemInfoDT), ex);    //异常日志记录
             }
             finally
             {
@@ -308,14 +309,13 @@ namespace MILELOR.Clound.VALVOZO
                 Result result = PosProxy.NetRequest(Condition.AddItem, encypt, Sign, SysPara.Key);
                 if (result.bResult)
                 {
-                    // Logged as soon as the request goes through, before the server's own result
-                    // is checked.
-                    BizLog.AddLog(new pos_log { oper_type = UtilityHandler.ToStringEx((int)UserOperType.EditItem), oper_txt = string.Format("前台新增商品，条码:{0}，品名:{1}", txtBarCode.Text, txtItemName.Text) });
                     // The reply is wrapped twice: the outer Result is the transport, and its
                     // oResult holds the server's Result as JSON.
                     Result result2 = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
                     if (result2.bResult)
                     {
+                        // Logged once the server has added the item.
+                        BizLog.AddLog(new pos_log { oper_type = UtilityHandler.ToStringEx((int)UserOperType.EditItem), oper_txt = string.Format("前台新增商品，条码:{0}，品名:{1}", txtBarCode.Text, txtItemName.Text) });
                         bi_item item2 = JsonHelp.ToObject<bi_item>(result2.oResult.ToStringEx());
                         // A reply without a positive item_id is neither saved nor reported, and
                         // the dialog stays open.
@@ -344,7 +344,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmNewItemInfo), ex);
+                Log.WriteLog(typeof(FrmNewItemInfoDT), ex);
                 MILELOR.Cloud.POS.MessageBoxEx.Show(this, "新建失败");
             }
             finally
@@ -357,9 +357,9 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                // Edits the caller's object in place, so it keeps the new values even when the
-                // request fails.
-                bi_item item = item_Update;
+                // Edits a copy, so the caller's object keeps its saved values when the request
+                // fails.
+                bi_item item = JsonHelp.ToObject<bi_item>(JsonHelp.ToString(item_Update));
                 item.item_barcode = txtBarCode.Text;
                 item.item_name = txtItemName.Text.Trim();
                 item.in_prc = txtInPrice.Text.Trim().ToDecimal();

@@ -32,6 +32,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
             this.btnPwd = new System.Windows.Forms.Button();
+            this.btnItems = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.btnPay = new System.Windows.Forms.Button();
             this.lblLast = new System.Windows.Forms.Label();
@@ -159,6 +160,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnSetup);
             this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Controls.Add(this.btnPay);
+            this.flpKeys.Controls.Add(this.btnItems);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -222,6 +224,12 @@ namespace MILELOR.Clound.VALVOZO
             this.btnPwd.Name = "btnPwd";
             this.btnPwd.Text = "改密(F11)";
             this.btnPwd.Click += new System.EventHandler(this.btnPwd_Click);
+            // btnItems
+            // 
+            this.btnItems.Size = new System.Drawing.Size(110, 42);
+            this.btnItems.Name = "btnItems";
+            this.btnItems.Text = "商品(F8)";
+            this.btnItems.Click += new System.EventHandler(this.btnItems_Click);
             // 
             // FrmSaleBrileNor
             // 
@@ -259,6 +267,7 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnReturn;
         private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Button btnPwd;
+        private System.Windows.Forms.Button btnItems;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;

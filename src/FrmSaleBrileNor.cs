@@ -168,10 +168,31 @@ namespace MILELOR.Clound.VALVOZO
             return vipInfo != null;
         }
 
+        /// <summary>
+        /// 条码没有商品时新建商品档案，确定后加入一行
+        /// </summary>
+        public bool NewItem(string barcode)
+        {
+            using (FrmNewItemInfoDT frm = new FrmNewItemInfoDT(barcode))
+                return frm.ShowDialog(this) == DialogResult.OK && AddItem(barcode);
+        }
+
+        /// <summary>
+        /// 查看商品档案
+        /// </summary>
+        public void ShowItems()
+        {
+            using (FrmItemInfoDT frm = new FrmItemInfoDT())
+                frm.ShowDialog(this);
+        }
+
         private void txtBarcode_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter || txtBarcode.Text.Trim() == "") return;
-            AddItem(txtBarcode.Text.Trim());
+            if (new BizItemInfo().GetItemInfoByBarcode(txtBarcode.Text.Trim()) == null)
+                NewItem(txtBarcode.Text.Trim());
+            else
+                AddItem(txtBarcode.Text.Trim());
             txtBarcode.Clear();
             e.SuppressKeyPress = true;
         }
@@ -195,6 +216,7 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.F9: OpenSetup(); break;
                 case Keys.F11: OpenUpdatePwd(); break;
                 case Keys.F12: Checkout(); break;
+                case Keys.F8: ShowItems(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
@@ -229,5 +251,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             using (var frm = new FrmUpdatePwd { soft_id = SysPara.softid }) frm.ShowDialog(this);
         }
+        private void btnItems_Click(object sender, EventArgs e) { ShowItems(); }
     }
 }
