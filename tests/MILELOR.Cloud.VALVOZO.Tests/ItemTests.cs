@@ -187,6 +187,21 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
+        public void EnterMovesToTheNextField()
+        {
+            using (var frm = new FrmNewItemInfoDT())
+            {
+                frm.Show();
+                foreach (var pair in new[] { "txtItemName:txtUnit", "txtUnit:txtSize", "txtSize:txtInPrice", "txtInPrice:txtSalePrice" })
+                {
+                    string[] p = pair.Split(':');
+                    Key(Find<TextBox>(frm, p[0]), Keys.Enter);
+                    Assert.Same(Find<TextBox>(frm, p[1]), frm.ActiveControl);
+                }
+            }
+        }
+
+        [Fact]
         public void NewItemLooksUpThePublicBarcodeAndIsSavedOnTheServerAndLocally()
         {
             using (var srv = TestServer.Start())
@@ -286,13 +301,18 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
-        public void UnknownBarcodeOnTheSaleScreenMakesANewItemThenALine()
+        public void SaleScreenOpensTheListAndMakesANewItemForAnUnknownBarcode()
         {
             using (var srv = TestServer.Start())
             using (var frm = new FrmSaleBrileNor())
             {
                 SysPara.Net = false;
                 frm.Show();
+                bool listed = false;
+                WhenOpen<FrmItemInfoDT>(f => { listed = true; f.Close(); });
+                Key(frm, Keys.F8);
+                Assert.True(listed);
+
                 WhenOpen<FrmNewItemInfoDT>(f => Save(f, "6920202888883", "矿泉水", "1", "2"));
                 Assert.True(frm.NewItem("6920202888883"));
                 Assert.Equal("矿泉水", FrmSaleBrileNor.listUserItem.Single().itemInfo.item_name);
