@@ -18,8 +18,8 @@ namespace MILELOR.Cloud.POS.ControlEx
         {
             pageSize = 50;
             Controls.Add(lblPage);
-            AddButton("末页", DockStyle.Right, () => count);
             AddButton("下一页", DockStyle.Right, () => index + 1);
+            AddButton("末页", DockStyle.Right, () => count);
             AddButton("上一页", DockStyle.Left, () => index - 1);
             AddButton("首页", DockStyle.Left, () => 1);
             ShowPage();
