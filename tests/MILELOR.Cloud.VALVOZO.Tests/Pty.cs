@@ -18,7 +18,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         {
             Name = name;
             File.Delete(name);
-            socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + name + " OPEN:" + outFile + ",creat,append") { UseShellExecute = false });
+            socat = Process.Start(new ProcessStartInfo("socat", "-u pty,raw,echo=0,link=" + name + " OPEN:" + outFile + ",creat,append") { UseShellExecute = false });
             for (int i = 0; i < 60 && !File.Exists(name); i++) Thread.Sleep(50);
         }
 
