@@ -31,11 +31,13 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel = new System.Windows.Forms.Button();
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
+            this.btnPwd = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.btnPay = new System.Windows.Forms.Button();
             this.lblLast = new System.Windows.Forms.Label();
             this.lblTotal = new System.Windows.Forms.Label();
             this.lblTotalTitle = new System.Windows.Forms.Label();
+            this.ucWeight1 = new MILELOR.Clound.VALVOZO.ucWeight();
             this.pnlTop.SuspendLayout();
             this.pnlBottom.SuspendLayout();
             this.flpKeys.SuspendLayout();
@@ -155,6 +157,7 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
@@ -207,12 +210,25 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSetup.Name = "btnSetup";
             this.btnSetup.Text = "设置(F9)";
             this.btnSetup.Click += new System.EventHandler(this.btnSetup_Click);
+            // ucWeight1
+            // 
+            this.ucWeight1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ucWeight1.Height = 111;
+            this.ucWeight1.Name = "ucWeight1";
+            // 
+            // btnPwd
+            // 
+            this.btnPwd.Size = new System.Drawing.Size(110, 42);
+            this.btnPwd.Name = "btnPwd";
+            this.btnPwd.Text = "改密(F11)";
+            this.btnPwd.Click += new System.EventHandler(this.btnPwd_Click);
             // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
             this.Controls.Add(this.pnlCart);
             this.Controls.Add(this.lblHead);
+            this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
             this.KeyPreview = true;
@@ -242,10 +258,12 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnDel;
         private System.Windows.Forms.Button btnReturn;
         private System.Windows.Forms.Button btnSetup;
+        private System.Windows.Forms.Button btnPwd;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;
         private System.Windows.Forms.Button btnPay;
         private System.Windows.Forms.Label lblLast;
+        public MILELOR.Clound.VALVOZO.ucWeight ucWeight1;
     }
 }

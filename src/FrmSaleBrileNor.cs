@@ -33,6 +33,9 @@ namespace MILELOR.Clound.VALVOZO
             InitializeComponent();
             ActiveControl = txtBarcode;
             listUserItem.Clear();
+            ucWeight1.lblWeight.Text = BizCommon.FormatWeight(0);
+            ucWeight1.lblAmt.Text = "0.00";
+            ShowWeighItem(null);
         }
 
         /// <summary>
@@ -53,7 +56,9 @@ namespace MILELOR.Clound.VALVOZO
         {
             UserItem ui = new UserItem(item) { sale_prc = item.sale_prc, item_qty = 0 };
             listUserItem.Add(ui);
-            if (!FrmCommonBrileNor.ChangQty(ui, 1, sellWay))
+            // 称重商品取电子秤的稳定重量
+            decimal qty = item.item_flag == "01" && ucWeight1.bstate && ucWeight1.deckg > 0 ? ucWeight1.deckg : 1;
+            if (!FrmCommonBrileNor.ChangQty(ui, qty, sellWay))
             {
                 listUserItem.Remove(ui);
                 return false;
@@ -73,11 +78,21 @@ namespace MILELOR.Clound.VALVOZO
             ShowTotal();
         }
 
+        /// <summary>
+        /// 电子秤栏显示选中行的品名与单价（金额随下一次读数算出）
+        /// </summary>
+        void ShowWeighItem(UserItem ui)
+        {
+            ucWeight1.lblName.Text = ui == null ? "" : ui.itemInfo.item_name;
+            ucWeight1.lblPrice.Text = ui == null ? "" : ui.sale_prc.ToString("0.00");
+        }
+
         public void ShowTotal()
         {
             lblTotal.Text = listUserItem.Sum(u => u.sale_amt).ToString("0.00");
             lblCount.Text = listUserItem.Sum(u => u.item_qty).ToString("0.###");
             lblSellWay.Text = sellWay == SellWay.Return ? "退货" : "销售";
+            ShowWeighItem(selItem);
             txtBarcode.Focus();
         }
 
@@ -178,6 +193,7 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
                 case Keys.F9: OpenSetup(); break;
+                case Keys.F11: OpenUpdatePwd(); break;
                 case Keys.F12: Checkout(); break;
                 case Keys.Up:
                 case Keys.Down:
@@ -194,6 +210,7 @@ namespace MILELOR.Clound.VALVOZO
         private void btnDel_Click(object sender, EventArgs e) { DeleteLine(); }
         private void btnReturn_Click(object sender, EventArgs e) { SwitchReturn(); }
         private void btnSetup_Click(object sender, EventArgs e) { OpenSetup(); }
+        private void btnPwd_Click(object sender, EventArgs e) { OpenUpdatePwd(); }
 
         /// <summary>
         /// 系统参数设置，关闭时保存并生效
@@ -201,6 +218,16 @@ namespace MILELOR.Clound.VALVOZO
         public void OpenSetup()
         {
             using (var frm = new FrmSetupBrileNor()) frm.ShowDialog(this);
+            // 电子秤按新的设置重连
+            ucWeight1.ReLoad();
+        }
+
+        /// <summary>
+        /// 经注册手机验证重置操作员 1001 的密码
+        /// </summary>
+        public void OpenUpdatePwd()
+        {
+            using (var frm = new FrmUpdatePwd { soft_id = SysPara.softid }) frm.ShowDialog(this);
         }
     }
 }

@@ -37,6 +37,9 @@ CREATE TABLE pos_detail (sheet_no TEXT, flow_id INTEGER, item_id INTEGER, item_b
 CREATE TABLE pos_pay (sheet_no TEXT, sheet_sort INTEGER, pay_way TEXT, pay_type TEXT, pay_amt NUMERIC, card_no TEXT,
   trade_no TEXT, pay_memo TEXT, vipin_id TEXT, softid TEXT, oper_date TEXT);
 CREATE TABLE pos_poison (sheet_no TEXT, check_no TEXT, check_result TEXT, check_memo TEXT);
+-- 门店库存与门店价（数据下载、盘点时写入）
+CREATE TABLE bi_branch_stock (branch_no TEXT, item_id INTEGER, stock_qty NUMERIC DEFAULT 0, PRIMARY KEY (branch_no, item_id));
+CREATE TABLE bi_branch_price (branch_no TEXT, item_id INTEGER, price_type TEXT, price NUMERIC, PRIMARY KEY (branch_no, item_id, price_type));
 -- 模板打印可用的字段（BizCommon.GetTabFieldDesc）：按行业的表集，按 field_sort 排列
 CREATE TABLE sys_tab_field (table_set TEXT, table_name TEXT, field_sort NUMERIC, field_name TEXT, field_desc TEXT, data_type TEXT);
 INSERT INTO sys_tab_field VALUES ('Business', 'pos_master', 1, 'sheet_no', '单号', 'String'),
@@ -53,3 +56,5 @@ INSERT INTO sys_tab_field SELECT t.s, table_name, field_sort, field_name, field_
 INSERT INTO sys_tab_field VALUES ('Food', 'pos_master', 7, 'meal_name', '餐段', 'String'), ('Food', 'pos_master', 8, 'desk_no', '桌号', 'String'),
   ('Clothing', 'pos_detail', 7.1, 'color_name', '颜色', 'String'), ('Clothing', 'pos_detail', 7.2, 'size_name', '尺码', 'String');
 
+-- 库存单据号（盘点 PD、采购入库 PI）的当日流水
+CREATE TABLE sys_sheet_no (sheet_type TEXT, sheet_date TEXT, sheet_value INTEGER, PRIMARY KEY (sheet_type, sheet_date));
