@@ -12,7 +12,7 @@ namespace MILELOR.Cloud.POS.Device
     public static class ShowDisplay
     {
         static string due = "0.00", received = "0.00", outstanding = "0.00", change = "0.00", ml = "0.00";
-        static Form frm;
+        static DisplayForm frm;
 
         /// <summary>
         /// 应收金额 已收金额 待收金额 找零；isShow 为 false 时关闭
@@ -58,7 +58,7 @@ namespace MILELOR.Cloud.POS.Device
             }
             if (frm == null || frm.IsDisposed)
             {
-                frm = new Form
+                frm = new DisplayForm
                 {
                     Name = "FrmShowDisplay",
                     Text = "客显",
@@ -69,11 +69,31 @@ namespace MILELOR.Cloud.POS.Device
                     Size = new Size(420, 260),
                     BackColor = Color.Black
                 };
-                frm.Controls.Add(new Label { Dock = DockStyle.Fill, ForeColor = Color.Lime, Font = new Font("宋体", 24) });
+                frm.Controls.Add(new DisplayLabel { Dock = DockStyle.Fill, ForeColor = Color.Lime, Font = new Font("宋体", 24) });
             }
             frm.Location = new Point(op.DisPaly_X, op.DisPaly_Y);
             frm.Controls[0].Text = string.Format("应收：{0}\n已收：{1}\n待收：{2}\n找零：{3}\n抹零：{4}", due, received, outstanding, change, ml);
-            frm.Show();
+            if (!frm.Visible) frm.Show();
+        }
+
+        /// <summary>
+        /// 副屏窗口不抢收银界面的焦点
+        /// </summary>
+        class DisplayForm : Form
+        {
+            protected override bool ShowWithoutActivation => true;
+        }
+
+        /// <summary>
+        /// 结算对话框打开时副屏也照常显示（不画成禁用的灰字）
+        /// </summary>
+        class DisplayLabel : Label
+        {
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                using (Brush b = new SolidBrush(ForeColor))
+                    e.Graphics.DrawString(Text, Font, b, ClientRectangle);
+            }
         }
     }
 }
