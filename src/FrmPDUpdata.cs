@@ -138,7 +138,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception err)
             {
-                Log.WriteLog(typeof(MILELOR.Cloud.POS.Pub.FrmAdjustVoucher), err);
+                Log.WriteLog(typeof(FrmPDUpdata), err);
             }
             return result;
         }
@@ -183,6 +183,10 @@ namespace MILELOR.Clound.VALVOZO
                             MessageBoxEx.Show("盘点数据上传成功！", "", false);
                             base.DialogResult = DialogResult.OK;
                             base.Close();
+                        }
+                        else
+                        {
+                            MessageBoxEx.Show("盘点数据审核失败！" + result.errMsg, "", false);
                         }
                     }
                     else
@@ -272,7 +276,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception err)
             {
-                Log.WriteLog(typeof(FrmPIUpdata), err.Message);
+                Log.WriteLog(typeof(FrmPDUpdata), err.Message);
             }
         }
 

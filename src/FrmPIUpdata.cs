@@ -103,7 +103,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmPDUpdata), ex);
+                Log.WriteLog(typeof(FrmPIUpdata), ex);
             }
         }
         /// <summary>
@@ -126,7 +126,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex1)
             {
-                Log.WriteLog(typeof(FrmAdjustVoucher), ex1);
+                Log.WriteLog(typeof(FrmPIUpdata), ex1);
             }
             return ex;
         }
@@ -186,6 +186,10 @@ namespace MILELOR.Clound.VALVOZO
                             MessageBoxEx.Show("采购入库数据上传成功！", "", false);
                             DialogResult = System.Windows.Forms.DialogResult.OK;
                             this.Close();
+                        }
+                        else
+                        {
+                            MessageBoxEx.Show("采购入库数据审核失败！" + result.errMsg, "", false);
                         }
                     }
                     else
@@ -262,10 +266,6 @@ namespace MILELOR.Clound.VALVOZO
             {
                 if (e.RowIndex != -1 && (dgvItemlist.Columns[e.ColumnIndex].Name == "ColSalePrice" || dgvItemlist.Columns[e.ColumnIndex].Name == "colQty"))
                 {
-                    // A zero or unparsable price or quantity returns early, leaving this row's
-                    // previous line total and the sheet total unchanged.
-                    if (dgvItemlist["ColSalePrice", e.RowIndex].Value.ToDecimal() == 0) return;
-                    if (dgvItemlist["colQty", e.RowIndex].Value.ToDecimal() == 0) return;
                     // Line total is actual price times quantity, e.g. 2.50 × 4 = 10.00. After that
                     // the sheet total is summed again over every row, not adjusted by the
                     // difference.
@@ -323,6 +323,7 @@ namespace MILELOR.Clound.VALVOZO
                     totalAmt += dgvItemlist["col_totalAmt", j].Value.ToDecimal();
                     i++;
                 }
+                this.sort = i;
             }
             catch (Exception ex)
             {

@@ -32,6 +32,8 @@ namespace MILELOR.Clound.VALVOZO
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
             this.btnPwd = new System.Windows.Forms.Button();
+            this.btnPD = new System.Windows.Forms.Button();
+            this.btnPI = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.btnPay = new System.Windows.Forms.Button();
             this.lblLast = new System.Windows.Forms.Label();
@@ -157,6 +159,8 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPD);
+            this.flpKeys.Controls.Add(this.btnPI);
             this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -223,6 +227,20 @@ namespace MILELOR.Clound.VALVOZO
             this.btnPwd.Text = "改密(F11)";
             this.btnPwd.Click += new System.EventHandler(this.btnPwd_Click);
             // 
+            // btnPD
+            // 
+            this.btnPD.Size = new System.Drawing.Size(110, 42);
+            this.btnPD.Name = "btnPD";
+            this.btnPD.Text = "盘点(F7)";
+            this.btnPD.Click += new System.EventHandler(this.btnPD_Click);
+            // 
+            // btnPI
+            // 
+            this.btnPI.Size = new System.Drawing.Size(110, 42);
+            this.btnPI.Name = "btnPI";
+            this.btnPI.Text = "入库(F8)";
+            this.btnPI.Click += new System.EventHandler(this.btnPI_Click);
+            // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
@@ -259,6 +277,8 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnReturn;
         private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Button btnPwd;
+        private System.Windows.Forms.Button btnPD;
+        private System.Windows.Forms.Button btnPI;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;

@@ -193,6 +193,8 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
                 case Keys.F9: OpenSetup(); break;
+                case Keys.F7: OpenSheet(new FrmPDUpdata()); break;
+                case Keys.F8: OpenSheet(new FrmPIUpdata()); break;
                 case Keys.F11: OpenUpdatePwd(); break;
                 case Keys.F12: Checkout(); break;
                 case Keys.Up:
@@ -211,6 +213,8 @@ namespace MILELOR.Clound.VALVOZO
         private void btnReturn_Click(object sender, EventArgs e) { SwitchReturn(); }
         private void btnSetup_Click(object sender, EventArgs e) { OpenSetup(); }
         private void btnPwd_Click(object sender, EventArgs e) { OpenUpdatePwd(); }
+        private void btnPD_Click(object sender, EventArgs e) { OpenSheet(new FrmPDUpdata()); }
+        private void btnPI_Click(object sender, EventArgs e) { OpenSheet(new FrmPIUpdata()); }
 
         /// <summary>
         /// 系统参数设置，关闭时保存并生效
@@ -226,6 +230,14 @@ namespace MILELOR.Clound.VALVOZO
         public void OpenUpdatePwd()
         {
             using (var frm = new FrmUpdatePwd { soft_id = SysPara.softid }) frm.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// 库存盘点（FrmPDUpdata）或采购入库（FrmPIUpdata）单，保存即上传云端并审核
+        /// </summary>
+        public void OpenSheet(Form frm)
+        {
+            using (frm) frm.ShowDialog(this);
         }
     }
 }
