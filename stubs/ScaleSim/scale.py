@@ -11,7 +11,7 @@ Mono) and any baud rate. Under Mono on Linux 5.13+ start the till with LD_PRELOA
 
 When --port is missing the socat pair /tmp/scaleA <-> /tmp/scaleB is started (and ended with the script).
 """
-import argparse, os, subprocess, sys, time
+import argparse, os, signal, subprocess, sys, time
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 
@@ -62,6 +62,7 @@ def main():
     if a.raw is None and (a.model not in FRAMES or a.kg is None):
         ap.error("model (one of --models) and kg are needed")
     socat = None
+    signal.signal(signal.SIGTERM, lambda *_: sys.exit(0))  # so that a killed script ends its socat too
     if not os.path.exists(a.port):
         peer = a.port[:-1] + ("B" if a.port.endswith("A") else "A")
         socat = subprocess.Popen(["socat", "-d", "-d", "pty,raw,echo=0,link=" + a.port, "pty,raw,echo=0,link=" + peer],
