@@ -28,11 +28,11 @@ namespace MILELOR.Cloud.POS.ControlEx
 
         internal static void DrawBorder(Graphics g, Rectangle r, Color color, DockStyle side)
         {
-            if (color.A == 0 || side == DockStyle.Fill) return;
+            if (color.A == 0 || side == DockStyle.None) return;
             using (var pen = new Pen(color))
             {
                 int right = r.Right - 1, bottom = r.Bottom - 1;
-                if (side == DockStyle.None) g.DrawRectangle(pen, r.X, r.Y, right - r.X, bottom - r.Y);
+                if (side == DockStyle.Fill) g.DrawRectangle(pen, r.X, r.Y, right - r.X, bottom - r.Y);
                 else if (side == DockStyle.Top) g.DrawLine(pen, r.X, r.Y, right, r.Y);
                 else if (side == DockStyle.Bottom) g.DrawLine(pen, r.X, bottom, right, bottom);
                 else if (side == DockStyle.Left) g.DrawLine(pen, r.X, r.Y, r.X, bottom);
