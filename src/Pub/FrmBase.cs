@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace MILELOR.Cloud.POS.Pub
@@ -10,7 +9,6 @@ namespace MILELOR.Cloud.POS.Pub
     {
         public FrmBase()
         {
-            Font = new Font("微软雅黑", 10.5F, FontStyle.Regular, GraphicsUnit.Point, 134);
             StartPosition = FormStartPosition.CenterScreen;
             KeyPreview = true;
         }

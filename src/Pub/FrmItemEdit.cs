@@ -20,6 +20,7 @@ namespace MILELOR.Cloud.POS.Pub
         public FrmItemEdit(OperType operType, decimal value)
         {
             Text = operType.ToString();
+            Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             ClientSize = new System.Drawing.Size(300, 130);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
