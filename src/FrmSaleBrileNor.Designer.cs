@@ -33,6 +33,8 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSetup = new System.Windows.Forms.Button();
             this.btnPwd = new System.Windows.Forms.Button();
             this.btnItems = new System.Windows.Forms.Button();
+            this.btnPD = new System.Windows.Forms.Button();
+            this.btnPI = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.btnPay = new System.Windows.Forms.Button();
             this.lblLast = new System.Windows.Forms.Label();
@@ -158,6 +160,8 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPD);
+            this.flpKeys.Controls.Add(this.btnPI);
             this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Controls.Add(this.btnItems);
@@ -228,8 +232,22 @@ namespace MILELOR.Clound.VALVOZO
             // 
             this.btnItems.Size = new System.Drawing.Size(110, 42);
             this.btnItems.Name = "btnItems";
-            this.btnItems.Text = "商品(F8)";
+            this.btnItems.Text = "商品(F4)";
             this.btnItems.Click += new System.EventHandler(this.btnItems_Click);
+            // 
+            // btnPD
+            // 
+            this.btnPD.Size = new System.Drawing.Size(110, 42);
+            this.btnPD.Name = "btnPD";
+            this.btnPD.Text = "盘点(F7)";
+            this.btnPD.Click += new System.EventHandler(this.btnPD_Click);
+            // 
+            // btnPI
+            // 
+            this.btnPI.Size = new System.Drawing.Size(110, 42);
+            this.btnPI.Name = "btnPI";
+            this.btnPI.Text = "入库(F8)";
+            this.btnPI.Click += new System.EventHandler(this.btnPI_Click);
             // 
             // FrmSaleBrileNor
             // 
@@ -239,6 +257,7 @@ namespace MILELOR.Clound.VALVOZO
             this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
+            this.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.KeyPreview = true;
             this.Name = "FrmSaleBrileNor";
             this.Text = "收银前台";
@@ -268,6 +287,8 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Button btnPwd;
         private System.Windows.Forms.Button btnItems;
+        private System.Windows.Forms.Button btnPD;
+        private System.Windows.Forms.Button btnPI;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;

@@ -310,7 +310,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 frm.Show();
                 bool listed = false;
                 WhenOpen<FrmItemInfoDT>(f => { listed = true; f.Close(); });
-                Key(frm, Keys.F8);
+                Key(frm, Keys.F4);
                 Assert.True(listed);
 
                 WhenOpen<FrmNewItemInfoDT>(f => Save(f, "6920202888883", "矿泉水", "1", "2"));
