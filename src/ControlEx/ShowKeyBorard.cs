@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -51,7 +52,11 @@ namespace MILELOR.Cloud.POS.ControlEx
             AddKey(flp, "确定", () => frm.Close(), k);
             int rows = (keys.Length + 3 + cols - 1) / cols;
             frm.ClientSize = new Size(cols * (k + 6) + 6, rows * (k + 6) + 6);
+            // 放在文本框下方，放不下时放在上方，并留在屏幕内
+            Rectangle scr = Screen.FromControl(box).WorkingArea;
             Point p = box.PointToScreen(new Point(0, box.Height));
+            if (p.Y + frm.Height > scr.Bottom) p.Y = Math.Max(scr.Top, p.Y - box.Height - frm.Height);
+            p.X = Math.Max(scr.Left, Math.Min(p.X, scr.Right - frm.Width));
             frm.Location = p;
             frm.Show(owner);
             return frm;
