@@ -31,6 +31,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDel = new System.Windows.Forms.Button();
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
+            this.btnPwd = new System.Windows.Forms.Button();
+            this.btnPD = new System.Windows.Forms.Button();
+            this.btnPI = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.btnPay = new System.Windows.Forms.Button();
             this.lblLast = new System.Windows.Forms.Label();
@@ -156,6 +159,9 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPD);
+            this.flpKeys.Controls.Add(this.btnPI);
+            this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Controls.Add(this.btnPay);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
@@ -214,6 +220,27 @@ namespace MILELOR.Clound.VALVOZO
             this.ucWeight1.Height = 111;
             this.ucWeight1.Name = "ucWeight1";
             // 
+            // btnPwd
+            // 
+            this.btnPwd.Size = new System.Drawing.Size(110, 42);
+            this.btnPwd.Name = "btnPwd";
+            this.btnPwd.Text = "改密(F11)";
+            this.btnPwd.Click += new System.EventHandler(this.btnPwd_Click);
+            // 
+            // btnPD
+            // 
+            this.btnPD.Size = new System.Drawing.Size(110, 42);
+            this.btnPD.Name = "btnPD";
+            this.btnPD.Text = "盘点(F7)";
+            this.btnPD.Click += new System.EventHandler(this.btnPD_Click);
+            // 
+            // btnPI
+            // 
+            this.btnPI.Size = new System.Drawing.Size(110, 42);
+            this.btnPI.Name = "btnPI";
+            this.btnPI.Text = "入库(F8)";
+            this.btnPI.Click += new System.EventHandler(this.btnPI_Click);
+            // 
             // FrmSaleBrileNor
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
@@ -222,6 +249,7 @@ namespace MILELOR.Clound.VALVOZO
             this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
+            this.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.KeyPreview = true;
             this.Name = "FrmSaleBrileNor";
             this.Text = "收银前台";
@@ -249,6 +277,9 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnDel;
         private System.Windows.Forms.Button btnReturn;
         private System.Windows.Forms.Button btnSetup;
+        private System.Windows.Forms.Button btnPwd;
+        private System.Windows.Forms.Button btnPD;
+        private System.Windows.Forms.Button btnPI;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;
