@@ -116,7 +116,7 @@ namespace MILELOR.Cloud.POS.ControlEx
 
         static void WidthCell(Control flp, PanelLine cell, string text, NumericDownEx nd, Label lbl = null, string lblText = null)
         {
-            Row(flp, cell, 40, 185).BorderType = DockStyle.Fill;
+            Row(flp, cell, 40, 185).BorderType = DockStyle.None;
             if (lbl == null) Lbl(cell, text, 0, 70);
             else Put(cell, lbl, 0, 70, lblText);
             Put(cell, nd, 70, 110);

@@ -95,7 +95,7 @@ namespace MILELOR.Cloud.POS.ControlEx
 
         static void Port(Control flp, PanelLine row, Label lbl, string text, PanelLine line)
         {
-            Row(flp, row, 40).BorderType = DockStyle.Fill;
+            Row(flp, row, 40).BorderType = DockStyle.None;
             lbl.Text = text;
             lbl.Dock = DockStyle.Fill;
             lbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
