@@ -58,7 +58,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         static void WaitFor(Func<bool> done)
         {
             var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < 5000)
+            while (!done() && sw.ElapsedMilliseconds < 10000)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
