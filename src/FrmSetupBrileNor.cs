@@ -2092,6 +2092,8 @@ namespace MILELOR.Clound.VALVOZO
             frm.ShowDialog();
             this.setupSet.SelScaleShow.scalgeEBDownName = frm.scalgeEBDownName;
             this.setupSet.SelScaleShow.ip = frm.ip;
+            // The scale-item form sends to the scale in SysPara.Instance, so the pick applies at once.
+            SysPara.Instance.SelScaleShow = this.setupSet.SelScaleShow;
         }
 
         /// <summary>

@@ -1,13 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using MILELOR.Cloud.POS.DAL;
+using MILELOR.Cloud.POS.Model;
+using MILELOR.Cloud.POS.Transfer;
+using MILELOR.Utility;
+using Newtonsoft.Json.Linq;
+
 namespace MILELOR.Cloud.POS.BLL
 {
     /// <summary>
-    /// 文件下载（设置界面的下一个议题完成）
+    /// 数据下载：云端的前台数据写入本地库；文件下载到程序目录
     /// </summary>
     public class BizDownData
     {
+        /// <summary>
+        /// 下载一张表（商品、支付方式、系统参数、操作员、权限）：本地该表的内容换成云端的，oResult 为行数
+        /// </summary>
+        public Result DownData(string table)
+        {
+            Result r = PosProxy.Post("DownData", new { softid = SysPara.softid, branch_no = SysPara.BranchNo, table });
+            if (!r.bResult) return r;
+            var rows = ((JArray)r.oResult).ToObject<List<Dictionary<string, object>>>();
+            var cols = new HashSet<string>(DbHelper.Query("PRAGMA table_info(" + table + ")").Rows.Cast<DataRow>().Select(c => c["name"].ToString()));
+            var sqls = new List<KeyValuePair<string, object[]>> { new KeyValuePair<string, object[]>("DELETE FROM " + table, new object[0]) };
+            foreach (var row in rows)
+            {
+                var keys = row.Keys.Where(cols.Contains).ToList();
+                sqls.Add(new KeyValuePair<string, object[]>("INSERT INTO " + table + " (" + string.Join(", ", keys) + ") VALUES ("
+                    + string.Join(", ", keys.Select(k => "?")) + ")", keys.Select(k => row[k]).ToArray()));
+            }
+            DbHelper.ExecuteTran(sqls);
+            return new Result { bResult = true, oResult = rows.Count };
+        }
+
+        /// <summary>
+        /// 下载文件到程序目录；地址中的主机换成 App.config 的 FileServer（没有时为云端地址）。下载不到时返回 false，不留文件
+        /// </summary>
         public bool DownFile(string url, string file)
         {
-            return false;
+            try
+            {
+                string host = ConfigurationManager.AppSettings["FileServer"] ?? SysPara.ServerUrl;
+                url = host.TrimEnd('/') + new Uri(url).PathAndQuery;
+                using (var wc = new WebClient())
+                {
+                    byte[] data = wc.DownloadData(url);
+                    File.WriteAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), data);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log.WriteLog(typeof(BizDownData), url + " " + ex.Message);
+                return false;
+            }
         }
     }
 }

@@ -15,7 +15,7 @@ namespace MILELOR.Cloud.POS.BLL
         /// </summary>
         public Result GetTagentTel()
         {
-            return new Result { bResult = false, errMsg = "代理商电话查询尚未实现" };
+            return PosProxy.Post("GetTagentTel", new { softid = SysPara.softid });
         }
 
         /// <summary>

@@ -1,15 +1,19 @@
 using MILELOR.Cloud.POS.Model;
+using MILELOR.Cloud.POS.Transfer;
 
 namespace MILELOR.Cloud.POS.BLL
 {
     /// <summary>
-    /// 前台参数设置上传（设置界面的下一个议题完成）
+    /// 前台参数设置上传
     /// </summary>
     public class BizSysParam
     {
+        /// <summary>
+        /// setup_txt 为压缩后的 Config.xml，云端按机号保存
+        /// </summary>
         public Result UploadSetupToServer(pos_setupbakParam param)
         {
-            return new Result { bResult = false, errMsg = "参数上传尚未实现" };
+            return PosProxy.Post("UploadSetupToServer", param);
         }
     }
 }

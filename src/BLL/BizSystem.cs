@@ -19,11 +19,19 @@ namespace MILELOR.Cloud.POS.BLL
         }
 
         /// <summary>
-        /// 清除本地数据（设置界面的下一个议题完成）
+        /// 清除本地数据：tables 为空时整个数据库回到新装的样子（按 schema.sql 重建），否则清空逗号分隔的各表
         /// </summary>
         public static Model.Result ClearDb(string tables)
         {
-            return new Model.Result { bResult = false, errMsg = "清除数据尚未实现" };
+            if (string.IsNullOrEmpty(tables))
+            {
+                System.IO.File.Delete(DbHelper.DbFile);
+                DbHelper.Init(DbHelper.DbFile);
+            }
+            else
+                foreach (string t in tables.Split(','))
+                    DbHelper.Execute("DELETE FROM " + t.Trim());
+            return new Model.Result { bResult = true };
         }
     }
 }

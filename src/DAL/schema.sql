@@ -58,3 +58,6 @@ INSERT INTO sys_tab_field VALUES ('Food', 'pos_master', 7, 'meal_name', '餐段'
 
 -- 库存单据号（盘点 PD、采购入库 PI）的当日流水
 CREATE TABLE sys_sheet_no (sheet_type TEXT, sheet_date TEXT, sheet_value INTEGER, PRIMARY KEY (sheet_type, sheet_date));
+
+-- 条码秤热键：下发电子秤时每组给 PLU 编的热键（BizHotkey）
+CREATE TABLE pos_hotkey (grp INTEGER, key_no INTEGER, plu_no INTEGER, item_name TEXT, PRIMARY KEY (grp, key_no));

@@ -15,6 +15,10 @@ namespace MILELOR.Cloud.POS
         /// 最后一次提示的内容
         /// </summary>
         public static string LastText;
+        /// <summary>
+        /// 每次提示时先调用（无人值守运行时查看提示；它抛出的异常交给调用方）
+        /// </summary>
+        public static System.Action<string> OnShow;
 
         public static DialogResult Show(string text)
         {
@@ -59,6 +63,7 @@ namespace MILELOR.Cloud.POS
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
             LastText = text;
+            OnShow?.Invoke(text);
             MILELOR.Utility.Log.WriteDebug("提示:" + text);
             if (AutoAnswer.HasValue)
                 return AutoAnswer.Value;

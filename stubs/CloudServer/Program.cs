@@ -33,6 +33,14 @@ namespace CloudServer
             {
                 HttpListenerContext ctx = listener.GetContext();
                 string method = ctx.Request.Url.AbsolutePath.Trim('/');
+                if (method.StartsWith("file/"))
+                {
+                    // 文件下载只有特殊授权文件（file/ValidateXML/<softid>_grant.xml）：它是许可授权，替身一律不给
+                    Console.WriteLine("GET " + method + " -> 404 授权文件不提供");
+                    ctx.Response.StatusCode = 404;
+                    ctx.Response.Close();
+                    continue;
+                }
                 string text;
                 using (var rd = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                     text = rd.ReadToEnd();

@@ -6,13 +6,16 @@ using MILELOR.Cloud.POS.Transfer;
 namespace MILELOR.Cloud.POS.BLL.BrileNor
 {
     /// <summary>
-    /// 前台上传云端的单据；微付账户（设置界面的下一个议题完成）
+    /// 前台上传云端的单据；微付账户
     /// </summary>
     public class BizBrileNor
     {
+        /// <summary>
+        /// 门店的微付钱包账户提交到云端，账号与密码核对通过后绑定到门店
+        /// </summary>
         public Result DTUpBwPay(sys_system_branchParam param)
         {
-            return new Result { bResult = false, errMsg = "微付账户提交尚未实现" };
+            return PosProxy.Post("DTUpBwPay", param);
         }
 
         /// <summary>
