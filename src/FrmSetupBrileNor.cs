@@ -2889,8 +2889,8 @@ namespace MILELOR.Clound.VALVOZO
                 this.SaveConfig();
                 XmlDocument doc = new XmlDocument();
                 string currFile = Application.ExecutablePath;//当前文件目录
-                // The directory is everything before the last backslash of the executable's path.
-                string startupPath = currFile.Substring(0, currFile.LastIndexOf("\\"));//上级目录
+                // Config.xml is read where SaveConfig (Xml.SaveConfig) has just written it, the program's folder.
+                string startupPath = AppDomain.CurrentDomain.BaseDirectory;//上级目录
                 string fileNamePos = Path.Combine(startupPath, "Config.xml");
                 doc.Load(fileNamePos);
                 var txt1 = doc.InnerXml.ToStringEx();
