@@ -201,7 +201,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             {
                 var frm = Open();
                 var rnd = new Random(1);
-                F<PanelWPaySet>(frm, "pnlWPaySet").txtWPayID.Text = new string(Enumerable.Range(0, 12000).Select(i => (char)rnd.Next(33, 127)).ToArray());
+                Set(frm).setupPayInfo.bwPayNo = new string(Enumerable.Range(0, 12000).Select(i => (char)rnd.Next(33, 127)).ToArray());
                 Click(F<PanelWPaySet>(frm, "pnlWPaySet").btnUpload);
                 Assert.Equal("上传的配置文件内容过大,不予上传！", MessageBoxEx.LastText);
                 Assert.Equal(0L, Cloud(srv, "SELECT COUNT(*) FROM pos_setupbak"));
