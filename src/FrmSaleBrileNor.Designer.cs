@@ -32,6 +32,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnReturn = new System.Windows.Forms.Button();
             this.btnSetup = new System.Windows.Forms.Button();
             this.btnPwd = new System.Windows.Forms.Button();
+            this.btnItems = new System.Windows.Forms.Button();
+            this.btnPD = new System.Windows.Forms.Button();
+            this.btnPI = new System.Windows.Forms.Button();
             this.lblCount = new System.Windows.Forms.Label();
             this.btnPay = new System.Windows.Forms.Button();
             this.lblLast = new System.Windows.Forms.Label();
@@ -157,8 +160,11 @@ namespace MILELOR.Clound.VALVOZO
             this.flpKeys.Controls.Add(this.btnDel);
             this.flpKeys.Controls.Add(this.btnReturn);
             this.flpKeys.Controls.Add(this.btnSetup);
+            this.flpKeys.Controls.Add(this.btnPD);
+            this.flpKeys.Controls.Add(this.btnPI);
             this.flpKeys.Controls.Add(this.btnPwd);
             this.flpKeys.Controls.Add(this.btnPay);
+            this.flpKeys.Controls.Add(this.btnItems);
             this.flpKeys.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flpKeys.Height = 100;
             this.flpKeys.Name = "flpKeys";
@@ -222,6 +228,26 @@ namespace MILELOR.Clound.VALVOZO
             this.btnPwd.Name = "btnPwd";
             this.btnPwd.Text = "改密(F11)";
             this.btnPwd.Click += new System.EventHandler(this.btnPwd_Click);
+            // btnItems
+            // 
+            this.btnItems.Size = new System.Drawing.Size(110, 42);
+            this.btnItems.Name = "btnItems";
+            this.btnItems.Text = "商品(F4)";
+            this.btnItems.Click += new System.EventHandler(this.btnItems_Click);
+            // 
+            // btnPD
+            // 
+            this.btnPD.Size = new System.Drawing.Size(110, 42);
+            this.btnPD.Name = "btnPD";
+            this.btnPD.Text = "盘点(F7)";
+            this.btnPD.Click += new System.EventHandler(this.btnPD_Click);
+            // 
+            // btnPI
+            // 
+            this.btnPI.Size = new System.Drawing.Size(110, 42);
+            this.btnPI.Name = "btnPI";
+            this.btnPI.Text = "入库(F8)";
+            this.btnPI.Click += new System.EventHandler(this.btnPI_Click);
             // 
             // FrmSaleBrileNor
             // 
@@ -231,6 +257,7 @@ namespace MILELOR.Clound.VALVOZO
             this.Controls.Add(this.ucWeight1);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);
+            this.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.KeyPreview = true;
             this.Name = "FrmSaleBrileNor";
             this.Text = "收银前台";
@@ -259,6 +286,9 @@ namespace MILELOR.Clound.VALVOZO
         private System.Windows.Forms.Button btnReturn;
         private System.Windows.Forms.Button btnSetup;
         private System.Windows.Forms.Button btnPwd;
+        private System.Windows.Forms.Button btnItems;
+        private System.Windows.Forms.Button btnPD;
+        private System.Windows.Forms.Button btnPI;
         private System.Windows.Forms.Label lblTotalTitle;
         private System.Windows.Forms.Label lblTotal;
         private System.Windows.Forms.Label lblCount;

@@ -168,10 +168,31 @@ namespace MILELOR.Clound.VALVOZO
             return vipInfo != null;
         }
 
+        /// <summary>
+        /// 条码没有商品时新建商品档案，确定后加入一行
+        /// </summary>
+        public bool NewItem(string barcode)
+        {
+            using (FrmNewItemInfoDT frm = new FrmNewItemInfoDT(barcode))
+                return frm.ShowDialog(this) == DialogResult.OK && AddItem(barcode);
+        }
+
+        /// <summary>
+        /// 查看商品档案
+        /// </summary>
+        public void ShowItems()
+        {
+            using (FrmItemInfoDT frm = new FrmItemInfoDT())
+                frm.ShowDialog(this);
+        }
+
         private void txtBarcode_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter || txtBarcode.Text.Trim() == "") return;
-            AddItem(txtBarcode.Text.Trim());
+            if (new BizItemInfo().GetItemInfoByBarcode(txtBarcode.Text.Trim()) == null)
+                NewItem(txtBarcode.Text.Trim());
+            else
+                AddItem(txtBarcode.Text.Trim());
             txtBarcode.Clear();
             e.SuppressKeyPress = true;
         }
@@ -193,8 +214,11 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.Delete: DeleteLine(); break;
                 case Keys.F6: SwitchReturn(); break;
                 case Keys.F9: OpenSetup(); break;
+                case Keys.F7: OpenSheet(new FrmPDUpdata()); break;
+                case Keys.F8: OpenSheet(new FrmPIUpdata()); break;
                 case Keys.F11: OpenUpdatePwd(); break;
                 case Keys.F12: Checkout(); break;
+                case Keys.F4: ShowItems(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
@@ -211,6 +235,8 @@ namespace MILELOR.Clound.VALVOZO
         private void btnReturn_Click(object sender, EventArgs e) { SwitchReturn(); }
         private void btnSetup_Click(object sender, EventArgs e) { OpenSetup(); }
         private void btnPwd_Click(object sender, EventArgs e) { OpenUpdatePwd(); }
+        private void btnPD_Click(object sender, EventArgs e) { OpenSheet(new FrmPDUpdata()); }
+        private void btnPI_Click(object sender, EventArgs e) { OpenSheet(new FrmPIUpdata()); }
 
         /// <summary>
         /// 系统参数设置，关闭时保存并生效
@@ -229,5 +255,14 @@ namespace MILELOR.Clound.VALVOZO
         {
             using (var frm = new FrmUpdatePwd { soft_id = SysPara.softid }) frm.ShowDialog(this);
         }
+
+        /// <summary>
+        /// 库存盘点（FrmPDUpdata）或采购入库（FrmPIUpdata）单，保存即上传云端并审核
+        /// </summary>
+        public void OpenSheet(Form frm)
+        {
+            using (frm) frm.ShowDialog(this);
+        }
+        private void btnItems_Click(object sender, EventArgs e) { ShowItems(); }
     }
 }
