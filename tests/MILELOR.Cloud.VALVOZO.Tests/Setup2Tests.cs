@@ -122,9 +122,9 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 using (var sale = new FrmSaleBrileNor())
                 {
                     sale.Show();
-                    Assert.True(sale.AddItem("6920202888883"));
-                    Assert.Equal("矿泉水", FrmSaleBrileNor.listUserItem[0].itemInfo.item_name);
-                    Assert.Equal(2m, FrmSaleBrileNor.listUserItem[0].sale_prc);
+                    Assert.True(sale.AddItem("6902000000028"));
+                    Assert.Equal("面包", FrmSaleBrileNor.listUserItem[0].itemInfo.item_name);
+                    Assert.Equal(5.5m, FrmSaleBrileNor.listUserItem[0].sale_prc);
                 }
             }
         }

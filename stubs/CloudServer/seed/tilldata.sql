@@ -7,11 +7,10 @@ CREATE TABLE sys_system_branch (softid INTEGER, branch_no TEXT, bwpay_no TEXT, P
 CREATE TABLE pos_agent (softid INTEGER PRIMARY KEY, agent_tel TEXT);
 INSERT INTO pos_agent VALUES (1, '4008800123');
 CREATE TABLE pos_setupbak (softid INTEGER, branch_no TEXT, jh_no TEXT, setup_txt TEXT, bak_time TEXT, PRIMARY KEY (softid, branch_no, jh_no));
-CREATE TABLE IF NOT EXISTS bi_item (item_id INTEGER PRIMARY KEY, softid INTEGER, item_barcode TEXT, item_subno TEXT, item_name TEXT,
-  unit_no TEXT, item_size TEXT, in_prc NUMERIC DEFAULT 0, sale_prc NUMERIC DEFAULT 0, item_flag TEXT DEFAULT '00');
+-- the item master is items.sql's bi_item
 INSERT INTO bi_item (item_id, softid, item_barcode, item_subno, item_name, unit_no, item_size, in_prc, sale_prc) VALUES
-  (1, 1, '6901028075831', '10001', '香烟', '包', '20支', 12, 15), (2, 1, '6920202888883', '10002', '矿泉水', '瓶', '550ml', 1, 2),
-  (3, 1, '6903148042449', '10003', '洗衣粉', '袋', '1kg', 9, 12.5);
+  (101, 1, '6902000000011', '20001', '可乐', '瓶', '330ml', 2, 3), (102, 1, '6902000000028', '20002', '面包', '个', '100g', 3, 5.5),
+  (103, 1, '6902000000035', '20003', '牛奶', '盒', '250ml', 3, 4.2);
 CREATE TABLE pos_payway (softid INTEGER, pay_way TEXT, pay_name TEXT, is_use TEXT, is_integral TEXT);
 INSERT INTO pos_payway VALUES (1, '100', '现金', '1', '1'), (1, '200', '储值卡', '1', '1'), (1, '300', '银行卡', '1', '1'),
   (1, '400', '支付宝', '1', '1'), (1, '500', '微信', '1', '1'), (1, '104', '优惠券', '0', '0');
