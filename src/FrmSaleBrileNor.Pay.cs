@@ -63,6 +63,7 @@ namespace MILELOR.Clound.VALVOZO
                 SheetNo = BizSale.GetSheetNo(),
                 VipNo = vipInfo == null ? null : vipInfo.vip_no
             };
+            SetOrder(frm);
             frm.ItemDiscount += RePrice;
             return frm;
         }

@@ -31,6 +31,7 @@ namespace MILELOR.Clound.VALVOZO
         public FrmSaleBrileNor()
         {
             InitializeComponent();
+            AddOrderKeys();
             ActiveControl = txtBarcode;
             listUserItem.Clear();
             ucWeight1.lblWeight.Text = BizCommon.FormatWeight(0);
@@ -52,12 +53,12 @@ namespace MILELOR.Clound.VALVOZO
             return AddLine(item);
         }
 
-        bool AddLine(bi_item item)
+        bool AddLine(bi_item item, decimal? prc = null, decimal qty = 0)
         {
-            UserItem ui = new UserItem(item) { sale_prc = item.sale_prc, item_qty = 0 };
+            UserItem ui = new UserItem(item) { sale_prc = prc ?? item.sale_prc, item_qty = 0 };
             listUserItem.Add(ui);
             // 称重商品取电子秤的稳定重量
-            decimal qty = item.item_flag == "01" && ucWeight1.bstate && ucWeight1.deckg > 0 ? ucWeight1.deckg : 1;
+            if (qty == 0) qty = item.item_flag == "01" && ucWeight1.bstate && ucWeight1.deckg > 0 ? ucWeight1.deckg : 1;
             if (!FrmCommonBrileNor.ChangQty(ui, qty, sellWay))
             {
                 listUserItem.Remove(ui);
@@ -91,7 +92,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             lblTotal.Text = listUserItem.Sum(u => u.sale_amt).ToString("0.00");
             lblCount.Text = listUserItem.Sum(u => u.item_qty).ToString("0.###");
-            lblSellWay.Text = sellWay == SellWay.Return ? "退货" : "销售";
+            lblSellWay.Text = sellWay == SellWay.Return ? "退货" : sellWay == SellWay.Exchange ? "换购" : "销售";
             ShowWeighItem(selItem);
             txtBarcode.Focus();
         }
@@ -150,6 +151,7 @@ namespace MILELOR.Clound.VALVOZO
             pnlCart.Controls.Clear();
             selItem = null;
             sellWay = SellWay.Sale;
+            ClearOrder();
             FindVip("");
             ShowTotal();
         }
@@ -200,7 +202,10 @@ namespace MILELOR.Clound.VALVOZO
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
                     if (i >= 0 && i < listUserItem.Count) SelectLine(listUserItem[i]);
                     break;
-                default: return;
+                default:
+                    if (!e.Control || !OrderKey(e.KeyCode)) return;
+                    e.SuppressKeyPress = true;
+                    break;
             }
             e.Handled = true;
         }

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using MILELOR.Cloud.POS.DAL;
+using MILELOR.Cloud.POS.Model;
+using MILELOR.Cloud.POS.Transfer;
+using MILELOR.Utility;
 
 namespace MILELOR.Cloud.POS.BLL
 {
@@ -30,6 +33,24 @@ namespace MILELOR.Cloud.POS.BLL
         {
             DataTable dt = DbHelper.Query("SELECT * FROM pos_payway WHERE pay_way = ?", payWay);
             return dt.Rows.Count > 0 ? dt.Rows[0] : null;
+        }
+    
+        /// <summary>
+        /// 付款码（或银行卡号）与金额交支付网关收款；成功时 oResult 为 pos_pay（trade_no 交易号，pay_way 付款方式）。
+        /// payWay 为空时收任一扫码付款，付款方式随付款码
+        /// </summary>
+        public static Result ScanPay(string payWay, string code, decimal amt, string sheetNo)
+        {
+            return Paid(PosProxy.Post("GatewayPay", new { softid = SysPara.softid, pay_way = payWay, auth_code = code, total_amt = amt, sheet_no = sheetNo }));
+        }
+
+        /// <summary>
+        /// 应答的 oResult 转为 pos_pay
+        /// </summary>
+        public static Result Paid(Result r)
+        {
+            if (r.bResult) r.oResult = JsonHelp.ToObject<pos_pay>(r.oResult.ToStringEx());
+            return r;
         }
     }
 }

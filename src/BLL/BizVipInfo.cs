@@ -26,5 +26,13 @@ namespace MILELOR.Cloud.POS.BLL
         {
             return PosProxy.Post("SelectVipDebt", param);
         }
+    
+        /// <summary>
+        /// 会员储值付款：卡号与密码由云端核对，付的金额不超过储值减最低保留；成功时 oResult 为 pos_pay（vipin_id 流水号，pay_amt 付的金额）
+        /// </summary>
+        public Result VipSparePay(string cardNo, string vipPass, decimal amt, string sheetNo)
+        {
+            return BizPay.Paid(PosProxy.Post("VipSparePay", new { softid = SysPara.softid, card_no = cardNo, vip_pass = vipPass, pay_amt = amt, sheet_no = sheetNo }));
+        }
     }
 }

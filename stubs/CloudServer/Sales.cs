@@ -19,6 +19,9 @@ namespace CloudServer
             string sheet = master == null ? null : master.Value<string>("sheet_no");
             if (string.IsNullOrWhiteSpace(sheet)) return Fail("销售单号为空");
             var sqls = new List<KeyValuePair<string, object[]>>();
+            // A sheet sent the first time changes its member (MemberPay.cs)
+            if (DbHelper.Scalar("SELECT COUNT(*) FROM pos_master WHERE softid = ? AND sheet_no = ?", softid, sheet).ToString() == "0")
+                sqls.AddRange(VipChanges(softid, master, body["pays"], body["details"]));
             foreach (string t in new[] { "pos_master", "pos_detail", "pos_pay", "pos_poison" })
                 sqls.Add(new KeyValuePair<string, object[]>("DELETE FROM " + t + " WHERE softid = ? AND sheet_no = ?", new object[] { softid, sheet }));
             master["softid"] = softid;

@@ -19,7 +19,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
     public class PayTests : IDisposable
     {
         readonly FrmSaleBrileNor sale;
-        static readonly System.Collections.Generic.List<Timer> timers = new System.Collections.Generic.List<Timer>();
+        internal static readonly System.Collections.Generic.List<Timer> timers = new System.Collections.Generic.List<Timer>();
 
         public PayTests()
         {
@@ -40,7 +40,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         /// <summary>
         /// 对话框 T 打开后执行 act
         /// </summary>
-        static void When<T>(Action<T> act) where T : Form
+        internal static void When<T>(Action<T> act) where T : Form
         {
             var t = new Timer { Interval = 30 };
             timers.Add(t);
@@ -54,17 +54,17 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             t.Start();
         }
 
-        static object Call(object o, string method, params object[] args)
+        internal static object Call(object o, string method, params object[] args)
         {
             return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
-        static T Get<T>(Form f, string name) where T : Control
+        internal static T Get<T>(Form f, string name) where T : Control
         {
             return (T)f.Controls.Find(name, true)[0];
         }
 
-        static void Press(FrmPayBrileNor f, params Keys[] keys)
+        internal static void Press(FrmPayBrileNor f, params Keys[] keys)
         {
             foreach (Keys k in keys)
                 Call(f, "FrmPay_KeyDown", f, new KeyEventArgs(k));
@@ -101,12 +101,12 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             foreach (string b in barcodes) Assert.True(sale.AddItem(b));
         }
 
-        static object One(string sql, params object[] args)
+        internal static object One(string sql, params object[] args)
         {
             return DbHelper.Scalar(sql, args);
         }
 
-        static decimal Dec(string sql, params object[] args)
+        internal static decimal Dec(string sql, params object[] args)
         {
             return Convert.ToDecimal(DbHelper.Scalar(sql, args));
         }
@@ -145,7 +145,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             Assert.Equal(1L, One("SELECT COUNT(*) FROM pos_log WHERE oper_type = ?", ((int)PosLogType.打开钱箱).ToString()));
         }
 
-        static object Cloud(TestServer srv, string sql)
+        internal static object Cloud(TestServer srv, string sql)
         {
             using (var con = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + srv.DbFile + ";Version=3;"))
             {
@@ -360,19 +360,6 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Assert.Equal(0L, One("SELECT COUNT(*) FROM pos_master WHERE sheet_no = ?", f.SheetNo));
                 Assert.NotEqual(DialogResult.OK, f.DialogResult);
             }
-        }
-
-        [Fact]
-        public void PayTypeButtonDispatchesByItsName()
-        {
-            Cart("6902");
-            FrmPayBrileNor pay = Checkout(f =>
-            {
-                When<FrmPayScan>(p => { p.Controls.OfType<TextBox>().First().Text = "280000000001"; p.Controls.OfType<Button>().First().PerformClick(); });
-                Get<Control>(f, "btnZhifb").GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(f, "btnZhifb"), new object[] { EventArgs.Empty });
-            });
-            Assert.Equal(DialogResult.OK, pay.DialogResult);
-            Assert.Equal("280000000001", One("SELECT trade_no FROM pos_pay WHERE pay_way = '400'"));
         }
     }
 }

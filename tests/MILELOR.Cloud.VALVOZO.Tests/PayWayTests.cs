@@ -1,0 +1,181 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using MILELOR.Cloud.POS;
+using MILELOR.Cloud.POS.BLL;
+using MILELOR.Cloud.POS.Model;
+using MILELOR.Cloud.POS.Pub;
+using MILELOR.Clound.VALVOZO;
+using Xunit;
+using static MILELOR.Cloud.VALVOZO.Tests.PayTests;
+
+namespace MILELOR.Cloud.VALVOZO.Tests
+{
+    /// <summary>
+    /// 结算的其他付款方式、提货单、按单退货与换购，对着云端替身（网关、店宝贝、会员）
+    /// </summary>
+    [Collection("pos")]
+    public class PayWayTests : IDisposable
+    {
+        const string Alipay = "281234567890123456", WeChat = "134567890123456789", Card = "6222021234567890128";
+        readonly FrmSaleBrileNor sale;
+        readonly TestServer srv;
+
+        public PayWayTests()
+        {
+            TestDb.Fresh();
+            TestDb.Item(1, "6901", 3.5m);
+            TestDb.Item(2, "6902", 10m);
+            srv = TestServer.Start();
+            sale = new FrmSaleBrileNor();
+        }
+
+        public void Dispose()
+        {
+            timers.ForEach(t => t.Dispose());
+            timers.Clear();
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            srv.Dispose();
+        }
+
+        /// <summary>
+        /// 打开结算（默认按结算键），script 操作结算窗体；超时则关掉所有对话框
+        /// </summary>
+        FrmPayBrileNor Checkout(Action<FrmPayBrileNor> script, Action open = null)
+        {
+            FrmPayBrileNor pay = null;
+            var guard = new Timer { Interval = 8000 };
+            timers.Add(guard);
+            guard.Tick += (s, e) => { guard.Stop(); foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x != sale).ToList()) f.Close(); };
+            guard.Start();
+            When<FrmPayBrileNor>(f => { pay = f; script(f); });
+            (open ?? sale.Checkout)();
+            guard.Dispose();
+            return pay;
+        }
+
+        void Cart(params string[] barcodes)
+        {
+            foreach (string b in barcodes) Assert.True(sale.AddItem(b));
+        }
+
+        /// <summary>
+        /// 对话框中依次填文本框（null 不改）并按确定
+        /// </summary>
+        static void Ok(Form d, params string[] texts)
+        {
+            var boxes = d.Controls.OfType<TextBox>().ToList();
+            for (int i = 0; i < texts.Length; i++)
+                if (texts[i] != null) boxes[i].Text = texts[i];
+            d.Controls.OfType<Button>().First().PerformClick();
+        }
+
+        static string PayCol(string col, string way)
+        {
+            return One("SELECT " + col + " FROM pos_pay WHERE pay_way = ?", way) as string;
+        }
+
+        object Server(string sql)
+        {
+            return PayTests.Cloud(srv, sql);
+        }
+
+        [Fact]
+        public void AlipayButtonPaysAWellFormedCodeOnly()
+        {
+            Cart("6902");
+            FrmPayBrileNor pay = Checkout(f =>
+            {
+                When<FrmPayScan>(p =>
+                {
+                    Ok(p, "123456");
+                    Assert.Equal("付款失败:付款码无效", MessageBoxEx.LastText);
+                    Ok(p, Alipay);
+                });
+                Get<Control>(f, "btnZhifb").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Get<Control>(f, "btnZhifb"), new object[] { EventArgs.Empty });
+            });
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Equal(Server("SELECT trade_no FROM gw_trade WHERE auth_code = '" + Alipay + "' AND total_amt = 10 AND sheet_no = '" + pay.SheetNo + "'"), PayCol("trade_no", "400"));
+        }
+
+        [Fact]
+        public void WeChatTakesTheWayOfTheCodeWithTxPay()
+        {
+            Cart("6902");
+            FrmPayBrileNor pay = Checkout(f =>
+            {
+                When<FrmPayScan>(p => { Ok(p, Alipay); p.Close(); });
+                Press(f, Keys.W);
+                Assert.Equal("付款失败:付款码无效", MessageBoxEx.LastText);
+                TestDb.Para("tx_pay", "1");
+                When<FrmPayScan>(p => Ok(p, Alipay));
+                Press(f, Keys.W);
+            });
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.StartsWith("400", PayCol("trade_no", "400"));
+        }
+
+        [Fact]
+        public void WalletCodeScannedOnTheSaleScreenPaysOnOpening()
+        {
+            Cart("6902");
+            Get<TextBox>(sale, "txtBarcode").Text = WeChat;
+            Checkout(f => { }, () => sale.OrderKey(Keys.Y));
+            Assert.Empty(FrmSaleBrileNor.listUserItem);
+            Assert.Equal(Server("SELECT trade_no FROM gw_trade WHERE pay_way = '502'"), PayCol("trade_no", "502"));
+        }
+
+        [Fact]
+        public void BankCardKeepsTheGatewayReferenceAsItsCard()
+        {
+            Cart("6902");
+            FrmPayBrileNor pay = Checkout(f =>
+            {
+                When<FrmPayScan>(p => Ok(p, Card));
+                Press(f, Keys.B);
+            });
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Equal(Server("SELECT trade_no FROM gw_trade WHERE auth_code = '" + Card + "'"), PayCol("card_no", "300"));
+        }
+
+        [Fact]
+        public void StoredValueOnOpeningChecksThePasswordAndTheUploadTakesTheBalance()
+        {
+            srv.Sql("INSERT INTO vip_info (softid, vip_no, card_no, vip_name, vip_pass, is_spare, spare_amt, least_amt) VALUES (1, 'V0003', '8800003', '王五', '111', '1', 100, 20)");
+            Assert.True(sale.FindVip("8800003"));
+            Cart("6902");
+            FrmPayBrileNor pay = Checkout(f => When<FrmPayScan>(p =>
+            {
+                Ok(p, "8800003", "000");
+                Assert.Equal("付款失败:会员密码错误", MessageBoxEx.LastText);
+                Ok(p, null, "111");
+            }));
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Equal("8800003", PayCol("card_no", "200"));
+            BizSale.Upload();
+            Assert.Equal(90m, Convert.ToDecimal(Server("SELECT spare_amt FROM vip_info WHERE vip_no = 'V0003'")));
+            Assert.Equal(PayCol("vipin_id", "200"), Server("SELECT vipin_id FROM vip_spareflow WHERE flag = '1' AND pay_amt = 10").ToString());
+        }
+
+        [Fact]
+        public void StoredValuePaysOnlyTheBalanceAboveLeast()
+        {
+            srv.Sql("INSERT INTO vip_info (softid, vip_no, card_no, vip_pass, is_spare, spare_amt, least_amt) VALUES (1, 'V0003', '8800003', '', '1', 30, 20)");
+            Assert.True(sale.FindVip("8800003"));
+            Cart("6902", "6902");
+            FrmPayBrileNor pay = Checkout(f =>
+            {
+                Assert.Equal("10.00", Get<Label>(f, "lblDais").Text);
+                srv.Sql("UPDATE vip_info SET spare_amt = 20");
+                When<FrmPayScan>(p => { Ok(p); p.Close(); });
+                Press(f, Keys.V);
+                Assert.Equal("付款失败:储值余额不足", MessageBoxEx.LastText);
+                When<FrmPayScan>(p => Ok(p, "8800003"));
+                Press(f, Keys.V);
+                Assert.Equal("此卡本单已付款", MessageBoxEx.LastText);
+                Press(f, Keys.Escape);
+            }, () => { When<FrmPayScan>(p => Ok(p)); sale.Checkout(); });
+            Assert.Equal(DialogResult.Cancel, pay.DialogResult);
+        }
+    }
+}
