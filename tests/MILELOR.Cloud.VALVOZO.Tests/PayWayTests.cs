@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using MILELOR.Cloud.POS;
 using MILELOR.Cloud.POS.BLL;
+using MILELOR.Cloud.POS.DAL;
 using MILELOR.Cloud.POS.Model;
 using MILELOR.Cloud.POS.Pub;
 using MILELOR.Clound.VALVOZO;
@@ -176,6 +177,126 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Press(f, Keys.Escape);
             }, () => { When<FrmPayScan>(p => Ok(p)); sale.Checkout(); });
             Assert.Equal(DialogResult.Cancel, pay.DialogResult);
+        }
+
+        [Fact]
+        public void MemberCreditWithinTheLimitOncePerBill()
+        {
+            srv.Sql("INSERT INTO vip_info (softid, vip_no, card_no, can_credit, credit_amt) VALUES (1, 'V0004', '8800004', '1', 100)");
+            srv.Sql("INSERT INTO vip_debt VALUES (1, 'V0004', 'OLD', 90)");
+            Assert.True(sale.FindVip("8800004"));
+            Cart("6902", "6902");
+            FrmPayBrileNor pay = Checkout(f =>
+            {
+                sale.vipInfo.can_credit = "0";
+                Press(f, Keys.Q);
+                Assert.Equal("当前会员不允许欠款支付!", MessageBoxEx.LastText);
+                sale.vipInfo.can_credit = "1";
+                When<FrmVipDebt>(d =>
+                {
+                    Ok(d, "20");
+                    Assert.Equal("超出可签帐额度", MessageBoxEx.LastText);
+                    Ok(d, "10");
+                });
+                Press(f, Keys.Q);
+                Assert.Equal("10.00", Get<Label>(f, "lblDais").Text);
+                Press(f, Keys.Q);
+                Assert.Equal("一个订单不允许多次会员欠款", MessageBoxEx.LastText);
+                Press(f, Keys.Enter);
+            });
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            BizSale.Upload();
+            Assert.Equal(100m, Convert.ToDecimal(Server("SELECT SUM(debt_amt) FROM vip_debt WHERE vip_no = 'V0004'")));
+        }
+
+        [Fact]
+        public void RebateThenExchangeBalanceThenStoredValueOnOpeningAndTheUploadChangesTheMember()
+        {
+            Assert.True(sale.FindVip("8800001"));
+            Cart("6902", "6902", "6902", "6902", "6902");
+            When<FrmRetuPay>(d => Ok(d));
+            When<FrmChangePay>(d => Ok(d));
+            When<FrmPayScan>(p => Ok(p));
+            Checkout(f => { });
+            Assert.Empty(FrmSaleBrileNor.listUserItem);
+            Assert.Equal(new[] { "203:10", "202:20", "200:20" }, DbHelper.Query("SELECT pay_way, pay_amt FROM pos_pay ORDER BY sheet_sort").Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.##")));
+            BizSale.Upload();
+            Assert.Equal("0 0 480 1220", string.Join(" ", new[] { "retu_amt", "chg_amt", "spare_amt", "vip_integral" }.Select(c => Convert.ToDecimal(Server("SELECT " + c + " FROM vip_info WHERE vip_no = 'V0001'")).ToString("0.##"))));
+        }
+
+        [Fact]
+        public void PickupOrderBooksItsCouponWhichIsUsedOnce()
+        {
+            Assert.True(sale.PickUpOrder("DD0001"));
+            FrmPayBrileNor pay = Checkout(f =>
+            {
+                Assert.Equal("12.00", Get<Label>(f, "lblDais").Text);
+                Press(f, Keys.Enter);
+            });
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Equal("SB20260001", PayCol("trade_no", "104"));
+            Assert.Equal("DD0001", One("SELECT org_sheet FROM pos_master WHERE pos_memo IS NULL"));
+            Assert.Equal(pay.SheetNo, Server("SELECT sheet_no FROM sb_coupon WHERE use_flag = '1'"));
+            Assert.Equal(pay.SheetNo, Server("SELECT sale_sheet FROM pos_masterorder WHERE order_flag = '1'"));
+            Assert.False(sale.PickUpOrder("DD0001"));
+            Assert.Equal("提货单:订单已提货", MessageBoxEx.LastText);
+            srv.Sql("INSERT INTO pos_masterorder (softid, sheet_no, vip_no) VALUES (1, 'DD0002', '')");
+            srv.Sql("INSERT INTO pos_detailorder VALUES (1, 'DD0002', 1, 2, '6902', '商品2', 1, 10, 10)");
+            srv.Sql("INSERT INTO pos_payorder VALUES (1, 'DD0002', '104', '01', 5, 'SB20260001', '')");
+            Assert.True(sale.PickUpOrder("DD0002"));
+            Checkout(f =>
+            {
+                Press(f, Keys.Enter);
+                Assert.Equal("保存销售单失败：店宝贝卡券核销失败！", MessageBoxEx.LastText);
+                Press(f, Keys.Escape);
+            });
+            Assert.Equal("0", Server("SELECT order_flag FROM pos_masterorder WHERE sheet_no = 'DD0002'"));
+        }
+
+        /// <summary>
+        /// 现金结算一张 2 个 6902 的销售单，返回单号
+        /// </summary>
+        string CashSale()
+        {
+            Cart("6902", "6902");
+            return Checkout(f => Press(f, Keys.Enter)).SheetNo;
+        }
+
+        [Fact]
+        public void RefundBySheetTakesTheOriginalLinesAndChecksTheMembersPoints()
+        {
+            Assert.True(sale.FindVip("8800002"));
+            string org = CashSale();
+            Assert.Equal(50m, Convert.ToDecimal(Server("SELECT vip_integral FROM vip_info WHERE vip_no = 'V0002'")));
+            srv.Sql("UPDATE vip_info SET vip_integral = 15 WHERE vip_no = 'V0002'");
+            Assert.True(sale.RefundBySheet(org));
+            Assert.Equal(-20m, FrmSaleBrileNor.listUserItem.Sum(u => u.sale_amt));
+            Checkout(f =>
+            {
+                Press(f, Keys.Enter);
+                Assert.Contains("会员积分余额不足", MessageBoxEx.LastText);
+                Press(f, Keys.Escape);
+            });
+            srv.Sql("UPDATE vip_info SET vip_integral = 20 WHERE vip_no = 'V0002'");
+            Get<TextBox>(sale, "txtBarcode").Text = org;
+            sale.OrderKey(Keys.T);
+            FrmPayBrileNor pay = Checkout(f => Press(f, Keys.Enter));
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Equal("按单退货!", One("SELECT pos_memo FROM pos_master WHERE sheet_no = ? AND org_sheet = ?", pay.SheetNo, org));
+            Assert.Equal(0m, Convert.ToDecimal(Server("SELECT vip_integral FROM vip_info WHERE vip_no = 'V0002'")));
+        }
+
+        [Fact]
+        public void ExchangeCreditsTheOriginalAmountAndSavesTheReturnSheet()
+        {
+            string org = CashSale();
+            Assert.True(sale.Exchange(org));
+            Cart("6901");
+            Checkout(f => { });
+            Assert.EndsWith("找零:16.50", Get<Label>(sale, "lblLast").Text);
+            string sheet = (string)One("SELECT sheet_no FROM pos_master WHERE sheet_type = '11'");
+            Assert.Equal("31 -20 " + org, string.Join(" ", DbHelper.Query("SELECT sheet_type, pay_amt, org_sheet FROM pos_master WHERE sheet_no = ?", "C" + sheet).Rows[0].ItemArray.Select(Convert.ToString)));
+            Assert.Equal(-2m, Dec("SELECT SUM(item_qty) FROM pos_detail WHERE sheet_no = ?", "C" + sheet));
         }
     }
 }
