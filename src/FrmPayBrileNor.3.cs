@@ -549,6 +549,7 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
+                if (IsPaid()) return;
                 isListen = false;
                 decimal amt = UtilityHandler.ToDecimal(lblDais.Text);
                 if (amt <= 0) amt = payable;

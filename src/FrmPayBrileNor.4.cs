@@ -120,6 +120,8 @@ namespace MILELOR.Clound.VALVOZO
                     this.cardNo = string.Empty;
                     this.paytype = string.Empty;
                 }
+                // Paid in full (and saved) by the exchange credit or the preset payments: nothing more to take
+                if (IsPaid()) return;
 
                 #region 在线结算
                 if (!string.IsNullOrWhiteSpace(this.ScanBarcode) && BizCommon.GetPosPayWayIsUse("502"))

@@ -337,6 +337,8 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
+                // The chain ends once an earlier step paid the bill (the sale is saved)
+                if (IsPaid()) return;
                 // Pays against the outstanding amount shown. When that is zero or below, the full
                 // payable is used instead. A refund may go on with a negative amount, but a sale
                 // may not.

@@ -291,12 +291,31 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         {
             string org = CashSale();
             Assert.True(sale.Exchange(org));
+            Assert.True(sale.FindVip("8800001"));
             Cart("6901");
+            bool more = false;
+            When<FrmRetuPay>(d => more = true);
             Checkout(f => { });
+            Assert.False(more);
             Assert.EndsWith("找零:16.50", Get<Label>(sale, "lblLast").Text);
             string sheet = (string)One("SELECT sheet_no FROM pos_master WHERE sheet_type = '11'");
             Assert.Equal("31 -20 " + org, string.Join(" ", DbHelper.Query("SELECT sheet_type, pay_amt, org_sheet FROM pos_master WHERE sheet_no = ?", "C" + sheet).Rows[0].ItemArray.Select(Convert.ToString)));
             Assert.Equal(-2m, Dec("SELECT SUM(item_qty) FROM pos_detail WHERE sheet_no = ?", "C" + sheet));
+        }
+
+        [Fact]
+        public void ARebateThatPaysTheBillEndsTheChain()
+        {
+            Assert.True(sale.FindVip("8800001"));
+            Cart("6901");
+            bool more = false;
+            When<FrmRetuPay>(d => Ok(d));
+            When<FrmChangePay>(d => { more = true; d.Close(); });
+            When<FrmPayScan>(d => { more = true; d.Close(); });
+            Checkout(f => { });
+            Assert.False(more);
+            Assert.Equal(3.5m, Dec("SELECT pay_amt FROM pos_pay WHERE pay_way = '203'"));
+            Assert.Null(MessageBoxEx.LastText);
         }
     }
 }
