@@ -129,6 +129,7 @@ namespace MILELOR.Clound.VALVOZO
                     btnBWPay_Click(sender, e);
                 }
                 #endregion
+                if (IsPaid()) return;
 
                 #region 挂单支付
                 // Only the first balance that applies is used, in this order: 203, then 201, then
