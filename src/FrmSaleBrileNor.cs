@@ -170,10 +170,31 @@ namespace MILELOR.Clound.VALVOZO
             return vipInfo != null;
         }
 
+        /// <summary>
+        /// 条码没有商品时新建商品档案，确定后加入一行
+        /// </summary>
+        public bool NewItem(string barcode)
+        {
+            using (FrmNewItemInfoDT frm = new FrmNewItemInfoDT(barcode))
+                return frm.ShowDialog(this) == DialogResult.OK && AddItem(barcode);
+        }
+
+        /// <summary>
+        /// 查看商品档案
+        /// </summary>
+        public void ShowItems()
+        {
+            using (FrmItemInfoDT frm = new FrmItemInfoDT())
+                frm.ShowDialog(this);
+        }
+
         private void txtBarcode_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode != Keys.Enter || txtBarcode.Text.Trim() == "") return;
-            AddItem(txtBarcode.Text.Trim());
+            if (new BizItemInfo().GetItemInfoByBarcode(txtBarcode.Text.Trim()) == null)
+                NewItem(txtBarcode.Text.Trim());
+            else
+                AddItem(txtBarcode.Text.Trim());
             txtBarcode.Clear();
             e.SuppressKeyPress = true;
         }
@@ -199,6 +220,7 @@ namespace MILELOR.Clound.VALVOZO
                 case Keys.F8: OpenSheet(new FrmPIUpdata()); break;
                 case Keys.F11: OpenUpdatePwd(); break;
                 case Keys.F12: Checkout(); break;
+                case Keys.F4: ShowItems(); break;
                 case Keys.Up:
                 case Keys.Down:
                     int i = listUserItem.IndexOf(selItem) + (e.KeyCode == Keys.Down ? 1 : -1);
@@ -246,5 +268,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             using (frm) frm.ShowDialog(this);
         }
+        private void btnItems_Click(object sender, EventArgs e) { ShowItems(); }
     }
 }
