@@ -120,6 +120,8 @@ namespace MILELOR.Clound.VALVOZO
                     this.cardNo = string.Empty;
                     this.paytype = string.Empty;
                 }
+                // Paid in full (and saved) by the exchange credit or the preset payments: nothing more to take
+                if (IsPaid()) return;
 
                 #region 在线结算
                 if (!string.IsNullOrWhiteSpace(this.ScanBarcode) && BizCommon.GetPosPayWayIsUse("502"))
@@ -127,6 +129,7 @@ namespace MILELOR.Clound.VALVOZO
                     btnBWPay_Click(sender, e);
                 }
                 #endregion
+                if (IsPaid()) return;
 
                 #region 挂单支付
                 // Only the first balance that applies is used, in this order: 203, then 201, then
