@@ -49,6 +49,7 @@ namespace MILELOR.Cloud.POS.Device
         public static bool Read(bool opened, ref bool stable, ref decimal kg, ref string msg)
         {
             if (opened) return Read(ref stable, ref kg, ref msg);
+            Thread.Sleep(100);
             msg = "端口未打开";
             return false;
         }

@@ -19,6 +19,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             SysPara.Net = false;
             SysPara.Trade = PosTrade.业务推广版;
             SysPara.operId = "1001";
+            SysPara.Instance = new SetupSet();
             DbHelper.Init(Path.Combine(Path.GetTempPath(), "pos_test_" + Guid.NewGuid().ToString("N") + ".db"));
             FrmSaleBrileNor.listUserItem.Clear();
         }
