@@ -733,7 +733,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmItemInfoDT), ex);
+                Log.WriteLog(typeof(FrmSaleBrileNor), ex);
             }
         }
 

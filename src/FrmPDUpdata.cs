@@ -276,7 +276,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception err)
             {
-                Log.WriteLog(typeof(FrmPDUpdata), err.Message);
+                Log.WriteLog(typeof(FrmPIUpdata), err.Message);
             }
         }
 

@@ -103,7 +103,7 @@ namespace MILELOR.Clound.VALVOZO
             }
             catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmPIUpdata), ex);
+                Log.WriteLog(typeof(FrmPDUpdata), ex);
             }
         }
         /// <summary>
