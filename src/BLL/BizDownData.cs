@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -26,14 +25,9 @@ namespace MILELOR.Cloud.POS.BLL
             Result r = PosProxy.Post("DownData", new { softid = SysPara.softid, branch_no = SysPara.BranchNo, table });
             if (!r.bResult) return r;
             var rows = ((JArray)r.oResult).ToObject<List<Dictionary<string, object>>>();
-            var cols = new HashSet<string>(DbHelper.Query("PRAGMA table_info(" + table + ")").Rows.Cast<DataRow>().Select(c => c["name"].ToString()));
+            var cols = DbHelper.Columns(table);
             var sqls = new List<KeyValuePair<string, object[]>> { new KeyValuePair<string, object[]>("DELETE FROM " + table, new object[0]) };
-            foreach (var row in rows)
-            {
-                var keys = row.Keys.Where(cols.Contains).ToList();
-                sqls.Add(new KeyValuePair<string, object[]>("INSERT INTO " + table + " (" + string.Join(", ", keys) + ") VALUES ("
-                    + string.Join(", ", keys.Select(k => "?")) + ")", keys.Select(k => row[k]).ToArray()));
-            }
+            sqls.AddRange(rows.Select(row => DbHelper.Insert(table, row.Keys.Where(cols.Contains).ToList(), k => row[k])));
             DbHelper.ExecuteTran(sqls);
             return new Result { bResult = true, oResult = rows.Count };
         }

@@ -71,7 +71,7 @@ namespace MILELOR.Cloud.POS.BLL
         /// </summary>
         public bool SaveBiItem(bi_item item)
         {
-            var columns = DbHelper.Query("PRAGMA table_info(bi_item)").Rows.Cast<System.Data.DataRow>().Select(r => r["name"].ToString()).ToList();
+            var columns = DbHelper.Columns("bi_item");
             var props = typeof(bi_item).GetProperties().Where(p => columns.Contains(p.Name) && p.GetValue(item) != null).ToList();
             string sql = "INSERT INTO bi_item (" + string.Join(", ", props.Select(p => p.Name)) + ") VALUES ("
                 + string.Join(", ", props.Select(p => "?")) + ") ON CONFLICT (item_id) DO UPDATE SET "

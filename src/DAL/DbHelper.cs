@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 
@@ -88,6 +89,23 @@ namespace MILELOR.Cloud.POS.DAL
             using (var con = Open())
             using (var cmd = Command(con, sql, args))
                 return cmd.ExecuteNonQuery();
+        }
+
+        /// <summary>
+        /// 表的列名
+        /// </summary>
+        public static HashSet<string> Columns(string table)
+        {
+            return new HashSet<string>(Query("PRAGMA table_info(" + table + ")").Rows.Cast<DataRow>().Select(r => r["name"].ToString()));
+        }
+
+        /// <summary>
+        /// cols 各列的 INSERT 语句，值由 value 按列名取
+        /// </summary>
+        public static KeyValuePair<string, object[]> Insert(string table, IList<string> cols, Func<string, object> value)
+        {
+            return new KeyValuePair<string, object[]>("INSERT INTO " + table + " (" + string.Join(", ", cols) + ") VALUES ("
+                + string.Join(", ", cols.Select(c => "?")) + ")", cols.Select(value).ToArray());
         }
 
         /// <summary>

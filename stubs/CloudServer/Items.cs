@@ -20,9 +20,8 @@ namespace CloudServer
                 return Fail("条码不能为空");
             if (DbHelper.Scalar("SELECT item_id FROM bi_item WHERE softid = ? AND item_barcode = ?", softid, barcode) != null)
                 return Fail("条码[" + barcode + "]已存在");
-            var cols = ItemColumns(item).Where(c => c != "item_id").ToList();
-            DbHelper.Execute("INSERT INTO bi_item (" + string.Join(", ", cols) + ") VALUES (" + string.Join(", ", cols.Select(c => "?")) + ")",
-                cols.Select(c => ((JValue)item[c]).Value).ToArray());
+            var ins = Insert("bi_item", item, ItemColumns(item).Where(c => c != "item_id").ToList());
+            DbHelper.Execute(ins.Key, ins.Value);
             return Ok(Rows("SELECT * FROM bi_item WHERE softid = ? AND item_barcode = ?", softid, barcode)[0]);
         }
 
@@ -48,7 +47,7 @@ namespace CloudServer
         /// </summary>
         static IEnumerable<string> ItemColumns(JObject item)
         {
-            var columns = Rows("PRAGMA table_info(bi_item)").Select(r => (string)r["name"]).ToList();
+            var columns = DbHelper.Columns("bi_item");
             return item.Properties().Where(p => columns.Contains(p.Name) && p.Value is JValue && ((JValue)p.Value).Value != null).Select(p => p.Name);
         }
     }

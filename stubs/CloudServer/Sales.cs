@@ -42,14 +42,12 @@ namespace CloudServer
         }
 
         /// <summary>
-        /// INSERT of the row's fields that are columns of the table
+        /// INSERT of the given columns, or else of the row's fields that are columns of the table
         /// </summary>
-        static KeyValuePair<string, object[]> Insert(string table, JObject row)
+        static KeyValuePair<string, object[]> Insert(string table, JObject row, IList<string> cols = null)
         {
-            var cols = new HashSet<string>(DbHelper.Query("PRAGMA table_info(" + table + ")").Rows.Cast<System.Data.DataRow>().Select(r => (string)r["name"]));
-            var props = row.Properties().Where(p => cols.Contains(p.Name)).ToList();
-            return new KeyValuePair<string, object[]>("INSERT INTO " + table + " (" + string.Join(", ", props.Select(p => p.Name)) + ") VALUES ("
-                + string.Join(", ", props.Select(p => "?")) + ")", props.Select(p => ((JValue)p.Value).Value).ToArray());
+            cols = cols ?? row.Properties().Select(p => p.Name).Where(DbHelper.Columns(table).Contains).ToList();
+            return DbHelper.Insert(table, cols, c => ((JValue)row[c])?.Value);
         }
     }
 }

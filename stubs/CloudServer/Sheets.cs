@@ -18,12 +18,6 @@ namespace CloudServer
         static readonly string[] piDetail = { "softid", "sheet_no", "sheet_sort", "item_id", "input_bar", "zk_rate", "unit_no", "in_qty", "sub_qty",
             "give_qty", "org_prc", "org_amt", "real_prc", "sub_amt", "curr_pack", "max_pack", "max_qty" };
 
-        static KeyValuePair<string, object[]> Insert(string table, string[] cols, JObject row)
-        {
-            return new KeyValuePair<string, object[]>("INSERT INTO " + table + " (" + string.Join(", ", cols) + ") VALUES ("
-                + string.Join(", ", cols.Select(c => "?")) + ")", cols.Select(c => ((JValue)row[c])?.Value).ToArray());
-        }
-
         /// <summary>
         /// {master, details}: one sheet and its lines, stored unapproved; a sheet number already stored is refused
         /// </summary>
@@ -38,8 +32,8 @@ namespace CloudServer
                 return Fail("单号重复:" + sheetNo);
             if (details.Any(d => d.Value<string>("sheet_no") != sheetNo))
                 return Fail("明细单号与主表不符");
-            var sqls = new List<KeyValuePair<string, object[]>> { Insert(type + "_master", masterCols, master) };
-            sqls.AddRange(details.Select(d => Insert(type + "_detail", detailCols, d)));
+            var sqls = new List<KeyValuePair<string, object[]>> { Insert(type + "_master", master, masterCols) };
+            sqls.AddRange(details.Select(d => Insert(type + "_detail", d, detailCols)));
             DbHelper.ExecuteTran(sqls);
             return Ok(sheetNo);
         }

@@ -21,9 +21,9 @@ namespace CloudServer
             string data = body.Value<string>("data") ?? "";
             if (HashEncode.GetMD5(data) != body.Value<string>("sign"))
                 return Fail("签名错误");
-            JObject param = JObject.Parse(IOEDString.Response(data, key.Substring(0, 8)));
+            JObject param = JObject.Parse(IOEDString.Response(data, key));
             Result inner = Call(body.Value<string>("condition"), param);
-            return Ok(IOEDString.Request(JsonHelp.ToString(inner), key.Substring(0, 8)));
+            return Ok(IOEDString.Request(JsonHelp.ToString(inner), key));
         }
     }
 }
