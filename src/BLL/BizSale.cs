@@ -26,21 +26,16 @@ namespace MILELOR.Cloud.POS.BLL
             return prefix + ((max.Length > 4 ? max.Substring(max.Length - 4).ToIntEx() : 0) + 1).ToString("0000");
         }
 
-        public Result Add(pos_master master, List<pos_detail> details, List<pos_pay> pays, pos_poison poison, bool isSync)
-        {
-            return Save(master, details, pays, poison, isSync);
-        }
-
         /// <summary>
         /// 农贸版：连同农残检测记录保存
         /// </summary>
         public Result AddFarm(pos_master master, List<pos_detail> details, List<pos_pay> pays, pos_poison poison, bool isSync)
         {
-            return Save(master, details, pays, poison, isSync);
+            return Add(master, details, pays, poison, isSync);
         }
 
         /// <param name="isSync">true 当场上传（等上传结束）；false 后台上传</param>
-        Result Save(pos_master master, List<pos_detail> details, List<pos_pay> pays, pos_poison poison, bool isSync)
+        public Result Add(pos_master master, List<pos_detail> details, List<pos_pay> pays, pos_poison poison, bool isSync)
         {
             try
             {
@@ -75,10 +70,7 @@ namespace MILELOR.Cloud.POS.BLL
 
         static KeyValuePair<string, object[]> Insert(string table, object row)
         {
-            var props = row.GetType().GetProperties();
-            string sql = "INSERT INTO " + table + " (" + string.Join(", ", props.Select(p => p.Name)) + ") VALUES ("
-                + string.Join(", ", props.Select(p => "?")) + ")";
-            return new KeyValuePair<string, object[]>(sql, props.Select(p => p.GetValue(row)).ToArray());
+            return DbHelper.Insert(table, row.GetType().GetProperties().Select(p => p.Name).ToList(), c => row.GetType().GetProperty(c).GetValue(row));
         }
 
         /// <summary>
