@@ -503,7 +503,7 @@ namespace MILELOR.Clound.VALVOZO
             ThreadStart closeAction = null;
             try
             {
-                if (frmWait.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     if (closeAction == null) closeAction = delegate
                                                    {

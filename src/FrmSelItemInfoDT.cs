@@ -301,7 +301,7 @@ namespace MILELOR.Clound.VALVOZO
             {
                 // The wait window must be closed on the thread that owns it, so calls from the
                 // worker go through Invoke.
-                if (frmWait.InvokeRequired)
+                if (this.InvokeRequired)
                 {
                     if(starter==null)
                         starter=delegate

@@ -292,7 +292,7 @@ namespace MILELOR.Clound.VALVOZO
             {
                 // When called from a worker thread, Close is marshalled to the UI thread. Any
                 // exception while closing is ignored so the caller's flow continues.
-                if (frmwait2.InvokeRequired)
+                if (InvokeRequired)
                 {
                     Invoke(new ThreadStart(delegate ()
                     {
