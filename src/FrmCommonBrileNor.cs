@@ -78,16 +78,16 @@ namespace MILELOR.Clound.VALVOZO
                             allqty = UtilityHandler.ToDecimal(res.oResult);
                             if (uItem.unit_type == "A")
                             {
-                                // GetItemQty still counts this line at its old quantity, so only
-                                // the increase is added. A line of 2 changed to 5, with another
+                                // GetItemQty still counts this line at its old quantity (without
+                                // its sign), so only the increase is added. A line of 2 changed to 5, with another
                                 // line of 3, gives 3 + 5 = 8.
-                                dQty = GetItemQty(uItem) + (qty - uItem.item_qty);
+                                dQty = GetItemQty(uItem) + (qty - Math.Abs(uItem.item_qty));
                             }
                             else if (uItem.unit_type == "B")
                             {
                                 // Unit B lines are counted in base units. With unit_factor 12,
                                 // going from 1 to 2 adds 12.
-                                dQty = GetItemQty(uItem) + uItem.itemInfo.unit_factor * (qty - uItem.item_qty);
+                                dQty = GetItemQty(uItem) + uItem.itemInfo.unit_factor * (qty - Math.Abs(uItem.item_qty));
                             }
                             if (allqty < dQty)
                             {

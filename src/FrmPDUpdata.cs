@@ -102,7 +102,7 @@ namespace MILELOR.Clound.VALVOZO
                         this.dgvItemlist["item_barcode", this.dgvItemlist.Rows.Count - 1].Value = current.barcode;
                         this.dgvItemlist["item_barcode", this.dgvItemlist.Rows.Count - 1].Value = current.barcode;
                         this.dgvItemlist["ColStock", this.dgvItemlist.Rows.Count - 1].Value = current.stock;
-                        this.dgvItemlist["colQty", this.dgvItemlist.Rows.Count - 1].Value = 1;
+                        this.dgvItemlist["colQty", this.dgvItemlist.Rows.Count - 1].Value = 1m;
                         // Stored as two-decimal text. GetPDDetail parses it back with ToDecimal.
                         this.dgvItemlist["ColSalePrice", this.dgvItemlist.Rows.Count - 1].Value = current.inPrice.ToString("0.00");
                         this.dgvItemlist["item_id", this.dgvItemlist.Rows.Count - 1].Value = current.itemId;

@@ -82,7 +82,7 @@ namespace MILELOR.Clound.VALVOZO
                             dgvItemlist["ColStock", dgvItemlist.Rows.Count - 1].Value = pdPIItemInfo.stock;
                             // A new line starts with quantity 1 and its actual price set to the
                             // purchase price.
-                            dgvItemlist["colQty", dgvItemlist.Rows.Count - 1].Value = 1;
+                            dgvItemlist["colQty", dgvItemlist.Rows.Count - 1].Value = 1m;
                             dgvItemlist["ColSalePrice", dgvItemlist.Rows.Count - 1].Value = pdPIItemInfo.inPrice.ToString("0.00");
                             dgvItemlist["item_id", dgvItemlist.Rows.Count - 1].Value = pdPIItemInfo.itemId;
                             dgvItemlist["colunit_no", dgvItemlist.Rows.Count - 1].Value = pdPIItemInfo.unit;

@@ -523,6 +523,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     lblMsg.Text = "保存数据成功";
                     bool bresult = false;
+                    bizSale.zhaol = zhaol;
                     // The image is passed only when one is set.
                     if (img != null)
                     {

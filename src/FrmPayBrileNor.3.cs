@@ -585,6 +585,7 @@ namespace MILELOR.Clound.VALVOZO
                     Pay(false);
                     payWay = "100";
                     cardNo = string.Empty;
+                    payId = string.Empty;
                 }
                 else
                 {

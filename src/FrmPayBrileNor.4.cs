@@ -26,6 +26,8 @@ namespace MILELOR.Clound.VALVOZO
             FrmItemEdit frm = new FrmItemEdit(OperType.修改优惠, this.mlAmt);
             frm.TopMost = true;
             frm.StartPosition = FormStartPosition.CenterScreen;
+            // 录入框用完即释放：留给终结器时，它的消息框可能在它的字体之后才释放而出错
+            using (frm)
             if (frm.ShowDialog() == DialogResult.Yes)
             {
                 decimal newMlAmt = frm.Result;
@@ -103,7 +105,7 @@ namespace MILELOR.Clound.VALVOZO
                 }
                
                 // Preset payments are applied in list order. Each one sets the fields that Pay
-                // reads. The card number and type are cleared afterwards so that manual payments
+                // reads. The card number, id and type are cleared afterwards so that manual payments
                 // do not reuse them.
                 if (this.PosPay != null && this.PosPay.Count > 0)
                 {
@@ -118,6 +120,7 @@ namespace MILELOR.Clound.VALVOZO
                     }
                     this.payWay = "100";
                     this.cardNo = string.Empty;
+                    this.payId = string.Empty;
                     this.paytype = string.Empty;
                 }
                 // Paid in full (and saved) by the exchange credit or the preset payments: nothing more to take

@@ -129,17 +129,24 @@ namespace MILELOR.Clound.VALVOZO
             selItem.Dispose();
             selItem = null;
             if (listUserItem.Count > 0) SelectLine(listUserItem.Last());
+            // 最后一行删掉后，载入的原单或订单（及其会员、付款）不留给下一单
+            if (listUserItem.Count == 0 && orgSheetNo != null) ClearCart();
             ShowTotal();
         }
 
         /// <summary>
-        /// 销售与退货切换，已有的行随之改符号
+        /// 销售与退货切换，已有的行随之改符号；有一行改不了（如库存不足）时不切换，各行回到原方式
         /// </summary>
         public void SwitchReturn()
         {
+            SellWay old = sellWay;
             sellWay = sellWay == SellWay.Return ? SellWay.Sale : SellWay.Return;
-            foreach (UserItem u in listUserItem)
-                FrmCommonBrileNor.ChangQty(u, Math.Abs(u.item_qty), sellWay);
+            if (!listUserItem.All(u => FrmCommonBrileNor.ChangQty(u, Math.Abs(u.item_qty), sellWay)))
+            {
+                sellWay = old;
+                foreach (UserItem u in listUserItem)
+                    FrmCommonBrileNor.ChangQty(u, Math.Abs(u.item_qty), sellWay);
+            }
             ShowTotal();
         }
 

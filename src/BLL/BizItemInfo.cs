@@ -80,15 +80,23 @@ namespace MILELOR.Cloud.POS.BLL
         }
 
         /// <summary>
-        /// 盘点/采购选商品：企业的商品及本门店库存，按页取
+        /// 盘点/采购选商品：企业的商品及本门店库存（联网时为云端的），按页取
         /// </summary>
         public List<PDPIItemInfo> GetCheckData(PDPIItemInfoParam param)
         {
-            return DbHelper.Query<PDPIItemInfo>("SELECT i.item_id AS itemId, i.softid AS softId, i.item_subno AS subNo, i.item_name AS itemName,"
+            List<PDPIItemInfo> list = DbHelper.Query<PDPIItemInfo>("SELECT i.item_id AS itemId, i.softid AS softId, i.item_subno AS subNo, i.item_name AS itemName,"
                 + " i.item_barcode AS barcode, i.item_size AS size, i.unit_no AS unit, IFNULL(s.stock_qty, 0) AS stock, i.in_prc AS inPrice,"
                 + " i.sale_prc AS salePice FROM bi_item i LEFT JOIN bi_branch_stock s ON s.item_id = i.item_id AND s.branch_no = ?"
                 + " WHERE i.softid = ? ORDER BY i.item_id LIMIT ? OFFSET ?",
                 param.branchNo, param.softId, param.iPage, (param.iIndex - 1) * param.iPage);
+            // 联网时库存数取云端的门店库存
+            if (SysPara.Net)
+                foreach (PDPIItemInfo i in list)
+                {
+                    Result r = new BizStock().GetSerStockNum(i.itemId.ToString());
+                    if (r.bResult) i.stock = r.oResult.ToDecimal();
+                }
+            return list;
         }
 
         public int GetCheckDataQty(PDPIItemInfoParam param)

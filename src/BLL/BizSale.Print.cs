@@ -17,6 +17,11 @@ namespace MILELOR.Cloud.POS.BLL
     public partial class BizSale
     {
         /// <summary>
+        /// 本单找零（结算窗体给出）：小票的实收金额为付款行合计加找零
+        /// </summary>
+        public decimal zhaol;
+
+        /// <summary>
         /// 打印销售小票：按 setupPrintPageSet 排版，按 setupPrintSet 的打印机打印 PrintNum 联
         /// </summary>
         /// <param name="img">页头图片；空时用设置中的小票图片</param>
@@ -95,7 +100,7 @@ namespace MILELOR.Cloud.POS.BLL
             decimal org = (details ?? new List<pos_detail>()).Sum(d => d.org_prc * d.item_qty);
             List<pos_pay> payLst = (pays ?? new List<pos_pay>()).Where(p => p.pay_type != "04" && p.pay_type != "05").ToList();
             decimal round = (pays ?? new List<pos_pay>()).Where(p => p.pay_type == "04" || p.pay_type == "05").Sum(p => p.pay_amt ?? 0) + (master.ml_amt ?? 0);
-            decimal paid = payLst.Sum(p => p.pay_amt ?? 0);
+            decimal paid = payLst.Sum(p => p.pay_amt ?? 0) + zhaol;
             decimal due = master.pay_amt ?? amt;
             if (page.IsPrintSumQty) line("数量合计：" + Qty(qty, page));
             if (page.IsPrintOrgAmount) line("原价金额：" + Num(org, page));
@@ -109,7 +114,7 @@ namespace MILELOR.Cloud.POS.BLL
                 if (page.IsPrintPayNo) item("  交易号", string.IsNullOrEmpty(p.trade_no) ? p.card_no : p.trade_no);
             }
             line("实收金额：" + Num(paid, page));
-            line("找零：" + Num(paid - due, page));
+            line("找零：" + Num(zhaol, page));
 
             if (changeDetail != null && changeDetail.Count > 0)
             {

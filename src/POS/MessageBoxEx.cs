@@ -62,6 +62,10 @@ namespace MILELOR.Cloud.POS
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
+            // 工作线程上的提示交给界面线程显示（Mono 下工作线程上的消息框收不到输入）
+            Control ui = owner as Control ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null);
+            if (ui != null && ui.InvokeRequired)
+                return (DialogResult)ui.Invoke(new System.Func<DialogResult>(() => Show(owner, text, caption, buttons, icon, defaultButton)));
             LastText = text;
             OnShow?.Invoke(text);
             MILELOR.Utility.Log.WriteDebug("提示:" + text);

@@ -68,7 +68,7 @@ namespace CloudServer
             string wh = m.Rows[0]["branch_no"] as string ?? "";
             string branch = wh.Length > 2 ? wh.Substring(0, wh.Length - 2) : wh;
             DataTable lines = DbHelper.Query(type == "pd" ? "SELECT item_id, real_qty AS qty FROM pd_detail WHERE sheet_no = ?"
-                : "SELECT item_id, in_qty + COALESCE(give_qty, 0) AS qty FROM pi_detail WHERE sheet_no = ?", sheetNo);
+                : "SELECT item_id, CAST(in_qty + COALESCE(give_qty, 0) AS REAL) AS qty FROM pi_detail WHERE sheet_no = ?", sheetNo);
             var sqls = new List<KeyValuePair<string, object[]>>();
             foreach (DataRow r in lines.Rows)
             {

@@ -95,8 +95,8 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             Add(1, "6901", "可乐", 2, 3.5m);
             Add(2, "6902", "雪碧", 2.125m, 4);
             Add(3, "6903", "芬达", 2, 4);
-            DbHelper.Execute("INSERT INTO bi_branch_stock VALUES ('0001', 2, 7), ('0002', 1, 99)");
             List<PDPIItemInfo> picked = null;
+            using (var srv = TestServer.Start())
             using (var frm = new FrmSelItemInfoDT())
             {
                 frm.SelItem += list => picked = list;
@@ -104,7 +104,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 var grid = Find<DataGridView>(frm, "dgvItemlist");
                 Assert.Equal(3, grid.Rows.Count);
                 Assert.True(grid.Rows.Cast<DataGridViewRow>().All(r => (bool)r.Cells["ColSeleded"].Value));
-                Assert.Equal(new object[] { 0m, 7m, 0m }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColStock"].Value));
+                Assert.Equal(new object[] { 100m, 5m, 0m }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ColStock"].Value));
 
                 Find<CheckBox>(frm, "chkSelAll").Checked = false;
                 Click(Find<Control>(frm, "btnOk"));
@@ -114,7 +114,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 grid["ColSeleded", 1].Value = true;
                 Click(Find<Control>(frm, "btnOk"));
                 Assert.Equal(2, picked.Single().itemId);
-                Assert.Equal(7, picked[0].stock);
+                Assert.Equal(5, picked[0].stock);
                 Assert.Equal("雪碧", picked[0].itemName);
                 Assert.Equal(2.13m, picked[0].inPrice);
                 Assert.True(frm.IsDisposed);

@@ -138,9 +138,14 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             SysPara.Instance.setupMoneyBox.MoneyBoxPort = "COM9";
             SysPara.Instance.setupMoneyBox.IsConPrinter = false;
             Cart("6901");
+            // 打印线程上的提示由界面线程显示
+            int shownOn = 0;
+            MessageBoxEx.OnShow = t => { if (t.StartsWith("无法打开钱箱")) shownOn = System.Threading.Thread.CurrentThread.ManagedThreadId; };
             FrmPayBrileNor pay = Checkout(f => Press(f, Keys.Enter));
+            MessageBoxEx.OnShow = null;
             SysPara.Instance = new SetupSet();
             Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, shownOn);
             Assert.Empty(Application.OpenForms.OfType<FrmWait>());
             Assert.Equal(1L, One("SELECT COUNT(*) FROM pos_log WHERE oper_type = ?", ((int)PosLogType.打开钱箱).ToString()));
         }

@@ -82,6 +82,21 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
+        public void AnOrderWhoseLinesAreAllDeletedLeavesNothingForTheNextSale()
+        {
+            TestDb.Item(101, "6902000000011", 3m);
+            TestDb.Item(102, "6902000000028", 5.5m);
+            Assert.True(sale.PickUpOrder("DD0001"));
+            while (FrmSaleBrileNor.listUserItem.Count > 0) sale.DeleteLine();
+            Cart("6901");
+            FrmPayBrileNor pay = Checkout(f => Press(f, Keys.Enter));
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            Assert.Equal("100", One("SELECT group_concat(pay_way) FROM pos_pay"));
+            Assert.Equal("", One("SELECT org_sheet FROM pos_master").ToString());
+            Assert.Equal("0", Server("SELECT use_flag FROM sb_coupon WHERE coupon_no = 'SB20260001'"));
+        }
+
+        [Fact]
         public void AlipayButtonPaysAWellFormedCodeOnly()
         {
             Cart("6902");
@@ -161,22 +176,24 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         [Fact]
         public void StoredValuePaysOnlyTheBalanceAboveLeast()
         {
-            srv.Sql("INSERT INTO vip_info (softid, vip_no, card_no, vip_pass, is_spare, spare_amt, least_amt) VALUES (1, 'V0003', '8800003', '', '1', 30, 20)");
+            srv.Sql("INSERT INTO vip_info (softid, vip_no, card_no, vip_pass, is_spare, spare_amt, least_amt) VALUES (1, 'V0003', '8800003', '', '1', 20, 20)");
             Assert.True(sale.FindVip("8800003"));
             Cart("6902", "6902");
             FrmPayBrileNor pay = Checkout(f =>
             {
-                Assert.Equal("10.00", Get<Label>(f, "lblDais").Text);
-                srv.Sql("UPDATE vip_info SET spare_amt = 20");
                 When<FrmPayScan>(p => { Ok(p); p.Close(); });
                 Press(f, Keys.V);
                 Assert.Equal("付款失败:储值余额不足", MessageBoxEx.LastText);
-                When<FrmPayScan>(p => Ok(p, "8800003"));
+                srv.Sql("UPDATE vip_info SET spare_amt = 30");
+                When<FrmPayScan>(p => Ok(p));
                 Press(f, Keys.V);
-                Assert.Equal("此卡本单已付款", MessageBoxEx.LastText);
-                Press(f, Keys.Escape);
-            }, () => { When<FrmPayScan>(p => Ok(p)); sale.Checkout(); });
-            Assert.Equal(DialogResult.Cancel, pay.DialogResult);
+                Assert.Equal("10.00", Get<Label>(f, "lblDais").Text);
+                Press(f, Keys.Enter);
+            });
+            Assert.Equal(DialogResult.OK, pay.DialogResult);
+            // 储值付款的流水号只在它自己的行上
+            Assert.Equal("", PayCol("trade_no", "100"));
+            Assert.NotEqual("", PayCol("trade_no", "200"));
         }
 
         [Fact]
@@ -227,14 +244,17 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         [Fact]
         public void PickupOrderBooksItsCouponWhichIsUsedOnce()
         {
+            TestDb.Item(101, "6902000000011", 3m);
+            TestDb.Item(102, "6902000000028", 5.5m);
             Assert.True(sale.PickUpOrder("DD0001"));
             FrmPayBrileNor pay = Checkout(f =>
             {
-                Assert.Equal("12.00", Get<Label>(f, "lblDais").Text);
+                Assert.Equal("6.50", Get<Label>(f, "lblDais").Text);
                 Press(f, Keys.Enter);
             });
             Assert.Equal(DialogResult.OK, pay.DialogResult);
             Assert.Equal("SB20260001", PayCol("trade_no", "104"));
+            Assert.Equal("", PayCol("pay_memo", "100"));
             Assert.Equal("DD0001", One("SELECT org_sheet FROM pos_master WHERE pos_memo IS NULL"));
             Assert.Equal(pay.SheetNo, Server("SELECT sheet_no FROM sb_coupon WHERE use_flag = '1'"));
             Assert.Equal(pay.SheetNo, Server("SELECT sale_sheet FROM pos_masterorder WHERE order_flag = '1'"));

@@ -115,8 +115,8 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Assert.Equal("6600001", Set(frm).setupPayInfo.bwPayNo);
                 Assert.Equal("云端示例门店", BizSystem.GetValue("1001", false));
                 Assert.Equal("收银员", DbHelper.Scalar("SELECT oper_name FROM sys_oper WHERE oper_id = '1002'"));
-                Assert.Equal("0", DbHelper.Scalar("SELECT is_use FROM pos_payway WHERE pay_way = '104'"));
-                Assert.Equal(0L, DbHelper.Scalar("SELECT COUNT(*) FROM pos_payway WHERE pay_way = '502'"));
+                // 结算用到的付款方式下载后都还在用
+                Assert.Equal(11L, DbHelper.Scalar("SELECT COUNT(*) FROM pos_payway WHERE is_use = '1'"));
                 Assert.True(AuthOper.Authorized("AG"));
                 frm.Close();
                 using (var sale = new FrmSaleBrileNor())

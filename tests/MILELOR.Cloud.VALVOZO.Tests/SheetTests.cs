@@ -60,6 +60,18 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Call(frm, "dgvItemlist_CellEndEdit", dgv, new DataGridViewCellEventArgs(dgv.Columns[col].Index, row));
         }
 
+        /// <summary>
+        /// 在格中录入文字，如同用户编辑后离开该格
+        /// </summary>
+        static void Type(Form frm, int row, string col, string text)
+        {
+            var dgv = (DataGridView)Get(frm, "dgvItemlist");
+            dgv.CurrentCell = dgv[col, row];
+            dgv.BeginEdit(true);
+            dgv.EditingControl.Text = text;
+            dgv.EndEdit();
+        }
+
         static void Delete(Form frm, int row)
         {
             var dgv = (DataGridView)Get(frm, "dgvItemlist");
@@ -83,7 +95,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 var dgv = (DataGridView)Get(frm, "dgvItemlist");
                 Assert.Equal(3, dgv.RowCount);
                 Edit(frm, 0, "colQty", "80");
-                Edit(frm, 1, "colQty", "7");
+                Type(frm, 1, "colQty", "7.5");
                 Delete(frm, 2);
                 Assert.Equal(2, dgv.RowCount);
 
@@ -91,7 +103,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Assert.Equal("盘点数据上传成功！", MessageBoxEx.LastText);
                 Assert.Equal(DialogResult.OK, frm.DialogResult);
                 Assert.Equal(80, ServerStock(1));
-                Assert.Equal(7, ServerStock(2));
+                Assert.Equal(7.5m, ServerStock(2));
                 Assert.Equal(0, ServerStock(3));
             }
         }
@@ -112,18 +124,18 @@ namespace MILELOR.Cloud.VALVOZO.Tests
 
                 Edit(frm, 0, "ColSalePrice", "2.2");
                 Edit(frm, 0, "colQty", "3");
-                Edit(frm, 1, "colQty", "10");
+                Type(frm, 1, "colQty", "2.5");
                 Assert.Equal("6.60", dgv["col_totalAmt", 0].Value);
-                Assert.Equal(48.6m, (decimal)Get(frm, "totalAmt"));
+                Assert.Equal(18.6m, (decimal)Get(frm, "totalAmt"));
                 // A quantity set to 0 leaves no stale subtotal.
                 Edit(frm, 2, "colQty", "0");
-                Assert.Equal(46.6m, (decimal)Get(frm, "totalAmt"));
+                Assert.Equal(16.6m, (decimal)Get(frm, "totalAmt"));
 
                 Call(frm, "btnSave_Click", null, EventArgs.Empty);
                 Assert.Equal("采购入库数据上传成功！", MessageBoxEx.LastText);
                 Assert.Equal(DialogResult.OK, frm.DialogResult);
                 Assert.Equal(103, ServerStock(1));
-                Assert.Equal(10, ServerStock(3));
+                Assert.Equal(2.5m, ServerStock(3));
                 Assert.Equal(5, ServerStock(2));
             }
         }

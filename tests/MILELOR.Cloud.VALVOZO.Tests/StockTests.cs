@@ -49,6 +49,30 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
+        public void RefundSwitchCountsTheLineOnceAndARefusedSwitchKeepsModeAndLinesTogether()
+        {
+            TestDb.Para("IsCheckStock", "1");
+            using (var srv = TestServer.Start())
+            using (var frm = new FrmSaleBrileNor())
+            {
+                Assert.True(frm.AddItem("6902"));
+                UserItem ui = frm.selItem;
+                Assert.True(FrmCommonBrileNor.ChangQty(ui, 2, SellWay.Sale));
+                frm.SwitchReturn();
+                frm.SwitchReturn();
+                Assert.Equal(SellWay.Sale, frm.sellWay);
+                Assert.Equal(20m, ui.sale_amt);
+
+                frm.SwitchReturn();
+                srv.Sql("UPDATE ic_stock SET stock_qty = 1 WHERE item_id = 2");
+                frm.SwitchReturn();
+                Assert.Equal("库存不足", MessageBoxEx.LastText);
+                Assert.Equal(SellWay.Return, frm.sellWay);
+                Assert.Equal(-20m, ui.sale_amt);
+            }
+        }
+
+        [Fact]
         public void CheckStock2WarnsAndTheCashierDecides()
         {
             TestDb.Para("IsCheckStock", "2");

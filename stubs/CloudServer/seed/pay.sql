@@ -11,5 +11,5 @@ CREATE TABLE pos_detailorder (softid INTEGER, sheet_no TEXT, flow_id INTEGER, it
   item_qty NUMERIC, sale_prc NUMERIC, sale_amt NUMERIC);
 CREATE TABLE pos_payorder (softid INTEGER, sheet_no TEXT, pay_way TEXT, pay_type TEXT, pay_amt NUMERIC, card_no TEXT, pay_memo TEXT);
 INSERT INTO pos_masterorder (softid, sheet_no, vip_no) VALUES (1, 'DD0001', '');
-INSERT INTO pos_detailorder VALUES (1, 'DD0001', 1, 1, '6901', '商品1', 2, 3.5, 7), (1, 'DD0001', 2, 2, '6902', '商品2', 1, 10, 10);
+INSERT INTO pos_detailorder VALUES (1, 'DD0001', 1, 101, '6902000000011', '可乐', 2, 3, 6), (1, 'DD0001', 2, 102, '6902000000028', '面包', 1, 5.5, 5.5);
 INSERT INTO pos_payorder VALUES (1, 'DD0001', '104', '01', 5, 'SB20260001', '店宝贝卡券');
