@@ -78,9 +78,9 @@ namespace MILELOR.Clound.VALVOZO
                             allqty = UtilityHandler.ToDecimal(res.oResult);
                             if (uItem.unit_type == "A")
                             {
-                                // GetItemQty still counts this line at its old quantity (without
-                                // its sign), so only the increase is added. A line of 2 changed to 5, with another
-                                // line of 3, gives 3 + 5 = 8.
+                                // GetItemQty still counts this line at its old quantity, without
+                                // its sign, so only the increase is added. A line of 2 changed to
+                                // 5, with another line of 3, gives 3 + 5 = 8.
                                 dQty = GetItemQty(uItem) + (qty - Math.Abs(uItem.item_qty));
                             }
                             else if (uItem.unit_type == "B")
