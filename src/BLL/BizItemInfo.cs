@@ -90,10 +90,11 @@ namespace MILELOR.Cloud.POS.BLL
                 + " WHERE i.softid = ? ORDER BY i.item_id LIMIT ? OFFSET ?",
                 param.branchNo, param.softId, param.iPage, (param.iIndex - 1) * param.iPage);
             // 联网时库存数取云端的门店库存
+            BizStock stock = new BizStock();
             if (SysPara.Net)
                 foreach (PDPIItemInfo i in list)
                 {
-                    Result r = new BizStock().GetSerStockNum(i.itemId.ToString());
+                    Result r = stock.GetSerStockNum(i.itemId.ToString());
                     if (r.bResult) i.stock = r.oResult.ToDecimal();
                 }
             return list;

@@ -27,6 +27,9 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             TestDb.Fresh();
             TestDb.Item(1, "6901", 3.5m);
             TestDb.Item(2, "6902", 10m);
+            // 替身的商品（提货单 DD0001 的行），如同数据下载后
+            TestDb.Item(101, "6902000000011", 3m);
+            TestDb.Item(102, "6902000000028", 5.5m);
             srv = TestServer.Start();
             sale = new FrmSaleBrileNor();
         }
@@ -84,8 +87,6 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         [Fact]
         public void AnOrderWhoseLinesAreAllDeletedLeavesNothingForTheNextSale()
         {
-            TestDb.Item(101, "6902000000011", 3m);
-            TestDb.Item(102, "6902000000028", 5.5m);
             Assert.True(sale.PickUpOrder("DD0001"));
             while (FrmSaleBrileNor.listUserItem.Count > 0) sale.DeleteLine();
             Cart("6901");
@@ -244,8 +245,6 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         [Fact]
         public void PickupOrderBooksItsCouponWhichIsUsedOnce()
         {
-            TestDb.Item(101, "6902000000011", 3m);
-            TestDb.Item(102, "6902000000028", 5.5m);
             Assert.True(sale.PickUpOrder("DD0001"));
             FrmPayBrileNor pay = Checkout(f =>
             {
