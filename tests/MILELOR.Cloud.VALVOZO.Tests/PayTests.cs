@@ -150,13 +150,16 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             Assert.Equal(1L, One("SELECT COUNT(*) FROM pos_log WHERE oper_type = ?", ((int)PosLogType.打开钱箱).ToString()));
         }
 
-        internal static object Cloud(TestServer srv, string sql)
+        internal static object Cloud(TestServer srv, string sql, params object[] args)
         {
             using (var con = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + srv.DbFile + ";Version=3;"))
             {
                 con.Open();
                 using (var cmd = new Mono.Data.Sqlite.SqliteCommand(sql, con))
+                {
+                    foreach (object a in args) cmd.Parameters.Add(new Mono.Data.Sqlite.SqliteParameter { Value = a });
                     return cmd.ExecuteScalar();
+                }
             }
         }
 

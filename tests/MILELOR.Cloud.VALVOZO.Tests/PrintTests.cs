@@ -15,6 +15,7 @@ using MILELOR.Cloud.POS.Model;
 using MILELOR.Clound.VALVOZO;
 using MILELOR.Utility;
 using Xunit;
+using static MILELOR.Cloud.VALVOZO.Tests.PayTests;
 using Timer = System.Windows.Forms.Timer;
 
 namespace MILELOR.Cloud.VALVOZO.Tests
@@ -26,7 +27,6 @@ namespace MILELOR.Cloud.VALVOZO.Tests
     public class PrintTests : IDisposable
     {
         readonly FrmSaleBrileNor sale;
-        readonly List<Timer> timers = new List<Timer>();
         SetupSet set = new SetupSet();
 
         public PrintTests()
@@ -43,27 +43,9 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         public void Dispose()
         {
             timers.ForEach(t => t.Dispose());
+            timers.Clear();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             SysPara.Instance = new SetupSet();
-        }
-
-        void When<T>(Action<T> act) where T : Form
-        {
-            var t = new Timer { Interval = 30 };
-            timers.Add(t);
-            t.Tick += (s, e) =>
-            {
-                T f = Application.OpenForms.OfType<T>().LastOrDefault(x => x.Visible);
-                if (f == null) return;
-                t.Dispose();
-                act(f);
-            };
-            t.Start();
-        }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
         }
 
         /// <summary>

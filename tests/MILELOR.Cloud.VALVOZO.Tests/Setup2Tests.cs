@@ -17,6 +17,7 @@ using MILELOR.Cloud.POS.Model;
 using MILELOR.Clound.VALVOZO;
 using Mono.Data.Sqlite;
 using Xunit;
+using static MILELOR.Cloud.VALVOZO.Tests.SetupTests;
 
 namespace MILELOR.Cloud.VALVOZO.Tests
 {
@@ -26,7 +27,6 @@ namespace MILELOR.Cloud.VALVOZO.Tests
     [Collection("pos")]
     public class Setup2Tests : IDisposable
     {
-        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
 
         public Setup2Tests()
@@ -41,57 +41,6 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             MessageBoxEx.OnShow = null;
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             File.Delete(Path.Combine(Dir, "Config.xml"));
-        }
-
-        static T F<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
-        static void Click(Control c) { typeof(Control).GetMethod("OnClick", All).Invoke(c, new object[] { EventArgs.Empty }); }
-        static SetupSet Set(FrmSetupBrileNor frm) { return F<SetupSet>(frm, "setupSet"); }
-
-        static void Pump(int ms)
-        {
-            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
-        }
-
-        /// <summary>
-        /// 打开设置窗体，等后台挂上各页面的事件
-        /// </summary>
-        static FrmSetupBrileNor Open()
-        {
-            var frm = new FrmSetupBrileNor();
-            frm.Show();
-            var btn = F<PanelPageSet>(frm, "pnlPageSet").btnTDPrintSetup;
-            var events = (EventHandlerList)typeof(Component).GetProperty("Events", All).GetValue(btn);
-            object key = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            for (int i = 0; i < 250 && events[key] == null; i++) Pump(20);
-            Pump(300);
-            return frm;
-        }
-
-        /// <summary>
-        /// 子窗体（模态）出现时对它做 act
-        /// </summary>
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (f == null) return;
-                t.Stop();
-                act(f);
-            };
-            t.Start();
-        }
-
-        static object Cloud(TestServer srv, string sql, params object[] args)
-        {
-            using (var con = new SqliteConnection("Data Source=" + srv.DbFile + ";Version=3;"))
-            {
-                con.Open();
-                var cmd = new SqliteCommand(sql, con);
-                foreach (object a in args) cmd.Parameters.Add(new SqliteParameter { Value = a });
-                return cmd.ExecuteScalar();
-            }
         }
 
         static string Wallet(FrmSetupBrileNor frm, string no, string pwd)
@@ -111,7 +60,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             {
                 var frm = Open();
                 Assert.Equal("数据下载完成", Wallet(frm, "6600001", "123456"));
-                Assert.Equal("6600001", Cloud(srv, "SELECT bwpay_no FROM sys_system_branch WHERE softid = 1 AND branch_no = '0001'"));
+                Assert.Equal("6600001", PayTests.Cloud(srv, "SELECT bwpay_no FROM sys_system_branch WHERE softid = 1 AND branch_no = '0001'"));
                 Assert.Equal("6600001", Set(frm).setupPayInfo.bwPayNo);
                 Assert.Equal("云端示例门店", BizSystem.GetValue("1001", false));
                 Assert.Equal("收银员", DbHelper.Scalar("SELECT oper_name FROM sys_oper WHERE oper_id = '1002'"));
@@ -139,7 +88,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Assert.Equal("", F<PanelWPaySet>(frm, "pnlWPaySet").txtWPayID.Text);
                 Assert.Equal("", Set(frm).setupPayInfo.bwPayNo + Set(frm).setupPayInfo.bwPayPwd);
                 Assert.Null(Wallet(frm, "6699999", "123456"));
-                Assert.Equal(0L, Cloud(srv, "SELECT COUNT(*) FROM sys_system_branch"));
+                Assert.Equal(0L, PayTests.Cloud(srv, "SELECT COUNT(*) FROM sys_system_branch"));
                 Assert.Equal("欢迎光临", BizSystem.GetValue("1001", false));
             }
         }
@@ -185,7 +134,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 F<PanelWPaySet>(frm, "pnlWPaySet").TxtDis_X.Text = "777";
                 Click(F<PanelWPaySet>(frm, "pnlWPaySet").btnUpload);
                 Assert.Equal("前台参数设置上传成功!", MessageBoxEx.LastText);
-                string txt = (string)Cloud(srv, "SELECT setup_txt FROM pos_setupbak WHERE softid = 1 AND jh_no = ?", SysPara.Jh);
+                string txt = (string)PayTests.Cloud(srv, "SELECT setup_txt FROM pos_setupbak WHERE softid = 1 AND jh_no = ?", SysPara.Jh);
                 using (var gz = new System.IO.Compression.GZipStream(new MemoryStream(Convert.FromBase64String(txt)), System.IO.Compression.CompressionMode.Decompress))
                     Assert.Contains("777", new StreamReader(gz).ReadToEnd());
                 srv.Sql("DELETE FROM pos_soft");
@@ -204,7 +153,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Set(frm).setupPayInfo.bwPayNo = new string(Enumerable.Range(0, 12000).Select(i => (char)rnd.Next(33, 127)).ToArray());
                 Click(F<PanelWPaySet>(frm, "pnlWPaySet").btnUpload);
                 Assert.Equal("上传的配置文件内容过大,不予上传！", MessageBoxEx.LastText);
-                Assert.Equal(0L, Cloud(srv, "SELECT COUNT(*) FROM pos_setupbak"));
+                Assert.Equal(0L, PayTests.Cloud(srv, "SELECT COUNT(*) FROM pos_setupbak"));
             }
         }
 

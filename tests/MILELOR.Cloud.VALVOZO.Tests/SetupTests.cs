@@ -39,10 +39,10 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             File.Delete(ConfigFile);
         }
 
-        static T F<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
+        internal static T F<T>(object o, string name) { return (T)o.GetType().GetField(name, All).GetValue(o); }
         static void Call(object o, string name, params object[] args) { o.GetType().GetMethod(name, All).Invoke(o, args); }
         static void Raise(Control c, string on, EventArgs e) { typeof(Control).GetMethod(on, All).Invoke(c, new object[] { e }); }
-        static void Click(Control c) { Raise(c, "OnClick", EventArgs.Empty); }
+        internal static void Click(Control c) { Raise(c, "OnClick", EventArgs.Empty); }
 
         /// <summary>
         /// 微调框：输入值后离开（NumerLeave）
@@ -59,7 +59,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         /// </summary>
         static void Plus(NumericDownEx nd) { Click(nd.Controls[2]); }
 
-        static void Pump(int ms)
+        internal static void Pump(int ms)
         {
             for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
         }
@@ -73,7 +73,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         /// <summary>
         /// 打开设置窗体，等后台挂上各页面的事件
         /// </summary>
-        static FrmSetupBrileNor Open()
+        internal static FrmSetupBrileNor Open()
         {
             var frm = new FrmSetupBrileNor();
             frm.Show();
@@ -83,12 +83,12 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             return frm;
         }
 
-        static SetupSet Set(FrmSetupBrileNor frm) { return F<SetupSet>(frm, "setupSet"); }
+        internal static SetupSet Set(FrmSetupBrileNor frm) { return F<SetupSet>(frm, "setupSet"); }
 
         /// <summary>
         /// 子窗体（模态）出现时对它做 act
         /// </summary>
-        static void WhenShown<T>(Action<T> act) where T : Form
+        internal static void WhenShown<T>(Action<T> act) where T : Form
         {
             var t = new System.Windows.Forms.Timer { Interval = 100 };
             t.Tick += (s, e) =>
