@@ -131,7 +131,7 @@ namespace MILELOR.Clound.VALVOZO
                 //防止计算后金额取消，改变价格不变
                 dTotalAmt = uItem.sale_prc * uItem.item_qty;
 
-                //POS售价到分位，金额到元位，零售单金额直接取消。
+                //POS售价到分位，金额到角位，零售单金额直接取消。
                 if (sIsMoneyRudPriceAmt == "2")
                 {
                     // round_amt is only written when rounding changes the amount. Otherwise it

@@ -82,7 +82,7 @@ namespace MILELOR.Clound.VALVOZO
         }
 
         /// <summary>
-        /// 自动抹零金额：IsMoneyRudPriceAmt 为 3 时，商品行合计去掉角分的部分
+        /// 自动抹零金额：IsMoneyRudPriceAmt 为 3 时，商品行合计去掉分的部分
         /// </summary>
         private decimal GetRoundAmt(List<pos_detail> details)
         {

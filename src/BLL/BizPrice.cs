@@ -7,11 +7,11 @@ namespace MILELOR.Cloud.POS.BLL
     public static class BizPrice
     {
         /// <summary>
-        /// 金额到元位，角分直接舍去
+        /// 金额到角位，分直接舍去（12.37 为 12.30，-12.37 为 -12.30）
         /// </summary>
         public static decimal GetPosdecimal(decimal amount)
         {
-            return Math.Truncate(amount);
+            return Math.Truncate(amount * 10) / 10;
         }
 
         /// <summary>

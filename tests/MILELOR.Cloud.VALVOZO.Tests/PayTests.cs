@@ -208,9 +208,9 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             TestDb.Para("IsMoneyRudPriceAmt", "3");
             Cart("6903");
             FrmPayBrileNor pay = Checkout(f => Press(f, Keys.Enter));
-            Assert.Equal(24m, pay.payable);
-            Assert.Equal(0.37m, Dec("SELECT pay_amt FROM pos_pay WHERE pay_type = '04' AND pay_memo = '自动抹零'"));
-            Assert.Equal(24m, Dec("SELECT pay_amt FROM pos_master"));
+            Assert.Equal(24.3m, pay.payable);
+            Assert.Equal(0.07m, Dec("SELECT pay_amt FROM pos_pay WHERE pay_type = '04' AND pay_memo = '自动抹零'"));
+            Assert.Equal(24.3m, Dec("SELECT pay_amt FROM pos_master"));
         }
 
         [Fact]

@@ -231,15 +231,15 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         public void RebateThenExchangeBalanceThenStoredValueOnOpeningAndTheUploadChangesTheMember()
         {
             Assert.True(sale.FindVip("8800001"));
-            Cart("6902", "6902", "6902", "6902", "6902");
+            Cart("6902", "6902", "6902", "6902", "6902", "6901");
             When<FrmRetuPay>(d => Ok(d));
             When<FrmChangePay>(d => Ok(d));
             When<FrmPayScan>(p => Ok(p));
             Checkout(f => { });
             Assert.Empty(FrmSaleBrileNor.listUserItem);
-            Assert.Equal(new[] { "203:10", "202:20", "200:20" }, DbHelper.Query("SELECT pay_way, pay_amt FROM pos_pay ORDER BY sheet_sort").Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.##")));
+            Assert.Equal(new[] { "203:10", "202:20", "200:23.5" }, DbHelper.Query("SELECT pay_way, pay_amt FROM pos_pay ORDER BY sheet_sort").Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.##")));
             BizSale.Upload();
-            Assert.Equal("0 0 480 1220", string.Join(" ", new[] { "retu_amt", "chg_amt", "spare_amt", "vip_integral" }.Select(c => Convert.ToDecimal(Server("SELECT " + c + " FROM vip_info WHERE vip_no = 'V0001'")).ToString("0.##"))));
+            Assert.Equal("0 0 476.5 1223.49", string.Join(" ", new[] { "retu_amt", "chg_amt", "spare_amt", "vip_integral" }.Select(c => Convert.ToDecimal(Server("SELECT " + c + " FROM vip_info WHERE vip_no = 'V0001'")).ToString("0.##"))));
         }
 
         [Fact]

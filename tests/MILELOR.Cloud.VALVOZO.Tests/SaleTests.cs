@@ -92,9 +92,9 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             using (var frm = new FrmSaleBrileNor())
             {
                 UserItem ui = Line(frm, "6901");
-                Assert.True(FrmCommonBrileNor.ChangQty(ui, 3, SellWay.Sale));
-                Assert.Equal(10m, ui.sale_amt);
-                Assert.Equal(0.5m, ui.round_amt);
+                Assert.True(FrmCommonBrileNor.ChangQty(ui, 3.3m, SellWay.Sale));
+                Assert.Equal(11.5m, ui.sale_amt);
+                Assert.Equal(0.05m, ui.round_amt);
             }
         }
 

@@ -132,7 +132,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
             TestDb.Para("IsMoneyRudPriceAmt", "2");
             var w = Scale("PS1X", "9.90");
             Feed(w, "S  1.250kg\0");
-            Shows(w, "1.250", true, "12.00");
+            Shows(w, "1.250", true, "12.30");
         }
 
         [Fact]

@@ -16,7 +16,7 @@ INSERT INTO pos_payway VALUES (1, '100', '现金', '1', '1'), (1, '102', '会员
   (1, '200', '储值卡', '1', '1'), (1, '201', '换购余额', '1', '0'), (1, '202', '换购余额', '1', '0'), (1, '203', '返利', '1', '0'),
   (1, '300', '银行卡', '1', '1'), (1, '400', '支付宝', '1', '1'), (1, '500', '微信', '1', '1'), (1, '502', '钱包', '1', '1');
 CREATE TABLE sys_para (softid INTEGER, param_key TEXT, param_value TEXT, param_memo TEXT);
-INSERT INTO sys_para VALUES (1, 'IsMoneyRudPriceAmt', '0', '金额取整：2 行金额取整，3 整单自动抹零'), (1, 'IsCheckStock', '0', '库存检查：1 禁止，2 提示'),
+INSERT INTO sys_para VALUES (1, 'IsMoneyRudPriceAmt', '0', '金额到角（分舍去）：2 行金额，3 整单自动抹零'), (1, 'IsCheckStock', '0', '库存检查：1 禁止，2 提示'),
   (1, 'tx_pay', '0', '微信支付可改支付方式'), (1, '1001', '云端示例门店', '企业名称'), (1, '1005', '谢谢惠顾', '谢谢惠顾');
 CREATE TABLE sys_oper (softid INTEGER, oper_id TEXT, oper_name TEXT, oper_pwd TEXT);
 INSERT INTO sys_oper VALUES (1, '1001', '管理员', ''), (1, '1002', '收银员', '');
