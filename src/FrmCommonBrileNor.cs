@@ -29,9 +29,9 @@ namespace MILELOR.Clound.VALVOZO
                 string sIsMoneyRudPriceAmt = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
                 string sIsCheckStock = BizSystem.GetValue("IsCheckStock", false);
 
-                // Lowering the quantity needs "A0" approval. The check runs before the sign is
-                // forced negative for returns.
-                if (qty < uItem.item_qty)
+                // Lowering the quantity needs "A0" approval. The new quantity is compared with
+                // the line's quantity without its sign, so return lines are checked too.
+                if (qty < Math.Abs(uItem.item_qty))
                 {
                     bool bln = AuthOper.Authorized("A0");
                     if (!bln)
@@ -134,13 +134,14 @@ namespace MILELOR.Clound.VALVOZO
                 //POS售价到分位，金额到角位，零售单金额直接取消。
                 if (sIsMoneyRudPriceAmt == "2")
                 {
-                    // round_amt is only written when rounding changes the amount. Otherwise it
-                    // keeps its earlier value.
+                    // round_amt follows each change: 0 when rounding leaves the amount as it is.
                     decimal di = BizPrice.GetPosdecimal(dTotalAmt);
                     if (di != dTotalAmt)
                     {
                         uItem.round_amt = dTotalAmt - di;
                     }
+                    else
+                        uItem.round_amt = 0;
                     dTotalAmt = di;
                 }
 
@@ -186,7 +187,7 @@ namespace MILELOR.Clound.VALVOZO
                     {
                         dRet += Math.Abs(ui.item_qty);
                     }
-                    if (ui.itemInfo.item_id == uItem.itemInfo.item_id && ui.itemInfo.color_id == uItem.colorId && ui.itemInfo.cm_id == uItem.cmId && ui.unit_type == "B")
+                    if (ui.itemInfo.item_id == uItem.itemInfo.item_id && ui.colorId == uItem.colorId && ui.cmId == uItem.cmId && ui.unit_type == "B")
                     {
                         dRet += Math.Abs(ui.item_qty) * ui.itemInfo.unit_factor;
                     }

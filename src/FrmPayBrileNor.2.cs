@@ -521,7 +521,7 @@ namespace MILELOR.Clound.VALVOZO
                 string msg = string.Empty;
                 if (this.result.bResult)
                 {
-                    lblMsg.Text = "保存数据成功";
+                    this.BeginInvoke(new ThreadStart(delegate { lblMsg.Text = "保存数据成功"; }));
                     bool bresult = false;
                     bizSale.zhaol = zhaol;
                     // The image is passed only when one is set.
@@ -547,7 +547,7 @@ namespace MILELOR.Clound.VALVOZO
                         sheet_no = master.sheet_no,
                         oper_txt = this.result.errMsg
                     });
-                    lblMsg.Text = string.Format("销售信息保存失败，失败原因为：{0}", this.result.errMsg);
+                    this.BeginInvoke(new ThreadStart(delegate { lblMsg.Text = string.Format("销售信息保存失败，失败原因为：{0}", this.result.errMsg); }));
                 }
             }
             catch (Exception ex)
@@ -566,7 +566,7 @@ namespace MILELOR.Clound.VALVOZO
                 string msg = string.Empty;
                 if (this.result.bResult)
                 {
-                    lblMsg.Text = "保存数据成功";
+                    this.BeginInvoke(new ThreadStart(delegate { lblMsg.Text = "保存数据成功"; }));
                     bool bresult = false;
                     // A copy count of zero or less is raised to 1 and written back to the
                     // settings. Only the last copy's result decides whether an error is shown.
@@ -588,7 +588,7 @@ namespace MILELOR.Clound.VALVOZO
                         sheet_no = master.sheet_no,
                         oper_txt = this.result.errMsg
                     });
-                    lblMsg.Text = string.Format("销售信息保存失败，失败原因为：{0}", this.result.errMsg);
+                    this.BeginInvoke(new ThreadStart(delegate { lblMsg.Text = string.Format("销售信息保存失败，失败原因为：{0}", this.result.errMsg); }));
                 }
             }
             catch (Exception ex)

@@ -248,6 +248,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (amt <= 0)
                 {
                     MessageBoxEx.Show(this, "支付宝支付，付款金额必须大于零！");
+                    isListen = true;
                     return;
                 }
                 // The payment code is set before the scan dialog opens, and it goes back to cash
@@ -260,6 +261,7 @@ namespace MILELOR.Clound.VALVOZO
                 pay.Payable = payable;
                 pay.payAmt = amt;
                 pay.SaleDetail = SaleDetail;
+                using (pay)
                 if (pay.ShowDialog() == DialogResult.OK)
                 {
                     // Pay reads tmpPayable, payId and payWay from fields, so they must be set
@@ -300,6 +302,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (amt <= 0)
                 {
                     MessageBoxEx.Show(this, "微信支付，付款金额必须大于零！");
+                    isListen = true;
                     return;
                 }
                 payWay = "500";
@@ -309,6 +312,7 @@ namespace MILELOR.Clound.VALVOZO
                 pay.Payable = payable;
                 pay.payAmt = amt;
                 pay.SaleDetail = SaleDetail;
+                using (pay)
                 if (pay.ShowDialog() == DialogResult.OK)
                 {
                     // With setting tx_pay = "1", the payment code reported back by the scan dialog
@@ -558,6 +562,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (amt <= 0 && sellWay != SellWay.XssKpyRk31)
                 {
                     MessageBoxEx.Show(this, "会员支付，付款金额必须大于零！");
+                    isListen = true;
                     return;
                 }
                 payWay = "200";
@@ -572,6 +577,7 @@ namespace MILELOR.Clound.VALVOZO
                 pay.sellWay = sellWay;
                 pay.vipinfo = vipInfo;
                 pay.HadPayVipInfo = GetPayVipInfo();
+                using (pay)
                 if (pay.ShowDialog() == DialogResult.OK)
                 {
 
@@ -650,6 +656,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (amt <= 0 && sellWay != SellWay.XssKpyRk31)
                 {
                     MessageBoxEx.Show(this, "银行卡，付款金额必须大于零！");
+                    isListen = true;
                     return;
                 }
                 payWay = "300";
@@ -659,6 +666,7 @@ namespace MILELOR.Clound.VALVOZO
                 pay.Payable = payable;
                 pay.payAmt = amt;
                 pay.sellWay = sellWay;
+                using (pay)
                 if (pay.ShowDialog() == DialogResult.OK)
                 {
                     tmpPayable = pay.payAmt;
@@ -742,6 +750,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (amt <= 0)
                 {
                     MessageBoxEx.Show(this, "威支付，付款金额必须大于零！");
+                    isListen = true;
                     return;
                 }
                 payWay = "502";
@@ -753,6 +762,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Scan payment also receives the barcode and the order date.
                 pay.ScanBarcode = ScanBarcode;
                 pay.orderDate = operDate; //订单日期传入扫码支付窗体
+                using (pay)
                 if (pay.ShowDialog() == DialogResult.OK)
                 {
                     tmpPayable = pay.payAmt;
@@ -793,16 +803,18 @@ namespace MILELOR.Clound.VALVOZO
                 if (amt <= 0)
                 {
                     MessageBoxEx.Show(this, "会员欠款，金额必须大于零！");
+                    isListen = true;
                     return;
                 }
                 decimal alDebt = 0;
                 //检查当前会员是否可签账
                 bool pret = VipDebtCertain(out alDebt);
-                if (!pret) return;
+                if (!pret) { isListen = true; return; }
                 payWay = "102";
                 FrmVipDebt pay = new FrmVipDebt(vipInfo);
                 pay.orderAmt = amt;
                 pay.alDebt = alDebt;
+                using (pay)
                 if (pay.ShowDialog() == DialogResult.OK)
                 {
                     // The count goes up before Pay, so VipDebtCertain refuses a second credit

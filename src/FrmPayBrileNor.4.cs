@@ -16,12 +16,12 @@ namespace MILELOR.Clound.VALVOZO
     {
         private  void btnML_Click(object sender, EventArgs e)
         {
-            // Stops listening while the dialog is open. The path at the end of this method turns
-            // it back on.
+            // Stops listening while the dialog is open. Every path that ends the method turns it
+            // back on (Pay does on success).
             this.isListen = false;
 
             bool Sucess = AuthOper.Authorized("AW");
-            if (!Sucess) return;
+            if (!Sucess) { this.isListen = true; return; }
 
             FrmItemEdit frm = new FrmItemEdit(OperType.修改优惠, this.mlAmt);
             frm.TopMost = true;
@@ -39,7 +39,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Authorises a second time, now against the amount entered. Abs is used because
                 // refunds hold the amount as a negative number.
                 bool SucessNew = AuthOper.Authorized("AW", Math.Abs(newMlAmt));
-                if (!SucessNew) return;
+                if (!SucessNew) { this.isListen = true; return; }
 
                 // Rejects a rounding that would cover the rest of the bill. With payable 100 and
                 // paid 60, rounding 40 gives 40 + 60 - 100 = 0 and is refused, so at least some
@@ -48,6 +48,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (Math.Abs(newMlAmt) + Math.Abs(paid) - Math.Abs(payable) >= 0)
                 {
                     MessageBoxEx.Show(this, "手动抹零金额不能大于等于待支付金额");
+                    this.isListen = true;
                     return;
                 }
 

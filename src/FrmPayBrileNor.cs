@@ -201,8 +201,7 @@ namespace MILELOR.Clound.VALVOZO
                 switch (code)
                 {
                     // Codes 48 to 57 are the character codes of the digits 0 to 9. Any other code
-                    // leaves enterStr as the previous call set it, so that character is appended
-                    // again.
+                    // appends nothing.
                     case 48:
                         enterStr = "0";
                         break;
@@ -233,6 +232,9 @@ namespace MILELOR.Clound.VALVOZO
                     case 57:
                         enterStr = "9";
                         break;
+                    default:
+                        enterStr = string.Empty;
+                        break;
                 }
                 // While isFirst is false, the displayed amount, which starts as the full payable,
                 // is cleared and the first key starts a new entry. Later keys append.
@@ -241,8 +243,8 @@ namespace MILELOR.Clound.VALVOZO
                     txtPay.Text = uPayAmt.sale_amt = "";
                 }
                 payStr = (uPayAmt as MILELOR.Cloud.POS.ControlEx.UserAmt).sale_amt;
-                // Rejects a second decimal point. Only a "." put into enterStr elsewhere reaches
-                // this check, since the switch above sets digits only.
+                // Rejects a second decimal point. The switch above sets digits only, so no "."
+                // reaches this check.
                 if (enterStr == "." && payStr.IndexOf(".") > -1)
                     return;
                 // A lone zero is replaced rather than extended, so typing 5 gives "5" and not

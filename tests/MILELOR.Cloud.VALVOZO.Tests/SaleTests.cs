@@ -67,6 +67,11 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Assert.Equal(2, ui.item_qty);
                 Assert.Equal(20m, ui.sale_amt);
                 Assert.Contains("A0", MessageBoxEx.LastText);
+
+                // A return line holds its quantity negative; lowering it needs A0 as well.
+                frm.SwitchReturn();
+                Assert.False(FrmCommonBrileNor.ChangQty(ui, 1, SellWay.Return));
+                Assert.Equal(-2, ui.item_qty);
             }
         }
 
@@ -140,6 +145,11 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 Assert.Equal(1 + 2.5m + 6, FrmCommonBrileNor.GetItemQty(a));
                 Assert.Equal(1, FrmCommonBrileNor.GetMSQty(a));
                 Assert.Equal(3.5m, FrmCommonBrileNor.GetMoreQty(a));
+
+                // Clothing: unit B lines are matched on their own colour and size, as unit A lines.
+                SysPara.Trade = PosTrade.Fz;
+                a.colorId = c.colorId = 3;
+                Assert.Equal(1 + 6, FrmCommonBrileNor.GetItemQty(a));
             }
             Assert.Equal(3, FrmCommonBrileNor.GetGiveQty(10));
             Assert.Equal(3.5m, FrmCommonBrileNor.GetGiveQty(11));
