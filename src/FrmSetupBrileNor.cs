@@ -152,7 +152,8 @@ namespace MILELOR.Clound.VALVOZO
                 // highlights the matching label.
                 SelPrintPost(setupSet.setupPrintSet.PrintType, setupSet.setupPrintSet.SelIndex);
                 this.ShowSetOpPage();
-                Task.Factory.StartNew(() => { AddButtonEvent(); });
+                // The pages' handlers and rows belong to the UI thread, so they are set up here.
+                AddButtonEvent();
             }
             catch (Exception ex)
             {
@@ -1170,6 +1171,8 @@ namespace MILELOR.Clound.VALVOZO
                 Font f = new Font(("宋体"), 12);
                 Color color = Color.FromArgb(61, 61, 61);
                 SolidBrush brush = new SolidBrush(color);
+                using (f)
+                using (brush)
                 using (Graphics g = Graphics.FromImage(backImage))
                 {
                     g.DrawString(text, f, brush, x, y);

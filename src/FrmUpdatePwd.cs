@@ -190,7 +190,12 @@ namespace MILELOR.Clound.VALVOZO
             {
                 bool blResult = GetCheckCode();
                 if (blResult)
+                {
+                    // The replaced captcha image is released.
+                    System.Drawing.Image old = picValidCode.Image;
                     picValidCode.Image = System.Drawing.Image.FromStream(code.CreateCheckCodeImage(checkCode));
+                    old?.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -231,19 +236,20 @@ namespace MILELOR.Clound.VALVOZO
             try
             {
 
-                string mobile = txtRegMobile.Text.Trim();//手机号
+                // The boxes are read on the UI thread; this runs on a pool thread.
+                string mobile = (string)Invoke(new Func<string>(() => txtRegMobile.Text.Trim()));//手机号
                 Result rRet = new Result();
                 MILELOR.Cloud.POS.Model.BrileNor.DTRegisterInfo info = new MILELOR.Cloud.POS.Model.BrileNor.DTRegisterInfo()
                 {
-                    reg_tel = txtRegMobile.Text.Trim(),
+                    reg_tel = mobile,
                     item_id = "20",
                     softid = soft_id
                 };
                 string jsonInfo = JsonHelp.ToString(info);
 
                 //密码修改
-                mobileCode = txtMoblieCode.Text.Trim();
-                string pictureCode = txtValidCode.Text.Trim();
+                mobileCode = (string)Invoke(new Func<string>(() => txtMoblieCode.Text.Trim()));
+                string pictureCode = (string)Invoke(new Func<string>(() => txtValidCode.Text.Trim()));
                 rRet = bizRegister.UpdateRegisterPassword(token, pictureCode, mobile, mobileCode, jsonInfo);
 
                 if (rRet.bResult)

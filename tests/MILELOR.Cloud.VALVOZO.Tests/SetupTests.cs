@@ -71,14 +71,13 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         /// <summary>
-        /// 打开设置窗体，等后台挂上各页面的事件
+        /// 打开设置窗体：各页面的事件在加载时（界面线程上）已挂上
         /// </summary>
         internal static FrmSetupBrileNor Open()
         {
             var frm = new FrmSetupBrileNor();
             frm.Show();
-            var btn = F<PanelPageSet>(frm, "pnlPageSet").btnTDPrintSetup;
-            for (int i = 0; i < 250 && !HasClick(btn); i++) Pump(20);
+            Assert.True(HasClick(F<PanelPageSet>(frm, "pnlPageSet").btnTDPrintSetup));
             Pump(300);
             return frm;
         }
