@@ -95,6 +95,8 @@ namespace MILELOR.Clound.VALVOZO
 
         protected override void Dispose(bool disposing)
         {
+            // The scale port, driver and polling thread are released with the control.
+            if (disposing) CloseCom();
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -924,20 +926,28 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     deckg = 2M * deckg;
                 }
-                this.lblWeight.Text = BizCommon.FormatWeight(deckg);
-                // The lamp is green only for a stable, positive weight.
-                this.lblState.ForeColor = strstate == "稳定" && deckg > 0 ? Color.Green : Color.Red;
+                // Frames arrive on the port's thread; the labels are written on the UI thread, with
+                // this frame's reading.
+                decimal kg = deckg;
+                string state = strstate;
+                ThreadStart show = delegate
+                {
+                    this.lblWeight.Text = BizCommon.FormatWeight(kg);
+                    // The lamp is green only for a stable, positive weight.
+                    this.lblState.ForeColor = state == "稳定" && kg > 0 ? Color.Green : Color.Red;
 
-                string decAmout = "0.000";
-                // The amount is computed from the formatted weight text, not from deckg, so it
-                // matches what the customer sees. For example 12.00 × 1.250 gives "15.00".
-                decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
-                string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
-                // Setting value "2" passes the amount through BizPrice.GetPosdecimal before
-                // display.
-                if (flag == "2")
-                    decAmout =MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
-                this.lblAmt.Text = decAmout.ToStringEx();
+                    string decAmout = "0.000";
+                    // The amount is computed from the formatted weight text, not from deckg, so it
+                    // matches what the customer sees. For example 12.00 × 1.250 gives "15.00".
+                    decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
+                    string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
+                    // Setting value "2" passes the amount through BizPrice.GetPosdecimal before
+                    // display.
+                    if (flag == "2")
+                        decAmout =MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
+                    this.lblAmt.Text = decAmout.ToStringEx();
+                };
+                if (InvokeRequired) BeginInvoke(show); else show();
 
             }
             catch (Exception ex)
@@ -1050,15 +1060,23 @@ namespace MILELOR.Clound.VALVOZO
                         // the state.
                         strstate = "无法获取电子秤重量！" + txt;
                     }
-                    this.lblWeight.Text = BizCommon.FormatWeight(deckg);
-                    this.lblState.ForeColor = strstate == "稳定" && deckg > 0 ? Color.Green : Color.Red;
+                    // The labels are written on the UI thread (BeginInvoke, so CloseCom's Join on
+                    // that thread never waits on this one), with this poll's reading.
+                    decimal kg = deckg;
+                    string state = strstate;
+                    ThreadStart show = delegate
+                    {
+                        this.lblWeight.Text = BizCommon.FormatWeight(kg);
+                        this.lblState.ForeColor = state == "稳定" && kg > 0 ? Color.Green : Color.Red;
 
-                    string decAmout = "0.000";
-                    decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
-                    string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
-                    if (flag == "2")
-                    decAmout = MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
-                    this.lblAmt.Text = decAmout.ToStringEx();
+                        string decAmout = "0.000";
+                        decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
+                        string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
+                        if (flag == "2")
+                        decAmout = MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
+                        this.lblAmt.Text = decAmout.ToStringEx();
+                    };
+                    if (InvokeRequired) BeginInvoke(show); else show();
                 }
             }
             catch (Exception ex)

@@ -158,6 +158,34 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
+        public void ReadingsReachTheLabelsOnTheUiThreadAndTheScaleStopsWithItsForm()
+        {
+            var w = Scale("");
+            int ui = Thread.CurrentThread.ManagedThreadId, elsewhere = 0;
+            w.lblWeight.TextChanged += (s, e) => { if (Thread.CurrentThread.ManagedThreadId != ui) elsewhere++; };
+            var frm = new Form();
+            frm.Controls.Add(w);
+            frm.Show();
+            // a serial frame, handled on the port's thread
+            SysPara.Instance.SelScaleShow.scalgeName = "PS1X";
+            var port = new Thread(() => Feed(w, "S  1.250kg\0"));
+            port.Start();
+            port.Join();
+            WaitFor(() => w.lblWeight.Text == "1.250");
+            // a driver model, polled on its own thread
+            SysPara.Instance.SelScaleShow.scalgeName = "FreshWay-T";
+            File.WriteAllText(scaleFile, "2.000 1");
+            w.ReLoad();
+            WaitFor(() => w.lblWeight.Text == "2.000" && w.lblAmt.Text == "20.00");
+            Assert.Equal(0, elsewhere);
+            frm.Dispose();
+            File.WriteAllText(scaleFile, "3.000 1");
+            Thread.Sleep(500);
+            Application.DoEvents();
+            Assert.Equal(2m, w.deckg);
+        }
+
+        [Fact]
         public void DigiScaleUnpacksItsDriverFilesFromDigiZip()
         {
             string zip = Path.Combine(Application.StartupPath, "digi.zip");
