@@ -947,7 +947,9 @@ namespace MILELOR.Clound.VALVOZO
                         decAmout =MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
                     this.lblAmt.Text = decAmout.ToStringEx();
                 };
-                if (InvokeRequired) BeginInvoke(show); else show();
+                // A frame that comes after the window is gone (the form closing) is not shown.
+                if (!InvokeRequired) show();
+                else if (IsHandleCreated) BeginInvoke(show);
 
             }
             catch (Exception ex)
@@ -1076,7 +1078,8 @@ namespace MILELOR.Clound.VALVOZO
                         decAmout = MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
                         this.lblAmt.Text = decAmout.ToStringEx();
                     };
-                    if (InvokeRequired) BeginInvoke(show); else show();
+                    if (!InvokeRequired) show();
+                    else if (IsHandleCreated) BeginInvoke(show);
                 }
             }
             catch (Exception ex)
@@ -1168,10 +1171,11 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     Log.WriteDebug("触发关闭窗口事件");
                     isClose = true;
-                    // DoEvents keeps the UI responsive while waiting for the handler to clear
-                    // listening.
+                    // The handler needs nothing of the UI thread (its labels go through
+                    // BeginInvoke), so this waits without pumping messages: a pump here while the
+                    // form closes would take the application's quit message.
                     while (listening)
-                        Application.DoEvents();
+                        Thread.Sleep(10);
                     serialPort.Close();
                     isClose = false;
                     Log.WriteDebug("关闭com");
@@ -1181,7 +1185,7 @@ namespace MILELOR.Clound.VALVOZO
                     Log.WriteDebug("触发关闭窗口事件");
                     isClose = true;
                     while (listening)
-                        Application.DoEvents();
+                        Thread.Sleep(10);
                     sport.Close(false);
                     isClose = false;
                     Log.WriteDebug("关闭com");
@@ -1190,7 +1194,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     isClose = true;
                     while (listening)
-                        Application.DoEvents();
+                        Thread.Sleep(10);
                     // The old polling thread ends before the driver is released or reopened.
                     if (threadScale != null) threadScale.Join();
                     // Vendor drivers are released only for the models listed here.
