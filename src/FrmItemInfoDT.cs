@@ -463,9 +463,9 @@ namespace MILELOR.Clound.VALVOZO
             param.pageIndex = btnPageQuery.indexPage;
             param.pageSize = this.btnPageQuery.pageSize;
             param.itemCls = "*";
-            // The worker starts before the modal wait dialog opens. ShowDialog blocks here until
-            // the worker's CloseWait closes it, and the grid update marshalled by Invoke runs
-            // while that dialog pumps messages.
+            // The worker starts once the modal wait dialog is shown, so the worker's CloseWait
+            // always finds this dialog open. ShowDialog blocks here until it closes, and the grid
+            // update marshalled by Invoke runs while that dialog pumps messages.
             thread = new Thread(delegate()
             {
                 ShowItemInfo(param);
@@ -473,10 +473,10 @@ namespace MILELOR.Clound.VALVOZO
             // A background thread does not keep the process alive if the form closes while
             // loading.
             thread.IsBackground = true;
-            thread.Start();
             frmWait = new FrmWait("加载中，请稍等...");
+            frmWait.Shown += delegate { thread.Start(); };
             frmWait.ShowDialog();
-
+            frmWait.Dispose();
         }
         #endregion
 
@@ -624,9 +624,10 @@ namespace MILELOR.Clound.VALVOZO
                         ShowItemInfo(param);
                     });
                     thread.IsBackground = true;
-                    thread.Start();
                     frmWait = new FrmWait("加载中，请稍等...");
+                    frmWait.Shown += delegate { thread.Start(); };
                     frmWait.ShowDialog();
+                    frmWait.Dispose();
                 }
                 else
                 {

@@ -82,13 +82,14 @@ namespace MILELOR.Clound.VALVOZO
             param.branchNo = SysPara.BranchNo;
             param.iIndex = btnPageQuery.indexPage;
             param.iPage = btnPageQuery.pageSize;
-            // The worker is started before the modal wait window opens, and ShowDialog blocks here
-            // until CloseWait closes it.
+            // The worker is started once the modal wait window is shown, and ShowDialog blocks
+            // here until CloseWait closes it.
             thread = new Thread(() => { ShowItemInfo(param); });
             thread.IsBackground = true;
-            thread.Start();
             frmWait = new FrmWait("加载中，请稍等...");
+            frmWait.Shown += (s, e) => thread.Start();
             frmWait.ShowDialog();
+            frmWait.Dispose();
         }
 
 
@@ -278,9 +279,10 @@ namespace MILELOR.Clound.VALVOZO
                     param.iPage = btnPageQuery.pageSize;
                     thread = new Thread(() => { ShowItemInfo(param); });
                     thread.IsBackground = true;
-                    thread.Start();
                     frmWait = new FrmWait("加载中，请稍等...");
+                    frmWait.Shown += (s, e) => thread.Start();
                     frmWait.ShowDialog();
+                    frmWait.Dispose();
                 }
                 else
                 {

@@ -157,6 +157,24 @@ namespace MILELOR.Cloud.VALVOZO.Tests
         }
 
         [Fact]
+        public void AFailedQueryStillClosesTheWaitForm()
+        {
+            // No item table: the list's and the picker's queries fail at once.
+            DbHelper.Execute("DROP TABLE bi_item");
+            int stuck = 0;
+            Form cur = null;
+            // A wait form still open after 5 s is counted and closed.
+            var guard = new Timer { Interval = 5000 };
+            guard.Tick += (s, e) => { stuck++; ((Form)cur.GetType().GetField("frmWait", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cur)).Close(); };
+            guard.Start();
+            for (int n = 0; n < 3; n++)
+                foreach (Form frm in new Form[] { new FrmItemInfoDT(), new FrmSelItemInfoDT() })
+                    using (cur = frm) frm.Show();
+            guard.Dispose();
+            Assert.Equal(0, stuck);
+        }
+
+        [Fact]
         public void NewItemChecksItsFieldsBeforeSending()
         {
             SysPara.Key = "";
