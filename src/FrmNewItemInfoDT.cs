@@ -282,23 +282,27 @@ namespace MILELOR.Clound.VALVOZO
             try
             {
                 bi_item item = new bi_item();
-                item.item_name = txtItemName.Text.Trim();
-                item.in_prc = txtInPrice.Text.Trim().ToDecimal();
-                item.sale_prc = txtSalePrice.Text.Trim().ToDecimal();
-                item.item_barcode = txtBarCode.Text;
-                item.softid = SysPara.softid;
-                item.unit_no = txtUnit.Text.Trim();
-                // Class, brand and supplier take the fixed defaults from the fields. Only new
-                // items set them.
-                item.sup_no = supNo;
-                item.cls_no = clsNo;
-                item.brand_no = brandNo;
-                item.item_size = txtSize.Text.Trim();
-                item.stock_flag = chkIsStock.Checked ? "1" : "0";
-                item.zk_flag = chkIsDiscount.Checked ? "1" : "0";
-                // Index 1 maps to "01", index 2 to "02", and anything else to "00". This matches
-                // the combo's item order and the switch in Load.
-                item.item_flag = cmbItemFlag.SelectedIndex == 1 ? "01" : cmbItemFlag.SelectedIndex == 2 ? "02" : "00";
+                // This runs on a task: the fields are read on the UI thread.
+                Invoke(new ThreadStart(() =>
+                {
+                    item.item_name = txtItemName.Text.Trim();
+                    item.in_prc = txtInPrice.Text.Trim().ToDecimal();
+                    item.sale_prc = txtSalePrice.Text.Trim().ToDecimal();
+                    item.item_barcode = txtBarCode.Text;
+                    item.softid = SysPara.softid;
+                    item.unit_no = txtUnit.Text.Trim();
+                    // Class, brand and supplier take the fixed defaults from the fields. Only new
+                    // items set them.
+                    item.sup_no = supNo;
+                    item.cls_no = clsNo;
+                    item.brand_no = brandNo;
+                    item.item_size = txtSize.Text.Trim();
+                    item.stock_flag = chkIsStock.Checked ? "1" : "0";
+                    item.zk_flag = chkIsDiscount.Checked ? "1" : "0";
+                    // Index 1 maps to "01", index 2 to "02", and anything else to "00". This matches
+                    // the combo's item order and the switch in Load.
+                    item.item_flag = cmbItemFlag.SelectedIndex == 1 ? "01" : cmbItemFlag.SelectedIndex == 2 ? "02" : "00";
+                }));
 
                 string parStr = JsonHelp.ToString(item);
                 // The first 8 characters of SysPara.Key are the cipher key. A shorter key makes
@@ -315,7 +319,7 @@ namespace MILELOR.Clound.VALVOZO
                     if (result2.bResult)
                     {
                         // Logged once the server has added the item.
-                        BizLog.AddLog(new pos_log { oper_type = UtilityHandler.ToStringEx((int)UserOperType.EditItem), oper_txt = string.Format("前台新增商品，条码:{0}，品名:{1}", txtBarCode.Text, txtItemName.Text) });
+                        BizLog.AddLog(new pos_log { oper_type = UtilityHandler.ToStringEx((int)UserOperType.EditItem), oper_txt = string.Format("前台新增商品，条码:{0}，品名:{1}", item.item_barcode, item.item_name) });
                         bi_item item2 = JsonHelp.ToObject<bi_item>(result2.oResult.ToStringEx());
                         // A reply without a positive item_id is neither saved nor reported, and
                         // the dialog stays open.
@@ -360,17 +364,20 @@ namespace MILELOR.Clound.VALVOZO
                 // Edits a copy, so the caller's object keeps its saved values when the request
                 // fails.
                 bi_item item = JsonHelp.ToObject<bi_item>(JsonHelp.ToString(item_Update));
-                item.item_barcode = txtBarCode.Text;
-                item.item_name = txtItemName.Text.Trim();
-                item.in_prc = txtInPrice.Text.Trim().ToDecimal();
-                item.sale_prc = txtSalePrice.Text.Trim().ToDecimal();
-                item.softid = SysPara.softid;
-                item.item_id = item_Update.item_id;
-                item.unit_no = txtUnit.Text.Trim();
-                item.item_size = txtSize.Text.Trim();
-                item.item_flag = cmbItemFlag.SelectedIndex == 1 ? "01" : cmbItemFlag.SelectedIndex == 2 ? "02" : "00";
-                item.stock_flag = chkIsStock.Checked ? "1" : "0";
-                item.zk_flag = chkIsDiscount.Checked ? "1" : "0";
+                Invoke(new ThreadStart(() =>
+                {
+                    item.item_barcode = txtBarCode.Text;
+                    item.item_name = txtItemName.Text.Trim();
+                    item.in_prc = txtInPrice.Text.Trim().ToDecimal();
+                    item.sale_prc = txtSalePrice.Text.Trim().ToDecimal();
+                    item.softid = SysPara.softid;
+                    item.item_id = item_Update.item_id;
+                    item.unit_no = txtUnit.Text.Trim();
+                    item.item_size = txtSize.Text.Trim();
+                    item.item_flag = cmbItemFlag.SelectedIndex == 1 ? "01" : cmbItemFlag.SelectedIndex == 2 ? "02" : "00";
+                    item.stock_flag = chkIsStock.Checked ? "1" : "0";
+                    item.zk_flag = chkIsDiscount.Checked ? "1" : "0";
+                }));
 
                 string parStr = JsonHelp.ToString(item);
                 string encypt = IOEDString.Request(parStr, SysPara.Key.Substring(0, 8));
