@@ -595,6 +595,7 @@ namespace MILELOR.Clound.VALVOZO
             {
                 //写日志
                 Log.WriteLog(typeof(FrmItemInfoDT), ex);
+                MessageBoxEx.Show(this, "商品查询失败！" + ex.Message, "", false);
             }
             finally
             {
@@ -648,7 +649,9 @@ namespace MILELOR.Clound.VALVOZO
             // Opens the editor with no barcode and no item. The list is reloaded only when it
             // returns OK.
             FrmNewItemInfoDT iteminfo = new FrmNewItemInfoDT("", null);
-            if (iteminfo.ShowDialog() == DialogResult.OK)
+            DialogResult result = iteminfo.ShowDialog();
+            iteminfo.Dispose();
+            if (result == DialogResult.OK)
             {
                 if (this.btnPageQuery.pageSize < 1)
                 {
@@ -676,7 +679,9 @@ namespace MILELOR.Clound.VALVOZO
                     if (item != null && !string.IsNullOrEmpty(UtilityHandler.ToStringEx(item.item_id)))
                     {
                         FrmNewItemInfoDT iteminfo = new FrmNewItemInfoDT(item.item_barcode, item);
-                        if (iteminfo.ShowDialog() == DialogResult.OK)
+                        DialogResult result = iteminfo.ShowDialog();
+                        iteminfo.Dispose();
+                        if (result == DialogResult.OK)
                         {
                             if (this.btnPageQuery.pageSize < 1)
                             {

@@ -68,6 +68,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     base.Show();
                 }
+                frmSelItemInfoDT.Dispose();
             }
             catch (Exception err)
             {
@@ -203,6 +204,7 @@ namespace MILELOR.Clound.VALVOZO
             catch (Exception err)
             {
                 Log.WriteLog(typeof(FrmPDUpdata), err.Message);
+                MessageBoxEx.Show("盘点数据上传失败！" + err.Message, "", false);
             }
         }
 

@@ -52,6 +52,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     this.Show();
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -205,6 +206,7 @@ namespace MILELOR.Clound.VALVOZO
             catch (Exception ex)
             {
                 Log.WriteLog(typeof(FrmPIUpdata), ex.Message);
+                MessageBoxEx.Show("采购入库数据上传失败！" + ex.Message, "", false);
             }
         }
         /// <summary>

@@ -159,6 +159,7 @@ namespace MILELOR.Clound.VALVOZO
             catch (Exception ex)
             {
                 Log.WriteLog(typeof(FrmSelItemInfoDT), ex);
+                MessageBoxEx.Show(this, "商品查询失败！" + ex.Message);
             }
             finally
             {
