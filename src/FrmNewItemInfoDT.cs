@@ -96,7 +96,9 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     GetPublicInfo();
                 };
-                new Task(action2).Start();
+                // The lookup starts once the wait dialog is shown, so its CloseWait finds the
+                // dialog open.
+                frmwait.Shown += delegate { new Task(action2).Start(); };
             }
         }
 
@@ -260,21 +262,21 @@ namespace MILELOR.Clound.VALVOZO
 
             //显示等待窗口
             frmwait = new FrmWait("加载中，请稍等...");     //等在线查询
-            // BeginInvoke is posted before the task starts, so the wait dialog opens on the UI
-            // thread first. The Invoke in CloseWait is then handled inside that dialog's message
-            // loop.
+            // BeginInvoke lets this handler return before the wait dialog opens. The task starts
+            // once the dialog is shown, so the Invoke in CloseWait is handled inside that
+            // dialog's message loop.
             BeginInvoke(new ThreadStart(() =>
             {
                 frmwait.ShowDialog();
             }));
-            new Task(() =>
+            frmwait.Shown += delegate { new Task(() =>
             {
                 // Edit mode is set by Load from whether an item was passed to the constructor.
                 if (isNew)
                     NewItemInfo();
                 else
                     UpdateItemInfo();
-            }).Start();
+            }).Start(); };
         }
 
         private void NewItemInfo()
