@@ -463,9 +463,9 @@ namespace MILELOR.Clound.VALVOZO
             param.pageIndex = btnPageQuery.indexPage;
             param.pageSize = this.btnPageQuery.pageSize;
             param.itemCls = "*";
-            // The worker starts before the modal wait dialog opens. ShowDialog blocks here until
-            // the worker's CloseWait closes it, and the grid update marshalled by Invoke runs
-            // while that dialog pumps messages.
+            // The worker starts once the modal wait dialog is shown, so the worker's CloseWait
+            // always finds this dialog open. ShowDialog blocks here until it closes, and the grid
+            // update marshalled by Invoke runs while that dialog pumps messages.
             thread = new Thread(delegate()
             {
                 ShowItemInfo(param);
@@ -473,10 +473,10 @@ namespace MILELOR.Clound.VALVOZO
             // A background thread does not keep the process alive if the form closes while
             // loading.
             thread.IsBackground = true;
-            thread.Start();
             frmWait = new FrmWait("加载中，请稍等...");
+            frmWait.Shown += delegate { thread.Start(); };
             frmWait.ShowDialog();
-
+            frmWait.Dispose();
         }
         #endregion
 
@@ -595,6 +595,7 @@ namespace MILELOR.Clound.VALVOZO
             {
                 //写日志
                 Log.WriteLog(typeof(FrmItemInfoDT), ex);
+                MessageBoxEx.Show(this, "商品查询失败！" + ex.Message, "", false);
             }
             finally
             {
@@ -624,9 +625,10 @@ namespace MILELOR.Clound.VALVOZO
                         ShowItemInfo(param);
                     });
                     thread.IsBackground = true;
-                    thread.Start();
                     frmWait = new FrmWait("加载中，请稍等...");
+                    frmWait.Shown += delegate { thread.Start(); };
                     frmWait.ShowDialog();
+                    frmWait.Dispose();
                 }
                 else
                 {
@@ -647,7 +649,9 @@ namespace MILELOR.Clound.VALVOZO
             // Opens the editor with no barcode and no item. The list is reloaded only when it
             // returns OK.
             FrmNewItemInfoDT iteminfo = new FrmNewItemInfoDT("", null);
-            if (iteminfo.ShowDialog() == DialogResult.OK)
+            DialogResult result = iteminfo.ShowDialog();
+            iteminfo.Dispose();
+            if (result == DialogResult.OK)
             {
                 if (this.btnPageQuery.pageSize < 1)
                 {
@@ -675,7 +679,9 @@ namespace MILELOR.Clound.VALVOZO
                     if (item != null && !string.IsNullOrEmpty(UtilityHandler.ToStringEx(item.item_id)))
                     {
                         FrmNewItemInfoDT iteminfo = new FrmNewItemInfoDT(item.item_barcode, item);
-                        if (iteminfo.ShowDialog() == DialogResult.OK)
+                        DialogResult result = iteminfo.ShowDialog();
+                        iteminfo.Dispose();
+                        if (result == DialogResult.OK)
                         {
                             if (this.btnPageQuery.pageSize < 1)
                             {
