@@ -649,7 +649,7 @@ namespace MILELOR.Clound.VALVOZO
                     if (frmwait != null)
                     {
                         frmwait.StopLoading();
-                        frmwait.ClownForm();
+                        frmwait.CloseForm();
                         frmwait.Dispose();
                     }
                 }));

@@ -30,7 +30,7 @@ namespace MILELOR.Cloud.POS.ControlEx
         /// <summary>
         /// 关闭等待框
         /// </summary>
-        public void ClownForm()
+        public void CloseForm()
         {
             if (!IsDisposed) Close();
         }
