@@ -124,7 +124,7 @@ namespace MILELOR.Clound.VALVOZO
                                 // is then negated, because return prices are negative.
                                 discountPrice = Math.Abs((decimal)fda.disValue);
                                 //小于零的价格表示倒冲(折扣侯) 退货单价格为负数(折扣侯) 强行转换为正数
-                                if (sellWay == SellWay.XssKpyRk31)
+                                if (sellWay == SellWay.Return)
                                     {
                                         discountPrice=-discountPrice;
                                     }
@@ -466,7 +466,7 @@ namespace MILELOR.Clound.VALVOZO
                     // return orders. Example: "-0" then 5 gives "-5".
                     if (payStr == "0" || payStr == "-0")
                     {
-                        if (sellWay == SellWay.XssKpyRk31)
+                        if (sellWay == SellWay.Return)
                         {
                             uPayAmt.sale_amt = txtPay.Text = "-" + enterStr;
                         }
@@ -478,7 +478,7 @@ namespace MILELOR.Clound.VALVOZO
                     else
                     {
                         //如果为退货单 而且当前支付的金额没有带过来“-”号 则手动添加
-                        if (sellWay == SellWay.XssKpyRk31 && payStr.IndexOf("-") == -1)
+                        if (sellWay == SellWay.Return && payStr.IndexOf("-") == -1)
                         {
                             uPayAmt.sale_amt = txtPay.Text = "-" + payStr + enterStr;
                         }
@@ -501,7 +501,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     // The Delete key resets to zero, as "-0" on return orders so the next digit
                     // keeps the sign.
-                    if (sellWay == SellWay.XssKpyRk31) uPayAmt.sale_amt = "-0";
+                    if (sellWay == SellWay.Return) uPayAmt.sale_amt = "-0";
                     else uPayAmt.sale_amt = "0"; 
                 }
                 #endregion
@@ -559,7 +559,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (amt <= 0) amt = payable;
                 // Return orders may pass a zero or negative amount to member payment; other sell
                 // ways may not.
-                if (amt <= 0 && sellWay != SellWay.XssKpyRk31)
+                if (amt <= 0 && sellWay != SellWay.Return)
                 {
                     MessageBoxEx.Show(this, "会员支付，付款金额必须大于零！");
                     isListen = true;
@@ -653,7 +653,7 @@ namespace MILELOR.Clound.VALVOZO
                 decimal amt = UtilityHandler.ToDecimal(lblDais.Text);
                 if (amt <= 0) amt = payable;
                 // As with member payment, return orders may pass a non-positive amount.
-                if (amt <= 0 && sellWay != SellWay.XssKpyRk31)
+                if (amt <= 0 && sellWay != SellWay.Return)
                 {
                     MessageBoxEx.Show(this, "银行卡，付款金额必须大于零！");
                     isListen = true;
@@ -831,7 +831,7 @@ namespace MILELOR.Clound.VALVOZO
                 else
                 {
                     //如果会员，包含启用信誉额，则可显示会员会员付款界面
-                    if (vipInfo != null && vipInfo.is_spare == "1" && (vipInfo.spare_amt - vipInfo.least_amt > 0 || sellWay == SellWay.XssKpyRk31))
+                    if (vipInfo != null && vipInfo.is_spare == "1" && (vipInfo.spare_amt - vipInfo.least_amt > 0 || sellWay == SellWay.Return))
                     {
                         bntVipPay_Click(null, null);
                     }

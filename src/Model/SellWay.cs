@@ -11,7 +11,6 @@ namespace MILELOR.Cloud.POS.Model
         /// <summary>退货</summary>
         Return = 2,
         NoValid = Return,
-        XssKpyRk31 = Return,
         退货 = Return,
         退款 = Return,
         /// <summary>换购：新销售先收原单金额，并保存原单的退货单</summary>
