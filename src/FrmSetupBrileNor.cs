@@ -2898,9 +2898,9 @@ namespace MILELOR.Clound.VALVOZO
                 doc.Load(fileNamePos);
                 var txt1 = doc.InnerXml.ToStringEx();
                 string txt = IOEDString.CompressString(txt1);
-                // Compressed content measuring over 7800 by Print.GetSubString is refused and
+                // Compressed content measuring over 7800 by Print.GetPrintWidth is refused and
                 // nothing is sent.
-                if (Print.GetSubString(txt) > 7800)
+                if (Print.GetPrintWidth(txt) > 7800)
                 {
                     MessageBoxEx.Show("上传的配置文件内容过大,不予上传！");
                     return;

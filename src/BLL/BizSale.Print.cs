@@ -161,7 +161,7 @@ namespace MILELOR.Cloud.POS.BLL
             if (page.IsPrintBarcode) name += PrintText.GetPrintText(barcode, page.BarcodeWidth);
             name += d.item_name;
             string str;
-            if (page.IsPrintSubNoNewLine || (page.IsPrintNameFeedLine && PrintText.GetSubString(name) > page.NameWidth))
+            if (page.IsPrintSubNoNewLine || (page.IsPrintNameFeedLine && PrintText.GetPrintWidth(name) > page.NameWidth))
             {
                 sb.Append(name.TrimEnd()).Append('\n');
                 str = page.IsPrintSubNoNewLine ? "" : new string(' ', page.NameWidth);
@@ -195,7 +195,7 @@ namespace MILELOR.Cloud.POS.BLL
 
         static string Center(string s, int width)
         {
-            int pad = width - PrintText.GetSubString(s);
+            int pad = width - PrintText.GetPrintWidth(s);
             return pad > 0 ? new string(' ', pad / 2) + s : s;
         }
 

@@ -17,7 +17,7 @@ namespace MILELOR.Cloud.POS.Device
         public string PaddingCenter(string s, int width)
         {
             s = s ?? "";
-            int pad = width - PrintText.GetSubString(s);
+            int pad = width - PrintText.GetPrintWidth(s);
             if (pad <= 0) return s;
             return new string(' ', pad / 2) + s + new string(' ', pad - pad / 2);
         }

@@ -12,7 +12,7 @@ namespace MILELOR.Cloud.POS.Pub
         /// <summary>
         /// 字符串所占宽度（GBK 字节数）
         /// </summary>
-        public static int GetSubString(string s)
+        public static int GetPrintWidth(string s)
         {
             return string.IsNullOrEmpty(s) ? 0 : GBK.GetByteCount(s);
         }
@@ -26,7 +26,7 @@ namespace MILELOR.Cloud.POS.Pub
             int w = 0;
             foreach (char c in text ?? "")
             {
-                int cw = GetSubString(c.ToString());
+                int cw = GetPrintWidth(c.ToString());
                 if (w + cw > width) break;
                 sb.Append(c);
                 w += cw;
@@ -40,7 +40,7 @@ namespace MILELOR.Cloud.POS.Pub
         public static string GetPrintNum(string text, int width)
         {
             text = text ?? "";
-            int w = GetSubString(text);
+            int w = GetPrintWidth(text);
             return w >= width ? text : new string(' ', width - w) + text;
         }
     }
