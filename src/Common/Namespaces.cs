@@ -1,2 +1,2 @@
-// Namespaces that FrmPayBrileNor.5.cs imports and no type of this program needs yet.
+// The checkout form imports this namespace; no type of it is needed.
 namespace MILELOR.Common { }
