@@ -59,7 +59,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // pnlTitle
             // 
-            this.pnlTitle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.pnlTitle.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.pnlTitle.Controls.Add(this.label1);
             this.pnlTitle.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTitle.Location = new System.Drawing.Point(0, 0);
@@ -71,8 +71,8 @@ namespace MILELOR.Clound.VALVOZO
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
-            this.label1.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.label1.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
+            this.label1.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.label1.ForeColor = System.Drawing.Color.White;
             this.label1.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.label1.Location = new System.Drawing.Point(70, 11);
@@ -83,7 +83,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panel3
             // 
-            this.panel3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.panel3.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.panel3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel3.Controls.Add(this.btnClose);
             this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -94,17 +94,17 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // btnClose
             // 
-            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnClose.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(78)))), ((int)(((byte)(78)))), ((int)(((byte)(78)))));
+            this.btnClose.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+            this.btnClose.BorderColor = System.Drawing.Color.FromArgb(78, 78, 78);
             this.btnClose.BorderType = System.Windows.Forms.DockStyle.Fill;
             this.btnClose.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.RoundRect;
-            this.btnClose.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
-            this.btnClose.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.btnClose.ButtonGotColor = System.Drawing.Color.FromArgb(168, 202, 2);
+            this.btnClose.ButtonLostColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.btnClose.ButtonText = "保存并返回(Esc)";
             this.btnClose.CornerRadius = 8;
             this.btnClose.EnterColor = System.Drawing.Color.Green;
-            this.btnClose.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnClose.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.btnClose.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnClose.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.btnClose.ForeFont = new System.Drawing.Font("微软雅黑", 9F);
             this.btnClose.Grp = 2;
             this.btnClose.HotKey = "";
@@ -121,13 +121,13 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panel5
             // 
-            this.panel5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.panel5.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.panel5.Controls.Add(this.btnElebalance);
             this.panel5.Controls.Add(this.bntPrintPage);
             this.panel5.Controls.Add(this.bntPrintSet);
             this.panel5.Controls.Add(this.btnExcomm);
             this.panel5.Dock = System.Windows.Forms.DockStyle.Left;
-            this.panel5.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.panel5.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.panel5.Location = new System.Drawing.Point(0, 0);
             this.panel5.Name = "panel5";
             this.panel5.Size = new System.Drawing.Size(176, 668);
@@ -135,11 +135,11 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // btnElebalance
             // 
-            this.btnElebalance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
-            this.btnElebalance.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(78)))), ((int)(((byte)(78)))), ((int)(((byte)(78)))));
+            this.btnElebalance.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
+            this.btnElebalance.BorderColor = System.Drawing.Color.FromArgb(78, 78, 78);
             this.btnElebalance.BorderType = System.Windows.Forms.DockStyle.Top;
-            this.btnElebalance.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
-            this.btnElebalance.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.btnElebalance.ButtonGotColor = System.Drawing.Color.FromArgb(168, 202, 2);
+            this.btnElebalance.ButtonLostColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.btnElebalance.ButtonText = "通讯秤设置";
             this.btnElebalance.Dock = System.Windows.Forms.DockStyle.Top;
             this.btnElebalance.Grp = 2;
@@ -153,11 +153,11 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // bntPrintPage
             // 
-            this.bntPrintPage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
-            this.bntPrintPage.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(78)))), ((int)(((byte)(78)))), ((int)(((byte)(78)))));
+            this.bntPrintPage.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
+            this.bntPrintPage.BorderColor = System.Drawing.Color.FromArgb(78, 78, 78);
             this.bntPrintPage.BorderType = System.Windows.Forms.DockStyle.Top;
-            this.bntPrintPage.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
-            this.bntPrintPage.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.bntPrintPage.ButtonGotColor = System.Drawing.Color.FromArgb(168, 202, 2);
+            this.bntPrintPage.ButtonLostColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.bntPrintPage.ButtonText = "打印小票";
             this.bntPrintPage.Dock = System.Windows.Forms.DockStyle.Top;
             this.bntPrintPage.Grp = 2;
@@ -171,11 +171,11 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // bntPrintSet
             // 
-            this.bntPrintSet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
-            this.bntPrintSet.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(78)))), ((int)(((byte)(78)))), ((int)(((byte)(78)))));
+            this.bntPrintSet.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
+            this.bntPrintSet.BorderColor = System.Drawing.Color.FromArgb(78, 78, 78);
             this.bntPrintSet.BorderType = System.Windows.Forms.DockStyle.Top;
-            this.bntPrintSet.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
-            this.bntPrintSet.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.bntPrintSet.ButtonGotColor = System.Drawing.Color.FromArgb(168, 202, 2);
+            this.bntPrintSet.ButtonLostColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.bntPrintSet.ButtonText = "打印设置";
             this.bntPrintSet.Dock = System.Windows.Forms.DockStyle.Top;
             this.bntPrintSet.Grp = 2;
@@ -189,11 +189,11 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // btnExcomm
             // 
-            this.btnExcomm.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
-            this.btnExcomm.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(78)))), ((int)(((byte)(78)))), ((int)(((byte)(78)))));
+            this.btnExcomm.BackColor = System.Drawing.Color.FromArgb(168, 202, 2);
+            this.btnExcomm.BorderColor = System.Drawing.Color.FromArgb(78, 78, 78);
             this.btnExcomm.BorderType = System.Windows.Forms.DockStyle.None;
-            this.btnExcomm.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
-            this.btnExcomm.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.btnExcomm.ButtonGotColor = System.Drawing.Color.FromArgb(168, 202, 2);
+            this.btnExcomm.ButtonLostColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.btnExcomm.ButtonText = "通用设置";
             this.btnExcomm.Checked = true;
             this.btnExcomm.Dock = System.Windows.Forms.DockStyle.Top;
@@ -208,7 +208,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panel2
             // 
-            this.panel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.panel2.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.panel2.Controls.Add(this.pnlMain);
             this.panel2.Controls.Add(this.panel5);
             this.panel2.Controls.Add(this.panel3);
@@ -232,7 +232,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // pnlWPaySet
             // 
-            this.pnlWPaySet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.pnlWPaySet.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.pnlWPaySet.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlWPaySet.Location = new System.Drawing.Point(0, 0);
             this.pnlWPaySet.Name = "pnlWPaySet";
@@ -241,7 +241,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // pnlElebalance
             // 
-            this.pnlElebalance.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.pnlElebalance.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.pnlElebalance.Location = new System.Drawing.Point(255, 351);
             this.pnlElebalance.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.pnlElebalance.Name = "pnlElebalance";
@@ -251,7 +251,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // PnlPrintSet
             // 
-            this.PnlPrintSet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.PnlPrintSet.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.PnlPrintSet.Location = new System.Drawing.Point(192, 104);
             this.PnlPrintSet.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.PnlPrintSet.Name = "PnlPrintSet";
@@ -260,7 +260,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // pnlPageSet
             // 
-            this.pnlPageSet.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.pnlPageSet.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.pnlPageSet.Location = new System.Drawing.Point(92, 287);
             this.pnlPageSet.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.pnlPageSet.Name = "pnlPageSet";
@@ -270,16 +270,16 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // bntex8
             // 
-            this.bntex8.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(78)))), ((int)(((byte)(78)))), ((int)(((byte)(78)))));
+            this.bntex8.BorderColor = System.Drawing.Color.FromArgb(78, 78, 78);
             this.bntex8.BorderType = System.Windows.Forms.DockStyle.None;
             this.bntex8.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.RoundRect;
-            this.bntex8.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(153)))), ((int)(((byte)(147)))), ((int)(((byte)(145)))));
-            this.bntex8.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
+            this.bntex8.ButtonGotColor = System.Drawing.Color.FromArgb(153, 147, 145);
+            this.bntex8.ButtonLostColor = System.Drawing.Color.FromArgb(168, 202, 2);
             this.bntex8.ButtonText = "选择商品";
             this.bntex8.CornerRadius = 8;
             this.bntex8.EnterColor = System.Drawing.Color.Green;
-            this.bntex8.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.bntex8.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.bntex8.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.bntex8.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.bntex8.Grp = 2;
             this.bntex8.HotKey = "";
             this.bntex8.IsPay = "0";
@@ -292,11 +292,11 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // btnState2
             // 
-            this.btnState2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
-            this.btnState2.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(78)))), ((int)(((byte)(78)))), ((int)(((byte)(78)))));
+            this.btnState2.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
+            this.btnState2.BorderColor = System.Drawing.Color.FromArgb(78, 78, 78);
             this.btnState2.BorderType = System.Windows.Forms.DockStyle.Top;
-            this.btnState2.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
-            this.btnState2.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.btnState2.ButtonGotColor = System.Drawing.Color.FromArgb(168, 202, 2);
+            this.btnState2.ButtonLostColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.btnState2.ButtonText = "条码设计打印";
             this.btnState2.Dock = System.Windows.Forms.DockStyle.Top;
             this.btnState2.Grp = 2;
