@@ -292,11 +292,6 @@ namespace MILELOR.Clound.VALVOZO
 
             //设置对齐的坐标线条
             this.PnlPrintSet.rbtNormalPrint.Visible = PnlPrintSet.chkIsPrint.Checked;
-            PanelLine pnlnPort = this.PnlPrintSet.pnlPrintSet_nport,
-             pnlsPost = this.PnlPrintSet.pnlPrintSet_sport,
-             pnlpPost = this.PnlPrintSet.pnlPrintSet_pport,
-             pnldPost = this.PnlPrintSet.pnlPrintSet_dport,
-            panelLine8 = this.PnlPrintSet.panelLine8, panelLine9 = this.PnlPrintSet.panelLine9, panelLine10 = this.PnlPrintSet.panelLine10;
 
 
             // All printer-port rows and their divider lines are shown only in normal print mode.
@@ -312,16 +307,11 @@ namespace MILELOR.Clound.VALVOZO
                 PnlPrintSet.pnlAddTDModel.Visible = PnlPrintSet.rbtTDPrint.Checked;
             }
 
-            Label lblTDTitle = this.PnlPrintSet.lblTDTitle;
-            PanelLine panelLine20 = this.PnlPrintSet.panelLine2;
-            PanelLine pnlTDPrintName = this.PnlPrintSet.pnlTDPrintName;
-            PanelLine panelLine21 = this.PnlPrintSet.panelLine1;
-            PanelLine pnlTDPrintMode = this.PnlPrintSet.pnlTDPrintMode;
             // The template-print rows (printer, template, copies and their divider lines) are
             // shown only in template print mode.
             this.PnlPrintSet.pnlTDPrintNum.Visible = PnlPrintSet.rbtTDPrint.Checked;
-            pnlTDPrintMode.Visible = pnlTDPrintName.Visible = PnlPrintSet.rbtTDPrint.Checked; ;
-            lblTDTitle.Visible = panelLine20.Visible = panelLine21.Visible = PnlPrintSet.rbtTDPrint.Checked;
+            PnlPrintSet.pnlTDPrintMode.Visible = PnlPrintSet.pnlTDPrintName.Visible = PnlPrintSet.rbtTDPrint.Checked;
+            PnlPrintSet.lblTDTitle.Visible = PnlPrintSet.panelLine2.Visible = PnlPrintSet.panelLine1.Visible = PnlPrintSet.rbtTDPrint.Checked;
 
 
             if (PnlPrintSet.rbtTDPrint.Checked)
@@ -488,8 +478,6 @@ namespace MILELOR.Clound.VALVOZO
             }
 
             string PrinterMold = setupSet.setupPrintSet.PrinterMold;//受打印机类型
-            string SelecdGuestDvType = setupSet.setupMoneyBox.SelecdGuestDvType;//客显设备
-            string SeledShowDevice = setupSet.setupMoneyBox.SeledShowDevice;//客显屏类型
 
             
             this.pnlWPaySet.Visible = true;
@@ -581,9 +569,8 @@ namespace MILELOR.Clound.VALVOZO
             this.pnlPageSet.pnlSize.Visible = false;
             this.pnlPageSet.pnlColorWidth.Visible = false;
             this.pnlPageSet.pnlCMWidth.Visible = false;
-            PanelLine panelLine8 = this.pnlPageSet.panelLine8, panelLine29 = this.pnlPageSet.panelLine29, panelLine10 = this.pnlPageSet.panelLine10, panelLine30 = this.pnlPageSet.panelLine30,
-                panelLine14 = this.pnlPageSet.panelLine14, pnlSaleMan = this.pnlPageSet.pnlSaleMan, pnlIsPrintDeskNo = this.pnlPageSet.pnlIsPrintDeskNo;
-            this.pnlPageSet.panelLine9.Visible = pnlIsPrintDeskNo.Visible = pnlSaleMan.Visible = panelLine14.Visible = panelLine30.Visible = panelLine10.Visible = panelLine29.Visible = panelLine8.Visible = false;
+            this.pnlPageSet.panelLine9.Visible = pnlPageSet.pnlIsPrintDeskNo.Visible = pnlPageSet.pnlSaleMan.Visible = pnlPageSet.panelLine14.Visible
+                = pnlPageSet.panelLine30.Visible = pnlPageSet.panelLine10.Visible = pnlPageSet.panelLine29.Visible = pnlPageSet.panelLine8.Visible = false;
             // Desk number is unchecked only in the UI. setupSet.IsPrintDeskNo keeps its loaded
             // value unless the box is clicked.
             this.pnlPageSet.cbxIsPrintDeskNo.Checked = false;
@@ -2674,7 +2661,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     using (StreamReader myStreamReader = new StreamReader(response.GetResponseStream(), encoding))
                     {
-                        strResult = myStreamReader.ReadToEnd().ToString();
+                        strResult = myStreamReader.ReadToEnd();
                     }
                 }
             }
@@ -3181,8 +3168,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (dr == DialogResult.Yes)
                 {
                     //验证授权
-                    bool b = AuthOper.Authorized("AG");
-                    if (!b)
+                    if (!AuthOper.Authorized("AG"))
                     {
                         return;
                     }
