@@ -1905,13 +1905,13 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     if (!Printer.Print("示例打印测试", sText.ToStringEx(), null, ref errMsg, false, null))
                     {
-                        FrmWait(frmWait);
+                        CloseWait(frmWait);
                         finish = true;
                         MessageBoxEx.Show(this, "打印失败，失败原因：" + errMsg);
                     }
                     else
                     {
-                        FrmWait(frmWait);
+                        CloseWait(frmWait);
                         finish = true;
                         MessageBoxEx.Show(this, "打印成功");
                         print = true;
@@ -1939,7 +1939,7 @@ namespace MILELOR.Clound.VALVOZO
                                         thd.Abort();
                                     }
                                     finish = true;
-                                    FrmWait(frmWait);
+                                    CloseWait(frmWait);
                                 }));
                             }
                             else
@@ -1950,7 +1950,7 @@ namespace MILELOR.Clound.VALVOZO
                                     thd.Abort();
                                 }
                                 finish = true;
-                                FrmWait(frmWait);
+                                CloseWait(frmWait);
                             }
                             break;
                         }
@@ -1961,7 +1961,7 @@ namespace MILELOR.Clound.VALVOZO
                 // the forms close.
                 thd.IsBackground = true;
                 thd.Start();
-                // This blocks until FrmWait closes the wait form from the print thread or the
+                // This blocks until CloseWait closes the wait form from the print thread or the
                 // timeout task.
                 frmWait.ShowDialog();
 
@@ -1976,7 +1976,7 @@ namespace MILELOR.Clound.VALVOZO
         /// This closes the given form on the UI thread through Invoke, so the print thread and the
         /// timeout task can both call it.
         /// </summary>
-        private void FrmWait(Form frm)
+        private void CloseWait(Form frm)
         {
             this.Invoke(new ThreadStart(delegate ()
             {
@@ -2288,14 +2288,14 @@ namespace MILELOR.Clound.VALVOZO
             // killed first, SrvPort is written to the [Option] section of bwWebDriveSrv.INI, and
             // then it is started again, so the new process starts after the INI holds the new
             // port.
-            string portport = this.setupSet.setupPrintSet.TDPrintPort;
+            string port = this.setupSet.setupPrintSet.TDPrintPort;
             try
             {
-                if (this.tdPrintPort != portport)
+                if (this.tdPrintPort != port)
                 {
                     this.KillPro("bwWebDriveSrv");
                     IniFile ini = new IniFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Print", "bwWebDriveSrv.INI"));
-                    ini.IniWriteValue("Option", "SrvPort", portport);
+                    ini.IniWriteValue("Option", "SrvPort", port);
                     StartPrint();
                 }
 
@@ -2365,32 +2365,32 @@ namespace MILELOR.Clound.VALVOZO
                 param.Append("<CmmdTxt>");
                 param.AppendFormat("<CDATAText>{0}</CDATAText>", contentValue);
                 param.AppendFormat("<Dataset PrintType='{0}' Printer='{1}'>", 2, printer);
-                string sendBoxName = "Business";
+                string tableSet = "Business";
                 // The trade edition picks the table-set name passed to GetTabFieldDesc. Unlisted
                 // trades fall back to "Business".
                 switch (SysPara.Trade)
                 {
                     case PosTrade.业务推广版:
-                        sendBoxName = "Business";
+                        tableSet = "Business";
                         break;
                     case PosTrade.生鲜果蔬版:
-                        sendBoxName = "Food";
+                        tableSet = "Food";
                         break;
                     case PosTrade.服装百货版:
-                        sendBoxName = "Clothing";
+                        tableSet = "Clothing";
                         break;
                     case PosTrade.自助收银版:
-                        sendBoxName = "SelfService";
+                        tableSet = "SelfService";
                         break;
                     default:
-                        sendBoxName = "Business";
+                        tableSet = "Business";
                         break;
                 }
                 //测试参数
                 BizCommon bizCommon = new BizCommon(); ;//公共业务类
                 try
                 {
-                    DataTable dt = bizCommon.GetTabFieldDesc(sendBoxName);
+                    DataTable dt = bizCommon.GetTabFieldDesc(tableSet);
                     // This collects the distinct table names. Each one becomes a wrapper element
                     // holding its <Fields> and, for pos_master and pos_detail, sample <Records>.
                     var q = from t in dt.AsEnumerable()
@@ -2598,10 +2598,10 @@ namespace MILELOR.Clound.VALVOZO
                     sb.Append("%" + Convert.ToString(arry[k], 16)); // 直接转换为16进制
                 }
                 //模板打印
-                Thread t4 = new Thread(() =>
+                Thread designThread = new Thread(() =>
                 {
-                    string Result = Sender(strUrl, "param=" + sb.ToString() + "&respon_type=json");
-                    PrintModel model = JsonHelp.ToObject<PrintModel>(Result);
+                    string reply = Sender(strUrl, "param=" + sb.ToString() + "&respon_type=json");
+                    PrintModel model = JsonHelp.ToObject<PrintModel>(reply);
                     // No answer or a refusal keeps the template as it was.
                     if (model == null || !model.boolReturn) return;
                     string returnMsg = model.message;
@@ -2613,9 +2613,9 @@ namespace MILELOR.Clound.VALVOZO
                     sw.WriteLine(returnMsg);
                     sw.Close();
                 });
-                t4.IsBackground = true;
-                t4.SetApartmentState(ApartmentState.STA);
-                t4.Start();
+                designThread.IsBackground = true;
+                designThread.SetApartmentState(ApartmentState.STA);
+                designThread.Start();
             }
             catch (Exception ex)
             {
