@@ -299,7 +299,7 @@ namespace MILELOR.Clound.VALVOZO
                = PnlPrintSet.panelLine9.Visible = PnlPrintSet.panelLine8.Visible
                = PnlPrintSet.pnlPrintSet_dport.Visible = PnlPrintSet.pnlPrintSet_pport.Visible
                = PnlPrintSet.pnlPrintSet_sport.Visible = PnlPrintSet.pnlPrintSet_nport.Visible = PnlPrintSet.rbtNormalPrint.Checked;
-            // Together with the block at 287, this hides pnlAddTDModel whenever exactly one print
+            // Together with the matching block below, this hides pnlAddTDModel whenever exactly one print
             // mode is checked. It is shown only when both are checked. If neither is checked, its
             // designer state stands.
             if (PnlPrintSet.rbtNormalPrint.Checked)
