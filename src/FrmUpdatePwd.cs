@@ -39,8 +39,7 @@ namespace MILELOR.Clound.VALVOZO
 
             try
             {
-                bool blResult = GetCheckCode();
-                if (blResult)
+                if (GetCheckCode())
                     picValidCode.Image = System.Drawing.Image.FromStream(code.CreateCheckCodeImage(checkCode));
             }
             catch (Exception ex)
@@ -55,7 +54,6 @@ namespace MILELOR.Clound.VALVOZO
         /// </summary>
         private bool GetCheckCode()
         {
-            bool flag = false;
             Result rET = new Result();
             try
             {
@@ -63,7 +61,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (!rET.bResult)
                 {
                     MessageBoxEx.Show("获取Token失败!");
-                    return flag;
+                    return false;
                 }
                 token = rET.oResult.ToStringEx();
                 //获取验证码（图形验证码、短信验证码）
@@ -71,16 +69,16 @@ namespace MILELOR.Clound.VALVOZO
                 if (!rET.bResult)
                 {
                     MessageBoxEx.Show("获取图形验证码失败!");
-                    return flag;
+                    return false;
                 }
                 checkCode = rET.oResult.ToStringEx();
-                flag = true;
+                return true;
             }
             catch (Exception e)
             {
                 Log.WriteLog(typeof(FrmUpdatePwd), e.Message);
             }
-            return flag;
+            return false;
         }
 
 
@@ -157,39 +155,36 @@ namespace MILELOR.Clound.VALVOZO
 
         private bool Verification()
         {
-            bool flag = false;
             if (string.IsNullOrWhiteSpace(txtRegMobile.Text))
             {
                 MessageBoxEx.Show("手机号为空，请确认!");
-                return flag;
+                return false;
             }
             if (string.IsNullOrWhiteSpace(txtValidCode.Text))
             {
                 MessageBoxEx.Show("图形验证码为空，请确认!");
-                return flag;
+                return false;
             }
             if (string.IsNullOrWhiteSpace(txtMoblieCode.Text))
             {
                 MessageBoxEx.Show("手机验证码为空，请确认!");
-                return flag;
+                return false;
             }
             if (!txtValidCode.Text.Trim().Equals(checkCode))
             {
                 MessageBoxEx.Show(" 请输入正确的图形验证码!");
                 picValidCode_Click(null, null);
                 txtValidCode.Focus();
-                return flag;
+                return false;
             }
-            flag = true;
-            return flag;
+            return true;
         }
 
         private void picValidCode_Click(object sender, EventArgs e)
         {
             try
             {
-                bool blResult = GetCheckCode();
-                if (blResult)
+                if (GetCheckCode())
                 {
                     // The replaced captcha image is released.
                     System.Drawing.Image old = picValidCode.Image;
