@@ -30,7 +30,7 @@ namespace MILELOR.Clound.VALVOZO
             this.txtRegMobile = new MILELOR.Cloud.POS.ControlEx.TextBoxEx();
             this.label3 = new System.Windows.Forms.Label();
             this.lblTitle = new System.Windows.Forms.Label();
-            this.tmrClose = new System.Windows.Forms.Timer(this.components);
+            this.tmrCountdown = new System.Windows.Forms.Timer(this.components);
             this.panelLine1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bntClose)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnUpdate)).BeginInit();
@@ -241,10 +241,10 @@ namespace MILELOR.Clound.VALVOZO
             this.lblTitle.Text = "修改密码";
             this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // tmrClose
+            // tmrCountdown
             // 
-            this.tmrClose.Interval = 1000;
-            this.tmrClose.Tick += new System.EventHandler(this.tmrClose_Tick);
+            this.tmrCountdown.Interval = 1000;
+            this.tmrCountdown.Tick += new System.EventHandler(this.tmrCountdown_Tick);
             // 
             // FrmUpdatePwd
             // 
@@ -281,6 +281,6 @@ namespace MILELOR.Clound.VALVOZO
         private MILELOR.Cloud.POS.ControlEx.Bntex bntClose;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnUpdate;
         private System.Windows.Forms.Label lblMsg;
-        private System.Windows.Forms.Timer tmrClose;
+        private System.Windows.Forms.Timer tmrCountdown;
     }
 }

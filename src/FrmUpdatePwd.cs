@@ -93,15 +93,15 @@ namespace MILELOR.Clound.VALVOZO
                     MessageBoxEx.Show("手机不能为空， 请确认!");
                     return;
                 }
-                string checkCode1 = txtValidCode.Text.Trim();
-                if (string.IsNullOrWhiteSpace(checkCode1))
+                string typedCode = txtValidCode.Text.Trim();
+                if (string.IsNullOrWhiteSpace(typedCode))
                 {
                     MessageBoxEx.Show("图形验证码不能为空， 请确认!");
                     return;
                 }
                 // The comparison is case-sensitive. A mismatch fetches a new token and image, so
                 // the same captcha cannot be tried twice.
-                if (!checkCode1.Equals(checkCode))
+                if (!typedCode.Equals(checkCode))
                 {
                     MessageBoxEx.Show(" 请输入正确的图形验证码!");
                     picValidCode_Click(null, null);
@@ -110,7 +110,7 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 // The countdown starts before the request goes out. On failure the worker stops
                 // it, restores the button text and puts time back to 60.
-                tmrClose.Enabled = true;
+                tmrCountdown.Enabled = true;
                 btnmobilecode.Enabled = false;
                 frmwait = new FrmWait("加载中，请稍等...");
                 // Invoke runs synchronously here on the UI thread. It only starts the worker, so
@@ -121,7 +121,7 @@ namespace MILELOR.Clound.VALVOZO
                     //执行获取手机验证码的逻辑
                     new Thread(() =>
                     {
-                        rRet = bizRegister.GetMobileCode(token, checkCode1, mobile);
+                        rRet = bizRegister.GetMobileCode(token, typedCode, mobile);
                         CloseWait(frmwait);
                         Invoke(new ThreadStart(() =>
                         {
@@ -130,7 +130,7 @@ namespace MILELOR.Clound.VALVOZO
                                 lblMsg.Text = "获取手机号验证码失败!" + rRet.errMsg;
                                 btnmobilecode.Enabled = true;
                                 btnmobilecode.ButtonText = "获取验证码";
-                                tmrClose.Enabled = false;
+                                tmrCountdown.Enabled = false;
                                 time = 60;
                             }
                             else
@@ -287,7 +287,7 @@ namespace MILELOR.Clound.VALVOZO
         /// <summary>
         /// 关闭等待框
         /// </summary>
-        private void CloseWait(Form frmwait2)
+        private void CloseWait(Form frm)
         {
             try
             {
@@ -297,14 +297,14 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     Invoke(new ThreadStart(delegate ()
                     {
-                        if (frmwait2 != null)
-                            frmwait2.Close();
+                        if (frm != null)
+                            frm.Close();
                     }));
                 }
                 else
                 {
-                    if (frmwait2 != null)
-                        frmwait2.Close();
+                    if (frm != null)
+                        frm.Close();
                 }
             }
             catch
@@ -350,13 +350,13 @@ namespace MILELOR.Clound.VALVOZO
         /// "1秒" and leaves 0. The sixty-first tick re-enables the button, about 61 s after the
         /// click.
         /// </summary>
-        private void tmrClose_Tick(object sender, EventArgs e)
+        private void tmrCountdown_Tick(object sender, EventArgs e)
         {
             if (time <= 0)
             {
                 btnmobilecode.Enabled = true;
                 btnmobilecode.ButtonText = "获取验证码";
-                tmrClose.Enabled = false;
+                tmrCountdown.Enabled = false;
                 time = 60;
             }
             else

@@ -119,7 +119,7 @@ namespace MILELOR.Cloud.VALVOZO.Tests
                 AskSms(frm);
                 Assert.NotNull(Sms(srv, "验证码"));
                 Assert.False(btn.Enabled);
-                Call(frm, "tmrClose_Tick", null, EventArgs.Empty);
+                Call(frm, "tmrCountdown_Tick", null, EventArgs.Empty);
                 Assert.Equal("60秒", btn.ButtonText);
             }
         }
