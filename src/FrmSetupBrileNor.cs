@@ -2791,14 +2791,14 @@ namespace MILELOR.Clound.VALVOZO
             }
             // If the folder has no "default" template, one is copied in from the executable's
             // folder, but only when exactly one such file is found there.
-            string[] files1 = Directory.GetFiles(printModelPath, "default");
-            if (files1 == null || files1.Length == 0)
+            string[] modelDefaults = Directory.GetFiles(printModelPath, "default");
+            if (modelDefaults == null || modelDefaults.Length == 0)
             {
-                string[] files2 = Directory.GetFiles(parentPath, "default");
-                if (files2 != null && files2.Length == 1)
+                string[] shippedDefaults = Directory.GetFiles(parentPath, "default");
+                if (shippedDefaults != null && shippedDefaults.Length == 1)
                 {
-                    string tarmodelPath = Path.Combine(printModelPath, Path.GetFileName(files2[0]));//目标文件名
-                    File.Copy(files2[0], tarmodelPath, true);
+                    string tarmodelPath = Path.Combine(printModelPath, Path.GetFileName(shippedDefaults[0]));//目标文件名
+                    File.Copy(shippedDefaults[0], tarmodelPath, true);
                 }
             }
 
@@ -2883,8 +2883,8 @@ namespace MILELOR.Clound.VALVOZO
                 string startupPath = AppDomain.CurrentDomain.BaseDirectory;//上级目录
                 string fileNamePos = Path.Combine(startupPath, "Config.xml");
                 doc.Load(fileNamePos);
-                var txt1 = doc.InnerXml.ToStringEx();
-                string txt = IOEDString.CompressString(txt1);
+                var xml = doc.InnerXml.ToStringEx();
+                string txt = IOEDString.CompressString(xml);
                 // Compressed content measuring over 7800 by Print.GetSubString is refused and
                 // nothing is sent.
                 if (Print.GetSubString(txt) > 7800)
