@@ -292,11 +292,6 @@ namespace MILELOR.Clound.VALVOZO
 
             //设置对齐的坐标线条
             this.PnlPrintSet.rbtNormalPrint.Visible = PnlPrintSet.chkIsPrint.Checked;
-            PanelLine pnlnPort = this.PnlPrintSet.pnlPrintSet_nport,
-             pnlsPost = this.PnlPrintSet.pnlPrintSet_sport,
-             pnlpPost = this.PnlPrintSet.pnlPrintSet_pport,
-             pnldPost = this.PnlPrintSet.pnlPrintSet_dport,
-            panelLine8 = this.PnlPrintSet.panelLine8, panelLine9 = this.PnlPrintSet.panelLine9, panelLine10 = this.PnlPrintSet.panelLine10;
 
 
             // All printer-port rows and their divider lines are shown only in normal print mode.
@@ -304,7 +299,7 @@ namespace MILELOR.Clound.VALVOZO
                = PnlPrintSet.panelLine9.Visible = PnlPrintSet.panelLine8.Visible
                = PnlPrintSet.pnlPrintSet_dport.Visible = PnlPrintSet.pnlPrintSet_pport.Visible
                = PnlPrintSet.pnlPrintSet_sport.Visible = PnlPrintSet.pnlPrintSet_nport.Visible = PnlPrintSet.rbtNormalPrint.Checked;
-            // Together with the block at 287, this hides pnlAddTDModel whenever exactly one print
+            // Together with the matching block below, this hides pnlAddTDModel whenever exactly one print
             // mode is checked. It is shown only when both are checked. If neither is checked, its
             // designer state stands.
             if (PnlPrintSet.rbtNormalPrint.Checked)
@@ -312,16 +307,11 @@ namespace MILELOR.Clound.VALVOZO
                 PnlPrintSet.pnlAddTDModel.Visible = PnlPrintSet.rbtTDPrint.Checked;
             }
 
-            Label lblTDTitle = this.PnlPrintSet.lblTDTitle;
-            PanelLine panelLine20 = this.PnlPrintSet.panelLine2;
-            PanelLine pnlTDPrintName = this.PnlPrintSet.pnlTDPrintName;
-            PanelLine panelLine21 = this.PnlPrintSet.panelLine1;
-            PanelLine pnlTDPrintMode = this.PnlPrintSet.pnlTDPrintMode;
             // The template-print rows (printer, template, copies and their divider lines) are
             // shown only in template print mode.
             this.PnlPrintSet.pnlTDPrintNum.Visible = PnlPrintSet.rbtTDPrint.Checked;
-            pnlTDPrintMode.Visible = pnlTDPrintName.Visible = PnlPrintSet.rbtTDPrint.Checked; ;
-            lblTDTitle.Visible = panelLine20.Visible = panelLine21.Visible = PnlPrintSet.rbtTDPrint.Checked;
+            PnlPrintSet.pnlTDPrintMode.Visible = PnlPrintSet.pnlTDPrintName.Visible = PnlPrintSet.rbtTDPrint.Checked;
+            PnlPrintSet.lblTDTitle.Visible = PnlPrintSet.panelLine2.Visible = PnlPrintSet.panelLine1.Visible = PnlPrintSet.rbtTDPrint.Checked;
 
 
             if (PnlPrintSet.rbtTDPrint.Checked)
@@ -488,8 +478,6 @@ namespace MILELOR.Clound.VALVOZO
             }
 
             string PrinterMold = setupSet.setupPrintSet.PrinterMold;//受打印机类型
-            string SelecdGuestDvType = setupSet.setupMoneyBox.SelecdGuestDvType;//客显设备
-            string SeledShowDevice = setupSet.setupMoneyBox.SeledShowDevice;//客显屏类型
 
             
             this.pnlWPaySet.Visible = true;
@@ -581,9 +569,8 @@ namespace MILELOR.Clound.VALVOZO
             this.pnlPageSet.pnlSize.Visible = false;
             this.pnlPageSet.pnlColorWidth.Visible = false;
             this.pnlPageSet.pnlCMWidth.Visible = false;
-            PanelLine panelLine8 = this.pnlPageSet.panelLine8, panelLine29 = this.pnlPageSet.panelLine29, panelLine10 = this.pnlPageSet.panelLine10, panelLine30 = this.pnlPageSet.panelLine30,
-                panelLine14 = this.pnlPageSet.panelLine14, pnlSaleMan = this.pnlPageSet.pnlSaleMan, pnlIsPrintDeskNo = this.pnlPageSet.pnlIsPrintDeskNo;
-            this.pnlPageSet.panelLine9.Visible = pnlIsPrintDeskNo.Visible = pnlSaleMan.Visible = panelLine14.Visible = panelLine30.Visible = panelLine10.Visible = panelLine29.Visible = panelLine8.Visible = false;
+            this.pnlPageSet.panelLine9.Visible = pnlPageSet.pnlIsPrintDeskNo.Visible = pnlPageSet.pnlSaleMan.Visible = pnlPageSet.panelLine14.Visible
+                = pnlPageSet.panelLine30.Visible = pnlPageSet.panelLine10.Visible = pnlPageSet.panelLine29.Visible = pnlPageSet.panelLine8.Visible = false;
             // Desk number is unchecked only in the UI. setupSet.IsPrintDeskNo keeps its loaded
             // value unless the box is clicked.
             this.pnlPageSet.cbxIsPrintDeskNo.Checked = false;
@@ -1918,13 +1905,13 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     if (!Printer.Print("示例打印测试", sText.ToStringEx(), null, ref errMsg, false, null))
                     {
-                        FrmWait(frmWait);
+                        CloseWait(frmWait);
                         finish = true;
                         MessageBoxEx.Show(this, "打印失败，失败原因：" + errMsg);
                     }
                     else
                     {
-                        FrmWait(frmWait);
+                        CloseWait(frmWait);
                         finish = true;
                         MessageBoxEx.Show(this, "打印成功");
                         print = true;
@@ -1952,7 +1939,7 @@ namespace MILELOR.Clound.VALVOZO
                                         thd.Abort();
                                     }
                                     finish = true;
-                                    FrmWait(frmWait);
+                                    CloseWait(frmWait);
                                 }));
                             }
                             else
@@ -1963,7 +1950,7 @@ namespace MILELOR.Clound.VALVOZO
                                     thd.Abort();
                                 }
                                 finish = true;
-                                FrmWait(frmWait);
+                                CloseWait(frmWait);
                             }
                             break;
                         }
@@ -1974,7 +1961,7 @@ namespace MILELOR.Clound.VALVOZO
                 // the forms close.
                 thd.IsBackground = true;
                 thd.Start();
-                // This blocks until FrmWait closes the wait form from the print thread or the
+                // This blocks until CloseWait closes the wait form from the print thread or the
                 // timeout task.
                 frmWait.ShowDialog();
 
@@ -1989,7 +1976,7 @@ namespace MILELOR.Clound.VALVOZO
         /// This closes the given form on the UI thread through Invoke, so the print thread and the
         /// timeout task can both call it.
         /// </summary>
-        private void FrmWait(Form frm)
+        private void CloseWait(Form frm)
         {
             this.Invoke(new ThreadStart(delegate ()
             {
@@ -2301,14 +2288,14 @@ namespace MILELOR.Clound.VALVOZO
             // killed first, SrvPort is written to the [Option] section of bwWebDriveSrv.INI, and
             // then it is started again, so the new process starts after the INI holds the new
             // port.
-            string portport = this.setupSet.setupPrintSet.TDPrintPort;
+            string port = this.setupSet.setupPrintSet.TDPrintPort;
             try
             {
-                if (this.tdPrintPort != portport)
+                if (this.tdPrintPort != port)
                 {
                     this.KillPro("bwWebDriveSrv");
                     IniFile ini = new IniFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Print", "bwWebDriveSrv.INI"));
-                    ini.IniWriteValue("Option", "SrvPort", portport);
+                    ini.IniWriteValue("Option", "SrvPort", port);
                     StartPrint();
                 }
 
@@ -2378,32 +2365,32 @@ namespace MILELOR.Clound.VALVOZO
                 param.Append("<CmmdTxt>");
                 param.AppendFormat("<CDATAText>{0}</CDATAText>", contentValue);
                 param.AppendFormat("<Dataset PrintType='{0}' Printer='{1}'>", 2, printer);
-                string sendBoxName = "Business";
+                string tableSet = "Business";
                 // The trade edition picks the table-set name passed to GetTabFieldDesc. Unlisted
                 // trades fall back to "Business".
                 switch (SysPara.Trade)
                 {
                     case PosTrade.业务推广版:
-                        sendBoxName = "Business";
+                        tableSet = "Business";
                         break;
                     case PosTrade.生鲜果蔬版:
-                        sendBoxName = "Food";
+                        tableSet = "Food";
                         break;
                     case PosTrade.服装百货版:
-                        sendBoxName = "Clothing";
+                        tableSet = "Clothing";
                         break;
                     case PosTrade.自助收银版:
-                        sendBoxName = "SelfService";
+                        tableSet = "SelfService";
                         break;
                     default:
-                        sendBoxName = "Business";
+                        tableSet = "Business";
                         break;
                 }
                 //测试参数
                 BizCommon bizCommon = new BizCommon(); ;//公共业务类
                 try
                 {
-                    DataTable dt = bizCommon.GetTabFieldDesc(sendBoxName);
+                    DataTable dt = bizCommon.GetTabFieldDesc(tableSet);
                     // This collects the distinct table names. Each one becomes a wrapper element
                     // holding its <Fields> and, for pos_master and pos_detail, sample <Records>.
                     var q = from t in dt.AsEnumerable()
@@ -2611,10 +2598,10 @@ namespace MILELOR.Clound.VALVOZO
                     sb.Append("%" + Convert.ToString(arry[k], 16)); // 直接转换为16进制
                 }
                 //模板打印
-                Thread t4 = new Thread(() =>
+                Thread designThread = new Thread(() =>
                 {
-                    string Result = Sender(strUrl, "param=" + sb.ToString() + "&respon_type=json");
-                    PrintModel model = JsonHelp.ToObject<PrintModel>(Result);
+                    string reply = Sender(strUrl, "param=" + sb.ToString() + "&respon_type=json");
+                    PrintModel model = JsonHelp.ToObject<PrintModel>(reply);
                     // No answer or a refusal keeps the template as it was.
                     if (model == null || !model.boolReturn) return;
                     string returnMsg = model.message;
@@ -2626,9 +2613,9 @@ namespace MILELOR.Clound.VALVOZO
                     sw.WriteLine(returnMsg);
                     sw.Close();
                 });
-                t4.IsBackground = true;
-                t4.SetApartmentState(ApartmentState.STA);
-                t4.Start();
+                designThread.IsBackground = true;
+                designThread.SetApartmentState(ApartmentState.STA);
+                designThread.Start();
             }
             catch (Exception ex)
             {
@@ -2674,7 +2661,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     using (StreamReader myStreamReader = new StreamReader(response.GetResponseStream(), encoding))
                     {
-                        strResult = myStreamReader.ReadToEnd().ToString();
+                        strResult = myStreamReader.ReadToEnd();
                     }
                 }
             }
@@ -2804,14 +2791,14 @@ namespace MILELOR.Clound.VALVOZO
             }
             // If the folder has no "default" template, one is copied in from the executable's
             // folder, but only when exactly one such file is found there.
-            string[] files1 = Directory.GetFiles(printModelPath, "default");
-            if (files1 == null || files1.Length == 0)
+            string[] modelDefaults = Directory.GetFiles(printModelPath, "default");
+            if (modelDefaults == null || modelDefaults.Length == 0)
             {
-                string[] files2 = Directory.GetFiles(parentPath, "default");
-                if (files2 != null && files2.Length == 1)
+                string[] shippedDefaults = Directory.GetFiles(parentPath, "default");
+                if (shippedDefaults != null && shippedDefaults.Length == 1)
                 {
-                    string tarmodelPath = Path.Combine(printModelPath, Path.GetFileName(files2[0]));//目标文件名
-                    File.Copy(files2[0], tarmodelPath, true);
+                    string tarmodelPath = Path.Combine(printModelPath, Path.GetFileName(shippedDefaults[0]));//目标文件名
+                    File.Copy(shippedDefaults[0], tarmodelPath, true);
                 }
             }
 
@@ -2896,8 +2883,8 @@ namespace MILELOR.Clound.VALVOZO
                 string startupPath = AppDomain.CurrentDomain.BaseDirectory;//上级目录
                 string fileNamePos = Path.Combine(startupPath, "Config.xml");
                 doc.Load(fileNamePos);
-                var txt1 = doc.InnerXml.ToStringEx();
-                string txt = IOEDString.CompressString(txt1);
+                var xml = doc.InnerXml.ToStringEx();
+                string txt = IOEDString.CompressString(xml);
                 // Compressed content measuring over 7800 by Print.GetPrintWidth is refused and
                 // nothing is sent.
                 if (Print.GetPrintWidth(txt) > 7800)
@@ -3181,8 +3168,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (dr == DialogResult.Yes)
                 {
                     //验证授权
-                    bool b = AuthOper.Authorized("AG");
-                    if (!b)
+                    if (!AuthOper.Authorized("AG"))
                     {
                         return;
                     }

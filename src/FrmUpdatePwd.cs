@@ -39,8 +39,7 @@ namespace MILELOR.Clound.VALVOZO
 
             try
             {
-                bool blResult = GetCheckCode();
-                if (blResult)
+                if (GetCheckCode())
                     picValidCode.Image = System.Drawing.Image.FromStream(code.CreateCheckCodeImage(checkCode));
             }
             catch (Exception ex)
@@ -55,7 +54,6 @@ namespace MILELOR.Clound.VALVOZO
         /// </summary>
         private bool GetCheckCode()
         {
-            bool flag = false;
             Result rET = new Result();
             try
             {
@@ -63,7 +61,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (!rET.bResult)
                 {
                     MessageBoxEx.Show("获取Token失败!");
-                    return flag;
+                    return false;
                 }
                 token = rET.oResult.ToStringEx();
                 //获取验证码（图形验证码、短信验证码）
@@ -71,16 +69,16 @@ namespace MILELOR.Clound.VALVOZO
                 if (!rET.bResult)
                 {
                     MessageBoxEx.Show("获取图形验证码失败!");
-                    return flag;
+                    return false;
                 }
                 checkCode = rET.oResult.ToStringEx();
-                flag = true;
+                return true;
             }
             catch (Exception e)
             {
                 Log.WriteLog(typeof(FrmUpdatePwd), e.Message);
             }
-            return flag;
+            return false;
         }
 
 
@@ -95,15 +93,15 @@ namespace MILELOR.Clound.VALVOZO
                     MessageBoxEx.Show("手机不能为空， 请确认!");
                     return;
                 }
-                string checkCode1 = txtValidCode.Text.Trim();
-                if (string.IsNullOrWhiteSpace(checkCode1))
+                string typedCode = txtValidCode.Text.Trim();
+                if (string.IsNullOrWhiteSpace(typedCode))
                 {
                     MessageBoxEx.Show("图形验证码不能为空， 请确认!");
                     return;
                 }
                 // The comparison is case-sensitive. A mismatch fetches a new token and image, so
                 // the same captcha cannot be tried twice.
-                if (!checkCode1.Equals(checkCode))
+                if (!typedCode.Equals(checkCode))
                 {
                     MessageBoxEx.Show(" 请输入正确的图形验证码!");
                     picValidCode_Click(null, null);
@@ -112,7 +110,7 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 // The countdown starts before the request goes out. On failure the worker stops
                 // it, restores the button text and puts time back to 60.
-                tmrClose.Enabled = true;
+                tmrCountdown.Enabled = true;
                 btnmobilecode.Enabled = false;
                 frmwait = new FrmWait("加载中，请稍等...");
                 // Invoke runs synchronously here on the UI thread. It only starts the worker, so
@@ -123,7 +121,7 @@ namespace MILELOR.Clound.VALVOZO
                     //执行获取手机验证码的逻辑
                     new Thread(() =>
                     {
-                        rRet = bizRegister.GetMobileCode(token, checkCode1, mobile);
+                        rRet = bizRegister.GetMobileCode(token, typedCode, mobile);
                         CloseWait(frmwait);
                         Invoke(new ThreadStart(() =>
                         {
@@ -132,7 +130,7 @@ namespace MILELOR.Clound.VALVOZO
                                 lblMsg.Text = "获取手机号验证码失败!" + rRet.errMsg;
                                 btnmobilecode.Enabled = true;
                                 btnmobilecode.ButtonText = "获取验证码";
-                                tmrClose.Enabled = false;
+                                tmrCountdown.Enabled = false;
                                 time = 60;
                             }
                             else
@@ -157,39 +155,36 @@ namespace MILELOR.Clound.VALVOZO
 
         private bool Verification()
         {
-            bool flag = false;
             if (string.IsNullOrWhiteSpace(txtRegMobile.Text))
             {
                 MessageBoxEx.Show("手机号为空，请确认!");
-                return flag;
+                return false;
             }
             if (string.IsNullOrWhiteSpace(txtValidCode.Text))
             {
                 MessageBoxEx.Show("图形验证码为空，请确认!");
-                return flag;
+                return false;
             }
             if (string.IsNullOrWhiteSpace(txtMoblieCode.Text))
             {
                 MessageBoxEx.Show("手机验证码为空，请确认!");
-                return flag;
+                return false;
             }
             if (!txtValidCode.Text.Trim().Equals(checkCode))
             {
                 MessageBoxEx.Show(" 请输入正确的图形验证码!");
                 picValidCode_Click(null, null);
                 txtValidCode.Focus();
-                return flag;
+                return false;
             }
-            flag = true;
-            return flag;
+            return true;
         }
 
         private void picValidCode_Click(object sender, EventArgs e)
         {
             try
             {
-                bool blResult = GetCheckCode();
-                if (blResult)
+                if (GetCheckCode())
                 {
                     // The replaced captcha image is released.
                     System.Drawing.Image old = picValidCode.Image;
@@ -292,7 +287,7 @@ namespace MILELOR.Clound.VALVOZO
         /// <summary>
         /// 关闭等待框
         /// </summary>
-        private void CloseWait(Form frmwait2)
+        private void CloseWait(Form frm)
         {
             try
             {
@@ -302,14 +297,14 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     Invoke(new ThreadStart(delegate ()
                     {
-                        if (frmwait2 != null)
-                            frmwait2.Close();
+                        if (frm != null)
+                            frm.Close();
                     }));
                 }
                 else
                 {
-                    if (frmwait2 != null)
-                        frmwait2.Close();
+                    if (frm != null)
+                        frm.Close();
                 }
             }
             catch
@@ -355,13 +350,13 @@ namespace MILELOR.Clound.VALVOZO
         /// "1秒" and leaves 0. The sixty-first tick re-enables the button, about 61 s after the
         /// click.
         /// </summary>
-        private void tmrClose_Tick(object sender, EventArgs e)
+        private void tmrCountdown_Tick(object sender, EventArgs e)
         {
             if (time <= 0)
             {
                 btnmobilecode.Enabled = true;
                 btnmobilecode.ButtonText = "获取验证码";
-                tmrClose.Enabled = false;
+                tmrCountdown.Enabled = false;
                 time = 60;
             }
             else
