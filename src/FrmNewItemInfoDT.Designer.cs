@@ -139,7 +139,7 @@ namespace MILELOR.Clound.VALVOZO
             this.txtSize.Name = "txtSize";
             this.txtSize.Size = new System.Drawing.Size(132, 23);
             this.txtSize.TabIndex = 3;
-            this.txtSize.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtBrand_KeyDown);
+            this.txtSize.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtSize_KeyDown);
             // 
             // label5
             // 

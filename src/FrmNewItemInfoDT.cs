@@ -158,7 +158,7 @@ namespace MILELOR.Clound.VALVOZO
             }
         }
 
-        private void txtBrand_KeyDown(object sender, KeyEventArgs e)
+        private void txtSize_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {
