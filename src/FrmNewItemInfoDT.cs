@@ -180,11 +180,11 @@ namespace MILELOR.Clound.VALVOZO
         /// Closes the wait dialog from a background task by marshalling onto the UI thread. Invoke
         /// waits until the close has run.
         /// </summary>
-        private void CloseWait(Form frmwait2)
+        private void CloseWait(Form waitForm)
         {
             Invoke(new ThreadStart(() =>
             {
-                frmwait2.Close();
+                waitForm.Close();
             }));
         }
 
@@ -317,18 +317,18 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     // The reply is wrapped twice: the outer Result is the transport, and its
                     // oResult holds the server's Result as JSON.
-                    Result result2 = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
-                    if (result2.bResult)
+                    Result serverResult = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
+                    if (serverResult.bResult)
                     {
                         // Logged once the server has added the item.
                         BizLog.AddLog(new pos_log { oper_type = UtilityHandler.ToStringEx((int)UserOperType.EditItem), oper_txt = string.Format("前台新增商品，条码:{0}，品名:{1}", item.item_barcode, item.item_name) });
-                        bi_item item2 = JsonHelp.ToObject<bi_item>(result2.oResult.ToStringEx());
+                        bi_item savedItem = JsonHelp.ToObject<bi_item>(serverResult.oResult.ToStringEx());
                         // A reply without a positive item_id is neither saved nor reported, and
                         // the dialog stays open.
-                        if (item2 != null && item2.item_id > 0)
+                        if (savedItem != null && savedItem.item_id > 0)
                         {
                             BizItemInfo biz = new BizItemInfo();
-                            if (biz.SaveBiItem(item2))
+                            if (biz.SaveBiItem(savedItem))
                             {
                                 DialogResult = DialogResult.OK;
                             }
@@ -340,7 +340,7 @@ namespace MILELOR.Clound.VALVOZO
                     }
                     else
                     {
-                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "新建失败!" + result2.errMsg);
+                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "新建失败!" + serverResult.errMsg);
                     }
                 }
                 else
@@ -387,14 +387,14 @@ namespace MILELOR.Clound.VALVOZO
                 Result result = PosProxy.NetRequest(Condition.ModItem, encypt, Sign, SysPara.Key);
                 if (result.bResult)
                 {
-                    Result result2 = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
-                    if (result2.bResult)
+                    Result serverResult = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
+                    if (serverResult.bResult)
                     {
-                        bi_item item2 = JsonHelp.ToObject<bi_item>(result2.oResult.ToStringEx());
-                        if (item2 != null && item2.item_id > 0)
+                        bi_item savedItem = JsonHelp.ToObject<bi_item>(serverResult.oResult.ToStringEx());
+                        if (savedItem != null && savedItem.item_id > 0)
                         {
                             BizItemInfo biz = new BizItemInfo();
-                            if (biz.SaveBiItem(item2))
+                            if (biz.SaveBiItem(savedItem))
                             {
                                 DialogResult = DialogResult.OK;
                             }
@@ -406,7 +406,7 @@ namespace MILELOR.Clound.VALVOZO
                     }
                     else
                     {
-                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "修改失败!" + result2.errMsg);
+                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "修改失败!" + serverResult.errMsg);
                     }
                 }
                 else
