@@ -92,13 +92,9 @@ namespace MILELOR.Clound.VALVOZO
                 BeginInvoke(action);
 
                 //异步实时查码表
-                Action action2 = () =>
-                {
-                    GetPublicInfo();
-                };
                 // The lookup starts once the wait dialog is shown, so its CloseWait finds the
                 // dialog open.
-                frmwait.Shown += delegate { new Task(action2).Start(); };
+                frmwait.Shown += delegate { new Task(GetPublicInfo).Start(); };
             }
         }
 
