@@ -509,12 +509,12 @@ namespace MILELOR.Clound.VALVOZO
 
         private void txtInPrice_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = (char)e.KeyChar;
+            char keyChar = e.KeyChar;
             // A second decimal point is rejected.
-            if (keyChar == 46 && txtInPrice.Text.IndexOf(".") > -1)
+            if (keyChar == '.' && txtInPrice.Text.IndexOf(".") > -1)
                 e.Handled = true; //屏蔽小数点
-            // Lets through only digits (48–57), the decimal point (46) and backspace (8).
-            if ((int)keyChar != 46 && ((int)keyChar < 48 || (int)keyChar > 57) && (int)keyChar != 8)
+            // Lets through only digits, the decimal point and backspace.
+            if (keyChar != '.' && (keyChar < '0' || keyChar > '9') && keyChar != '\b')
             {
                 e.Handled = true; //验证只能输入数字
             }
@@ -522,10 +522,10 @@ namespace MILELOR.Clound.VALVOZO
 
         private void txtSalePrice_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = (char)e.KeyChar;
-            if (keyChar == 46 && txtSalePrice.Text.IndexOf(".") > -1)
+            char keyChar = e.KeyChar;
+            if (keyChar == '.' && txtSalePrice.Text.IndexOf(".") > -1)
                 e.Handled = true; //屏蔽小数点
-            if ((int)keyChar != 46 && ((int)keyChar < 48 || (int)keyChar > 57) && (int)keyChar != 8)
+            if (keyChar != '.' && (keyChar < '0' || keyChar > '9') && keyChar != '\b')
             {
                 e.Handled = true; //验证只能输入数字
             }

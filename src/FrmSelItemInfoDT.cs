@@ -255,10 +255,10 @@ namespace MILELOR.Clound.VALVOZO
 
         private void txtPageSize_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int keyChar = e.KeyChar;
+            char keyChar = e.KeyChar;
 
-            // Only the digits 0 to 9 (48 to 57) and backspace (8) are accepted.
-            if ((keyChar < 48 || keyChar > 57) && keyChar != 8)
+            // Only the digits 0 to 9 and backspace are accepted.
+            if ((keyChar < '0' || keyChar > '9') && keyChar != '\b')
             {
                 e.Handled = true;
             }
