@@ -485,11 +485,11 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                FrmItemInfoDT.ReleaseCapture();
+                ReleaseCapture();
                 // Lets the user drag the window by the header panel: ReleaseCapture drops the
                 // panel's mouse capture, then a WM_SYSCOMMAND move request hands the drag to
                 // Windows. Failures are ignored.
-                FrmItemInfoDT.SendMessage(base.Handle, 274, 61458, 0);
+                SendMessage(this.Handle, 0x0112, 0xF012, 0);
             }
             catch { }
         }
