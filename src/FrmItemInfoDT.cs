@@ -500,18 +500,17 @@ namespace MILELOR.Clound.VALVOZO
         {
             // Closes the wait dialog from whichever thread calls this. The close is run on the
             // form's thread when called from the worker.
-            ThreadStart closeAction = null;
             try
             {
                 if (this.InvokeRequired)
                 {
-                    if (closeAction == null) closeAction = delegate
-                                                   {
-                                                       if (frmWait != null)
-                                                       {
-                                                           frmWait.Close();
-                                                       }
-                                                   };
+                    ThreadStart closeAction = delegate
+                    {
+                        if (frmWait != null)
+                        {
+                            frmWait.Close();
+                        }
+                    };
                     this.Invoke(closeAction);
                 }
                 else

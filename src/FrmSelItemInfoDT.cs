@@ -299,21 +299,19 @@ namespace MILELOR.Clound.VALVOZO
 
         public void CloseWait()
         {
-            ThreadStart starter=null;
             try
             {
                 // The wait window must be closed on the thread that owns it, so calls from the
                 // worker go through Invoke.
                 if (this.InvokeRequired)
                 {
-                    if(starter==null)
-                        starter=delegate
+                    ThreadStart starter = delegate
+                    {
+                        if (frmWait != null)
                         {
-                            if (frmWait != null)
-                            {
-                                frmWait.Close();
-                            }
-                        };
+                            frmWait.Close();
+                        }
+                    };
 
                     this.Invoke(starter);
                 }
