@@ -106,7 +106,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             this.btnOk.BorderColor = System.Drawing.Color.Transparent;
             this.btnOk.BorderType = System.Windows.Forms.DockStyle.None;
-            this.btnOk.BtnStyle = ((MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle)(5));
+            this.btnOk.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.STYLE6;
             this.btnOk.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(13)))), ((int)(((byte)(202)))), ((int)(((byte)(220)))));
             this.btnOk.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(21)))), ((int)(((byte)(184)))), ((int)(((byte)(199)))));
             this.btnOk.ButtonText = "确定";
