@@ -423,7 +423,7 @@ namespace MILELOR.Clound.VALVOZO
             btnPageQuery.indexPage = 1;
             btnPageQuery.pageCount = 1;
         }
-        #region [...]事件
+        #region 窗体事件
         private void FrmItemInfoDT_Load(object sender, EventArgs e)
         {
             try
