@@ -126,15 +126,13 @@ namespace MILELOR.Clound.VALVOZO
             bool result = false;
             try
             {
-                int num = 0;
-                while (num < this.dgvItemlist.Rows.Count)
+                for (int i = 0; i < this.dgvItemlist.Rows.Count; i++)
                 {
-                    if (this.dgvItemlist["item_id", num].Value.ToIntEx() == item_id)
+                    if (this.dgvItemlist["item_id", i].Value.ToIntEx() == item_id)
                     {
                         result = true;
                         break;
                     }
-                    num++;
                 }
             }
             catch (Exception err)
@@ -268,13 +266,13 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     this.dgvItemlist.Rows.Remove(this.dgvItemlist.SelectedRows[0]);
                 }
-                int num = 1;
+                int lineNo = 1;
                 for (int i = 0; i < this.dgvItemlist.RowCount; i++)
                 {
-                    this.dgvItemlist["sheet_sort", i].Value = num;
-                    num++;
+                    this.dgvItemlist["sheet_sort", i].Value = lineNo;
+                    lineNo++;
                 }
-                this.sort = num;
+                this.sort = lineNo;
             }
             catch (Exception err)
             {
