@@ -100,8 +100,6 @@ namespace MILELOR.Clound.VALVOZO
                         this.dgvItemlist["item_subno", this.dgvItemlist.Rows.Count - 1].Value = current.subNo;
                         this.dgvItemlist["item_name", this.dgvItemlist.Rows.Count - 1].Value = current.itemName;
                         this.dgvItemlist["item_barcode", this.dgvItemlist.Rows.Count - 1].Value = current.barcode;
-                        this.dgvItemlist["item_barcode", this.dgvItemlist.Rows.Count - 1].Value = current.barcode;
-                        this.dgvItemlist["item_barcode", this.dgvItemlist.Rows.Count - 1].Value = current.barcode;
                         this.dgvItemlist["ColStock", this.dgvItemlist.Rows.Count - 1].Value = current.stock;
                         this.dgvItemlist["colQty", this.dgvItemlist.Rows.Count - 1].Value = 1m;
                         // Stored as two-decimal text. GetPDDetail parses it back with ToDecimal.
