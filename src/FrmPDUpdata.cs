@@ -156,7 +156,7 @@ namespace MILELOR.Clound.VALVOZO
                 if (this.dgvItemlist.Rows.Count > 0)
                 {
                     MILELOR.Cloud.POS.Model.BrileNor.pd_master pd_master = new MILELOR.Cloud.POS.Model.BrileNor.pd_master();
-                    pd_master.softid = new int?(MILELOR.Cloud.POS.Model.SysPara.softid);
+                    pd_master.softid = MILELOR.Cloud.POS.Model.SysPara.softid;
                     pd_master.sheet_no = this.sheetNo;
                     // The branch code has "01" appended to the configured branch number.
                     pd_master.branch_no = MILELOR.Cloud.POS.Model.SysPara.BranchNo + "01";
@@ -214,17 +214,17 @@ namespace MILELOR.Clound.VALVOZO
                 for (int i = 0; i < this.dgvItemlist.RowCount; i++)
                 {
                     MILELOR.Cloud.POS.Model.BrileNor.pd_detail pd_detail = new MILELOR.Cloud.POS.Model.BrileNor.pd_detail();
-                    pd_detail.softid = new int?(MILELOR.Cloud.POS.Model.SysPara.softid);
+                    pd_detail.softid = MILELOR.Cloud.POS.Model.SysPara.softid;
                     pd_detail.sheet_no = this.sheetNo;
-                    pd_detail.item_id = new int?(this.dgvItemlist["item_id", i].Value.ToIntEx());
+                    pd_detail.item_id = this.dgvItemlist["item_id", i].Value.ToIntEx();
                     pd_detail.chg_flag = "3";
-                    pd_detail.sheet_sort = new int?(this.dgvItemlist["sheet_sort", i].Value.ToIntEx());
+                    pd_detail.sheet_sort = this.dgvItemlist["sheet_sort", i].Value.ToIntEx();
                     // The booked stock is sent as shown when the line was added.
-                    pd_detail.stock_qty = new decimal?(this.dgvItemlist["ColStock", i].Value.ToDecimal());
-                    pd_detail.real_qty = new decimal?(this.dgvItemlist["colQty", i].Value.ToDecimal());
-                    pd_detail.real_prc = new decimal?(this.dgvItemlist["ColSalePrice", i].Value.ToDecimal());
+                    pd_detail.stock_qty = this.dgvItemlist["ColStock", i].Value.ToDecimal();
+                    pd_detail.real_qty = this.dgvItemlist["colQty", i].Value.ToDecimal();
+                    pd_detail.real_prc = this.dgvItemlist["ColSalePrice", i].Value.ToDecimal();
                     // A missing quantity or price counts as 0. For example, 3 × 2.50 = 7.50.
-                    pd_detail.real_amt = new decimal?(pd_detail.real_qty.GetValueOrDefault() * pd_detail.real_prc.GetValueOrDefault());
+                    pd_detail.real_amt = pd_detail.real_qty * pd_detail.real_prc;
                     list.Add(pd_detail);
                 }
             }
