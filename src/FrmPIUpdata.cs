@@ -113,23 +113,23 @@ namespace MILELOR.Clound.VALVOZO
         /// <param name="item_id"></param>
         private bool ExItemid(int item_id)
         {
-            bool ex = false;
+            bool exists = false;
             try
             {
                 for (int i = 0; i < dgvItemlist.Rows.Count; i++)
                 {
                     if (dgvItemlist["item_id", i].Value.ToIntEx() == item_id)
                     {
-                        ex = true;
+                        exists = true;
                         break;
                     }
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                Log.WriteLog(typeof(FrmPIUpdata), ex1);
+                Log.WriteLog(typeof(FrmPIUpdata), ex);
             }
-            return ex;
+            return exists;
         }
         /// <summary>
         /// 获取入库单号
