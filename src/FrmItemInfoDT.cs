@@ -423,7 +423,7 @@ namespace MILELOR.Clound.VALVOZO
             btnPageQuery.indexPage = 1;
             btnPageQuery.pageCount = 1;
         }
-        #region [...]事件
+        #region 窗体事件
         private void FrmItemInfoDT_Load(object sender, EventArgs e)
         {
             try
@@ -485,11 +485,11 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                FrmItemInfoDT.ReleaseCapture();
+                ReleaseCapture();
                 // Lets the user drag the window by the header panel: ReleaseCapture drops the
                 // panel's mouse capture, then a WM_SYSCOMMAND move request hands the drag to
                 // Windows. Failures are ignored.
-                FrmItemInfoDT.SendMessage(base.Handle, 274, 61458, 0);
+                SendMessage(this.Handle, 0x0112, 0xF012, 0);
             }
             catch { }
         }
@@ -500,18 +500,17 @@ namespace MILELOR.Clound.VALVOZO
         {
             // Closes the wait dialog from whichever thread calls this. The close is run on the
             // form's thread when called from the worker.
-            ThreadStart closeAction = null;
             try
             {
                 if (this.InvokeRequired)
                 {
-                    if (closeAction == null) closeAction = delegate
-                                                   {
-                                                       if (frmWait != null)
-                                                       {
-                                                           frmWait.Close();
-                                                       }
-                                                   };
+                    ThreadStart closeAction = delegate
+                    {
+                        if (frmWait != null)
+                        {
+                            frmWait.Close();
+                        }
+                    };
                     this.Invoke(closeAction);
                 }
                 else

@@ -92,13 +92,9 @@ namespace MILELOR.Clound.VALVOZO
                 BeginInvoke(action);
 
                 //异步实时查码表
-                Action action2 = () =>
-                {
-                    GetPublicInfo();
-                };
                 // The lookup starts once the wait dialog is shown, so its CloseWait finds the
                 // dialog open.
-                frmwait.Shown += delegate { new Task(action2).Start(); };
+                frmwait.Shown += delegate { new Task(GetPublicInfo).Start(); };
             }
         }
 
@@ -158,7 +154,7 @@ namespace MILELOR.Clound.VALVOZO
             }
         }
 
-        private void txtBrand_KeyDown(object sender, KeyEventArgs e)
+        private void txtSize_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {
@@ -180,11 +176,11 @@ namespace MILELOR.Clound.VALVOZO
         /// Closes the wait dialog from a background task by marshalling onto the UI thread. Invoke
         /// waits until the close has run.
         /// </summary>
-        private void CloseWait(Form frmwait2)
+        private void CloseWait(Form waitForm)
         {
             Invoke(new ThreadStart(() =>
             {
-                frmwait2.Close();
+                waitForm.Close();
             }));
         }
 
@@ -317,18 +313,18 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     // The reply is wrapped twice: the outer Result is the transport, and its
                     // oResult holds the server's Result as JSON.
-                    Result result2 = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
-                    if (result2.bResult)
+                    Result serverResult = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
+                    if (serverResult.bResult)
                     {
                         // Logged once the server has added the item.
                         BizLog.AddLog(new pos_log { oper_type = UtilityHandler.ToStringEx((int)UserOperType.EditItem), oper_txt = string.Format("前台新增商品，条码:{0}，品名:{1}", item.item_barcode, item.item_name) });
-                        bi_item item2 = JsonHelp.ToObject<bi_item>(result2.oResult.ToStringEx());
+                        bi_item savedItem = JsonHelp.ToObject<bi_item>(serverResult.oResult.ToStringEx());
                         // A reply without a positive item_id is neither saved nor reported, and
                         // the dialog stays open.
-                        if (item2 != null && item2.item_id > 0)
+                        if (savedItem != null && savedItem.item_id > 0)
                         {
                             BizItemInfo biz = new BizItemInfo();
-                            if (biz.SaveBiItem(item2))
+                            if (biz.SaveBiItem(savedItem))
                             {
                                 DialogResult = DialogResult.OK;
                             }
@@ -340,7 +336,7 @@ namespace MILELOR.Clound.VALVOZO
                     }
                     else
                     {
-                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "新建失败!" + result2.errMsg);
+                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "新建失败!" + serverResult.errMsg);
                     }
                 }
                 else
@@ -387,14 +383,14 @@ namespace MILELOR.Clound.VALVOZO
                 Result result = PosProxy.NetRequest(Condition.ModItem, encypt, Sign, SysPara.Key);
                 if (result.bResult)
                 {
-                    Result result2 = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
-                    if (result2.bResult)
+                    Result serverResult = JsonHelp.ToObject<Result>(result.oResult.ToStringEx());
+                    if (serverResult.bResult)
                     {
-                        bi_item item2 = JsonHelp.ToObject<bi_item>(result2.oResult.ToStringEx());
-                        if (item2 != null && item2.item_id > 0)
+                        bi_item savedItem = JsonHelp.ToObject<bi_item>(serverResult.oResult.ToStringEx());
+                        if (savedItem != null && savedItem.item_id > 0)
                         {
                             BizItemInfo biz = new BizItemInfo();
-                            if (biz.SaveBiItem(item2))
+                            if (biz.SaveBiItem(savedItem))
                             {
                                 DialogResult = DialogResult.OK;
                             }
@@ -406,7 +402,7 @@ namespace MILELOR.Clound.VALVOZO
                     }
                     else
                     {
-                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "修改失败!" + result2.errMsg);
+                        MILELOR.Cloud.POS.MessageBoxEx.Show(this, "修改失败!" + serverResult.errMsg);
                     }
                 }
                 else
@@ -513,12 +509,12 @@ namespace MILELOR.Clound.VALVOZO
 
         private void txtInPrice_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = (char)e.KeyChar;
+            char keyChar = e.KeyChar;
             // A second decimal point is rejected.
-            if (keyChar == 46 && txtInPrice.Text.IndexOf(".") > -1)
+            if (keyChar == '.' && txtInPrice.Text.IndexOf(".") > -1)
                 e.Handled = true; //屏蔽小数点
-            // Lets through only digits (48–57), the decimal point (46) and backspace (8).
-            if ((int)keyChar != 46 && ((int)keyChar < 48 || (int)keyChar > 57) && (int)keyChar != 8)
+            // Lets through only digits, the decimal point and backspace.
+            if (keyChar != '.' && (keyChar < '0' || keyChar > '9') && keyChar != '\b')
             {
                 e.Handled = true; //验证只能输入数字
             }
@@ -526,10 +522,10 @@ namespace MILELOR.Clound.VALVOZO
 
         private void txtSalePrice_KeyPress(object sender, KeyPressEventArgs e)
         {
-            char keyChar = (char)e.KeyChar;
-            if (keyChar == 46 && txtSalePrice.Text.IndexOf(".") > -1)
+            char keyChar = e.KeyChar;
+            if (keyChar == '.' && txtSalePrice.Text.IndexOf(".") > -1)
                 e.Handled = true; //屏蔽小数点
-            if ((int)keyChar != 46 && ((int)keyChar < 48 || (int)keyChar > 57) && (int)keyChar != 8)
+            if (keyChar != '.' && (keyChar < '0' || keyChar > '9') && keyChar != '\b')
             {
                 e.Handled = true; //验证只能输入数字
             }
