@@ -38,7 +38,7 @@ namespace MILELOR.Clound.VALVOZO
         public PanelLine pnlItemName;
         private LabelEx lbl_Name;
         public LabelEx lblName;
-        private bi_item obj;
+        private bi_item item;
         private DateTime openTime;
 
         private System.ComponentModel.IContainer components = null;
