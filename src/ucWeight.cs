@@ -940,10 +940,9 @@ namespace MILELOR.Clound.VALVOZO
                     // The amount is computed from the formatted weight text, not from deckg, so it
                     // matches what the customer sees. For example 12.00 × 1.250 gives "15.00".
                     decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
-                    string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
                     // Setting value "2" passes the amount through BizPrice.GetPosdecimal before
                     // display.
-                    if (flag == "2")
+                    if (BizSystem.GetValue("IsMoneyRudPriceAmt", false) == "2")
                         decAmout =MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
                     this.lblAmt.Text = decAmout.ToStringEx();
                 };
@@ -1073,8 +1072,7 @@ namespace MILELOR.Clound.VALVOZO
 
                         string decAmout = "0.000";
                         decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
-                        string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
-                        if (flag == "2")
+                        if (BizSystem.GetValue("IsMoneyRudPriceAmt", false) == "2")
                         decAmout = MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
                         this.lblAmt.Text = decAmout.ToStringEx();
                     };
