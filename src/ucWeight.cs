@@ -527,22 +527,22 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 else if (EbName == "ACS-S系列")
                 {
-                    bool blResult = Cloud.POS.Device.EBYingTaiNew.CloseADCom_stdcall();
-                    blResult = MILELOR.Cloud.POS.Device.EBYingTaiNew.OpenADCom_stdcall(6, 9600);
+                    Cloud.POS.Device.EBYingTaiNew.CloseADCom_stdcall();
+                    MILELOR.Cloud.POS.Device.EBYingTaiNew.OpenADCom_stdcall(6, 9600);
                 }
                 else if (EbName == "PS1XD" || EbName == "PS1X6" || EbName == "PS1X-New")
                 {
                     string comport = SysPara.Instance.SelScaleShow.SerialPort;
                     int baudrate = SysPara.Instance.SelScaleShow.BaudRate.ToIntEx();
                     MILELOR.Cloud.POS.Device.EBDingJianNew.closeport();
-                    bool blResult = Cloud.POS.Device.EBDingJianNew.openport(comport, baudrate);
+                    Cloud.POS.Device.EBDingJianNew.openport(comport, baudrate);
                 }
                 else if (EbName == "PBX-OS2系列")
                 {
                     string comport = SysPara.Instance.SelScaleShow.SerialPort;
                     int baudrate = SysPara.Instance.SelScaleShow.BaudRate.ToIntEx();
                     MILELOR.Cloud.POS.Device.EBPBXOS2New.__Close();
-                    bool blResult = Cloud.POS.Device.EBPBXOS2New.__Open(comport, baudrate);
+                    Cloud.POS.Device.EBPBXOS2New.__Open(comport, baudrate);
                 }
                 else if (EbName == "寺岗RM-5800" || EbName == "寺冈5800II")
                 {
