@@ -865,21 +865,21 @@ namespace MILELOR.Clound.VALVOZO
                     case "PS1X":
                         Log.WriteDebug("PS1X实体称接收数据:" + txt);
                         string strtxt = txt.Trim();
-                        string[] arr = strtxt.Trim().Split('\0');
-                        if (arr.Length < 1)
+                        string[] arrps = strtxt.Trim().Split('\0');
+                        if (arrps.Length < 1)
                         {
                             System.Threading.Thread.Sleep(100);
                             listening = false;
                             return;
                         }
-                        if (arr[0].Length < 10)
+                        if (arrps[0].Length < 10)
                         {
                             System.Threading.Thread.Sleep(100);
                             listening = false;
                             return;
                         }
                         // Stable needs both an 'S' and a kg unit in the segment.
-                        if (arr[0].IndexOf("S") != -1 && (arr[0].IndexOf("KG") != -1 || arr[0].IndexOf("kg") != -1))
+                        if (arrps[0].IndexOf("S") != -1 && (arrps[0].IndexOf("KG") != -1 || arrps[0].IndexOf("kg") != -1))
                         {
                             strstate = "稳定";
                             bstate = true;
@@ -891,8 +891,8 @@ namespace MILELOR.Clound.VALVOZO
                         }
                         // The weight is the seven characters after the first 'S'. A comma used as
                         // decimal separator is turned into a dot.
-                        string strtxt1 = arr[0].Substring(arr[0].IndexOf("S") + 1, 7).Replace(',', '.');
-                        deckg = strtxt1.ToDecimal();
+                        string strpskg = arrps[0].Substring(arrps[0].IndexOf("S") + 1, 7).Replace(',', '.');
+                        deckg = strpskg.ToDecimal();
                         break;
                     case "建宇一体机":
                         Log.WriteDebug("实体称接收数据:" + txt);
@@ -916,8 +916,8 @@ namespace MILELOR.Clound.VALVOZO
                             strstate = "不稳定";
                             bstate = false;
                         }
-                        string ss = arrbi[1].Trim().TrimEnd(new char[] { 'T' });
-                        deckg = ss.ToDecimal();
+                        string strbikg = arrbi[1].Trim().TrimEnd(new char[] { 'T' });
+                        deckg = strbikg.ToDecimal();
                         break;
                 }
                 // When the setting is on, the displayed weight is doubled. For example a reading
