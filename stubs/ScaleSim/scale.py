@@ -16,7 +16,7 @@ import argparse, os, signal, subprocess, sys, time
 HERE = os.path.dirname(os.path.abspath(__file__))
 
 
-def g(kg):
+def grams(kg):
     return int(round(kg * 1000))
 
 
@@ -26,8 +26,8 @@ FRAMES = {
     "麟罗ACS-PC": ("flag", lambda kg, st: "%s,GS,%+08.3fKG\r\n" % ("ST" if st else "US", kg)),
     "力度一体机": ("flag", lambda kg, st: "%s,GS,%8.3fKG\r\n" % ("ST" if st else "US", kg)),
     "PBX-OS2X": ("flag", lambda kg, st: "WT%s%s%06.3fkg NT\0" % ("S" if st else "U", "-" if kg < 0 else " ", abs(kg))),
-    "大华ACS-A30AB": ("same", lambda kg, st: "%04d\n\r" % g(kg)),
-    "大华ACS-A": ("same", lambda kg, st: "%d\n\r" % g(kg)),
+    "大华ACS-A30AB": ("same", lambda kg, st: "%04d\n\r" % grams(kg)),
+    "大华ACS-A": ("same", lambda kg, st: "%d\n\r" % grams(kg)),
     "PS1X": ("flag", lambda kg, st: "S%7.3f%s\0" % (kg, "kg" if st else "  ")),
     "建宇一体机": ("flag", lambda kg, st: "%s  %.3f  kg\n\r" % ("ST" if st else "US", kg)),
 }
