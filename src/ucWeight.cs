@@ -38,7 +38,7 @@ namespace MILELOR.Clound.VALVOZO
         public PanelLine pnlItemName;
         private LabelEx lbl_Name;
         public LabelEx lblName;
-        private bi_item obj;
+        private bi_item item;
         private DateTime openTime;
 
         private System.ComponentModel.IContainer components = null;
@@ -527,22 +527,22 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 else if (EbName == "ACS-S系列")
                 {
-                    bool blResult = Cloud.POS.Device.EBYingTaiNew.CloseADCom_stdcall();
-                    blResult = MILELOR.Cloud.POS.Device.EBYingTaiNew.OpenADCom_stdcall(6, 9600);
+                    Cloud.POS.Device.EBYingTaiNew.CloseADCom_stdcall();
+                    MILELOR.Cloud.POS.Device.EBYingTaiNew.OpenADCom_stdcall(6, 9600);
                 }
                 else if (EbName == "PS1XD" || EbName == "PS1X6" || EbName == "PS1X-New")
                 {
                     string comport = SysPara.Instance.SelScaleShow.SerialPort;
                     int baudrate = SysPara.Instance.SelScaleShow.BaudRate.ToIntEx();
                     MILELOR.Cloud.POS.Device.EBDingJianNew.closeport();
-                    bool blResult = Cloud.POS.Device.EBDingJianNew.openport(comport, baudrate);
+                    Cloud.POS.Device.EBDingJianNew.openport(comport, baudrate);
                 }
                 else if (EbName == "PBX-OS2系列")
                 {
                     string comport = SysPara.Instance.SelScaleShow.SerialPort;
                     int baudrate = SysPara.Instance.SelScaleShow.BaudRate.ToIntEx();
                     MILELOR.Cloud.POS.Device.EBPBXOS2New.__Close();
-                    bool blResult = Cloud.POS.Device.EBPBXOS2New.__Open(comport, baudrate);
+                    Cloud.POS.Device.EBPBXOS2New.__Open(comport, baudrate);
                 }
                 else if (EbName == "寺岗RM-5800" || EbName == "寺冈5800II")
                 {
@@ -865,21 +865,21 @@ namespace MILELOR.Clound.VALVOZO
                     case "PS1X":
                         Log.WriteDebug("PS1X实体称接收数据:" + txt);
                         string strtxt = txt.Trim();
-                        string[] arr = strtxt.Trim().Split('\0');
-                        if (arr.Length < 1)
+                        string[] arrps = strtxt.Trim().Split('\0');
+                        if (arrps.Length < 1)
                         {
                             System.Threading.Thread.Sleep(100);
                             listening = false;
                             return;
                         }
-                        if (arr[0].Length < 10)
+                        if (arrps[0].Length < 10)
                         {
                             System.Threading.Thread.Sleep(100);
                             listening = false;
                             return;
                         }
                         // Stable needs both an 'S' and a kg unit in the segment.
-                        if (arr[0].IndexOf("S") != -1 && (arr[0].IndexOf("KG") != -1 || arr[0].IndexOf("kg") != -1))
+                        if (arrps[0].IndexOf("S") != -1 && (arrps[0].IndexOf("KG") != -1 || arrps[0].IndexOf("kg") != -1))
                         {
                             strstate = "稳定";
                             bstate = true;
@@ -891,8 +891,8 @@ namespace MILELOR.Clound.VALVOZO
                         }
                         // The weight is the seven characters after the first 'S'. A comma used as
                         // decimal separator is turned into a dot.
-                        string strtxt1 = arr[0].Substring(arr[0].IndexOf("S") + 1, 7).Replace(',', '.');
-                        deckg = strtxt1.ToDecimal();
+                        string strpskg = arrps[0].Substring(arrps[0].IndexOf("S") + 1, 7).Replace(',', '.');
+                        deckg = strpskg.ToDecimal();
                         break;
                     case "建宇一体机":
                         Log.WriteDebug("实体称接收数据:" + txt);
@@ -916,8 +916,8 @@ namespace MILELOR.Clound.VALVOZO
                             strstate = "不稳定";
                             bstate = false;
                         }
-                        string ss = arrbi[1].Trim().TrimEnd(new char[] { 'T' });
-                        deckg = ss.ToDecimal();
+                        string strbikg = arrbi[1].Trim().TrimEnd(new char[] { 'T' });
+                        deckg = strbikg.ToDecimal();
                         break;
                 }
                 // When the setting is on, the displayed weight is doubled. For example a reading
@@ -940,10 +940,9 @@ namespace MILELOR.Clound.VALVOZO
                     // The amount is computed from the formatted weight text, not from deckg, so it
                     // matches what the customer sees. For example 12.00 × 1.250 gives "15.00".
                     decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
-                    string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
                     // Setting value "2" passes the amount through BizPrice.GetPosdecimal before
                     // display.
-                    if (flag == "2")
+                    if (BizSystem.GetValue("IsMoneyRudPriceAmt", false) == "2")
                         decAmout =MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
                     this.lblAmt.Text = decAmout.ToStringEx();
                 };
@@ -1073,8 +1072,7 @@ namespace MILELOR.Clound.VALVOZO
 
                         string decAmout = "0.000";
                         decAmout = (this.lblPrice.Text.ToDecimal() * this.lblWeight.Text.ToDecimal()).ToString("0.00");
-                        string flag = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
-                        if (flag == "2")
+                        if (BizSystem.GetValue("IsMoneyRudPriceAmt", false) == "2")
                         decAmout = MILELOR.Cloud.POS.BLL.BizPrice.GetPosdecimal(decAmout.ToDecimal()).ToString("0.00");
                         this.lblAmt.Text = decAmout.ToStringEx();
                     };
