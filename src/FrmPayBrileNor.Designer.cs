@@ -2,7 +2,7 @@ namespace MILELOR.Clound.VALVOZO
 {
     partial class FrmPayBrileNor
     {
-        // components, Dispose and the fields of the other controls are in FrmPayBrileNor.cs / .4.cs.
+        // components, Dispose and the fields of the other controls are in FrmPayBrileNor.cs and FrmPayBrileNor.OpenClose.cs.
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

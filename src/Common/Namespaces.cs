@@ -1,2 +1,2 @@
-// Namespaces that FrmPayBrileNor.5.cs imports and no type of this program needs yet.
+// Namespaces that FrmPayBrileNor.ItemDiscount.cs imports and no type of this program needs yet.
 namespace MILELOR.Common { }
