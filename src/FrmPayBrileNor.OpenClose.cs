@@ -222,12 +222,12 @@ namespace MILELOR.Clound.VALVOZO
 
                 if (this.disType != DisType.None) //回退折扣操作
                 {
-                    bq(DisType.CancelDis, this.disrebate);
+                    OnItemDiscount(DisType.CancelDis, this.disrebate);
                     BizLog.AddLog(new pos_log() { oper_type = ((int)LogType.Item_Discount).ToStringEx(), sheet_no = this.SheetNo, oper_txt = "取消整单折扣" });
                 }
                 else
                 {
-                    bq(DisType.None, 1);
+                    OnItemDiscount(DisType.None, 1);
                 }
 
                 this.tokenList = null;

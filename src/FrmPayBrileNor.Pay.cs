@@ -74,7 +74,7 @@ namespace MILELOR.Clound.VALVOZO
         /// <summary>
         /// 通知销售界面按折扣重算商品行，返回新的应付与商品行
         /// </summary>
-        private DiscountItemInfo bq(DisType disType, decimal disrebate)
+        private DiscountItemInfo OnItemDiscount(DisType disType, decimal disrebate)
         {
             if (ItemDiscount != null)
                 return ItemDiscount(disType, disrebate);

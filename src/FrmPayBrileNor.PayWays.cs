@@ -53,7 +53,7 @@ namespace MILELOR.Clound.VALVOZO
                         this.pnlDis.Visible = false;
                         // Recalculating with CancelDis and a rebate of 1 rebuilds the sale lines
                         // and payable at full price.
-                        DiscountItemInfo disItemInfo = bq(DisType.CancelDis, disrebate);
+                        DiscountItemInfo disItemInfo = OnItemDiscount(DisType.CancelDis, disrebate);
 
                         SaleDetail = new List<pos_detail>();
                         SaleDetail = disItemInfo.details;
@@ -162,7 +162,7 @@ namespace MILELOR.Clound.VALVOZO
                             return;
                         }
                         pnlDis.Visible = true;
-                        DiscountItemInfo disItemInfo = bq(disType, disrebate);
+                        DiscountItemInfo disItemInfo = OnItemDiscount(disType, disrebate);
                         SaleDetail = new List<pos_detail>();
                         SaleDetail = disItemInfo.details;
                         if (disType == DisType.Discount)
