@@ -185,7 +185,7 @@ namespace MILELOR.Clound.VALVOZO
                         btnZhifb_Click(sender, e); break;
                     case "500":
                     case "btnWeiXin":
-                        btnBank_Click(sender, e); break;
+                        btnWeiXin_Click(sender, e); break;
                     case "502":
                     case "btnBWPay":
                         btnBWPay_Click(sender, e); break;
@@ -194,7 +194,7 @@ namespace MILELOR.Clound.VALVOZO
                         bntVipPay_Click(sender, e); break;
                     case "300":
                     case "btnBank":
-                        btnBank_Click_1(sender, e); break;
+                        btnBank_Click(sender, e); break;
                     case "102":
                     case "btnvipDebt":
                         btnvipDebt_Click(sender, e); break;

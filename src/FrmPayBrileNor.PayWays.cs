@@ -292,7 +292,7 @@ namespace MILELOR.Clound.VALVOZO
         #endregion
 
         #region 微信支付
-        private void btnBank_Click(object sender, EventArgs e)
+        private void btnWeiXin_Click(object sender, EventArgs e)
         {
             try
             {
@@ -379,13 +379,13 @@ namespace MILELOR.Clound.VALVOZO
                             btnZhifb_Click(sender, e); break;
                     case Keys.W:
                         if (weiXinKey)
-                            btnBank_Click(sender, e); break;
+                            btnWeiXin_Click(sender, e); break;
                     case Keys.V:
                         if (vipPayKey)
                             bntVipPay_Click(sender, e); break;
                     case Keys.B:
                         if (bankPayKey)
-                            btnBank_Click_1(sender, e); break;
+                            btnBank_Click(sender, e); break;
                     case Keys.Y:
                         if (bwPayKwy)
                             btnBWPay_Click(sender, e); break;
@@ -645,7 +645,7 @@ namespace MILELOR.Clound.VALVOZO
         /// <summary>
         /// 银行付款
         /// </summary>
-        private void btnBank_Click_1(object sender, EventArgs e)
+        private void btnBank_Click(object sender, EventArgs e)
         {
             try
             {
