@@ -35,7 +35,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Clears TopMost before the wait dialog and message boxes that this step may show.
                 if (this.TopMost) this.TopMost = false;
 
-                string showpSaleOrgSheet = "0";
+                string payWayIsIntegral = "0";
 
                 //整单打折后，将折扣信息进行备注
                 if (disrebate != 1)
@@ -181,10 +181,9 @@ namespace MILELOR.Clound.VALVOZO
                         pay.vipin_id = pay.pay_memo;
                     pays.Add(pay);
 
-                    // The variable is reused here to hold the row's paywayIsIntegral flag. Rows
-                    // flagged "0" add to the amount paid with points.
-                    showpSaleOrgSheet = dr.Cells["paywayIsIntegral"].Value.ToStringEx();
-                    if (showpSaleOrgSheet == "0")
+                    // Rows whose paywayIsIntegral flag is "0" add to the amount paid with points.
+                    payWayIsIntegral = dr.Cells["paywayIsIntegral"].Value.ToStringEx();
+                    if (payWayIsIntegral == "0")
                         vipIntegralAmt += pay.pay_amt.ToDecimal();
                 }
 
