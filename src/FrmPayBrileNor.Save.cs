@@ -465,30 +465,30 @@ namespace MILELOR.Clound.VALVOZO
                     // isPrint has already checked the printer name and IsPrint. IsNormalPrint
                     // gates the normal receipt. The TD receipt is gated on its own by TDPrintName
                     // and IsTDPrint.
-                    bool flag = false;
+                    bool isNormalPrint = false;
                     if (string.IsNullOrWhiteSpace(SysPara.Instance.setupPrintSet.PrinterName))
-                        flag = false;
+                        isNormalPrint = false;
                     else if (!SysPara.Instance.setupPrintSet.IsNormalPrint)
-                        flag = false;
+                        isNormalPrint = false;
                     else
                     {
-                        flag = true;
+                        isNormalPrint = true;
                     }
-                    if (flag)
+                    if (isNormalPrint)
                     {
                         DoPrint();
                     }
 
-                    bool falg2 = false;
+                    bool isTDPrint = false;
                     if (string.IsNullOrWhiteSpace(SysPara.Instance.setupPrintSet.TDPrintName))
-                        falg2 = false;
+                        isTDPrint = false;
                     else if (!SysPara.Instance.setupPrintSet.IsTDPrint)
-                        falg2 = false;
+                        isTDPrint = false;
                     else
                     {
-                        falg2 = true;
+                        isTDPrint = true;
                     }
-                    if (falg2)
+                    if (isTDPrint)
                     {
                         DoTDPrint();
                     }
