@@ -343,7 +343,7 @@ namespace MILELOR.Clound.VALVOZO
             {
                 // Lines whose quantity changes under the integer conversion are skipped, so
                 // fractional quantities are not counted.
-                if ((decimal)UtilityHandler.ToIntEx(ui.item_qty) != ui.item_qty)
+                if (UtilityHandler.ToIntEx(ui.item_qty) != ui.item_qty)
                 {
                     continue;
                 }

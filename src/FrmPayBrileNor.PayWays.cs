@@ -122,7 +122,7 @@ namespace MILELOR.Clound.VALVOZO
                             case DisType.Price:
                                 // The net price is made positive here. For the return sell way it
                                 // is then negated, because return prices are negative.
-                                discountPrice = Math.Abs((decimal)fda.disValue);
+                                discountPrice = Math.Abs(fda.disValue);
                                 //小于零的价格表示倒冲(折扣侯) 退货单价格为负数(折扣侯) 强行转换为正数
                                 if (sellWay == SellWay.XssKpyRk31)
                                     {
@@ -135,9 +135,9 @@ namespace MILELOR.Clound.VALVOZO
                                 // disPayable 80, entered 90 gives (90 - 100 + 80) / 80 = 0.875.
                                 if (this.disPayable != 0)
                                 {
-                                    if ((decimal)fda.disValue - Math.Abs(mainPayable) + Math.Abs(disPayable) >= 0)
+                                    if (fda.disValue - Math.Abs(mainPayable) + Math.Abs(disPayable) >= 0)
                                     {
-                                        disrebate = Math.Abs(((decimal)fda.disValue - Math.Abs(mainPayable) + Math.Abs(this.disPayable)) / this.disPayable);
+                                        disrebate = Math.Abs((fda.disValue - Math.Abs(mainPayable) + Math.Abs(this.disPayable)) / this.disPayable);
                                     }
                                     else
                                     {

@@ -516,7 +516,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                Result result = new Result();
                 string msg = string.Empty;
                 if (this.result.bResult)
                 {
@@ -560,7 +559,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                Result result = new Result();
                 BizPrintTD print = new BizPrintTD();
                 string msg = string.Empty;
                 if (this.result.bResult)

@@ -197,7 +197,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                string str = uPayAmt.sale_amt;
                 switch (code)
                 {
                     // Codes 48 to 57 are the character codes of the digits 0 to 9. Any other code
@@ -242,7 +241,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     txtPay.Text = uPayAmt.sale_amt = "";
                 }
-                payStr = (uPayAmt as MILELOR.Cloud.POS.ControlEx.UserAmt).sale_amt;
+                payStr = uPayAmt.sale_amt;
                 // Rejects a second decimal point. The switch above sets digits only, so no "."
                 // reaches this check.
                 if (enterStr == "." && payStr.IndexOf(".") > -1)
