@@ -33,8 +33,7 @@ namespace MILELOR.Clound.VALVOZO
                 // the line's quantity without its sign, so return lines are checked too.
                 if (qty < Math.Abs(uItem.item_qty))
                 {
-                    bool bln = AuthOper.Authorized("A0");
-                    if (!bln)
+                    if (!AuthOper.Authorized("A0"))
                     {
                         return bRet;
                     }
@@ -226,8 +225,7 @@ namespace MILELOR.Clound.VALVOZO
 
                 if (dQty < Math.Abs(uItem.item_qty))
                 {
-                    bool bln = AuthOper.Authorized("A0");
-                    if (!bln)
+                    if (!AuthOper.Authorized("A0"))
                     {
                         return bRet;
                     }

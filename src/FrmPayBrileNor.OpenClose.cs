@@ -20,8 +20,7 @@ namespace MILELOR.Clound.VALVOZO
             // back on (Pay does on success).
             this.isListen = false;
 
-            bool Sucess = AuthOper.Authorized("AW");
-            if (!Sucess) { this.isListen = true; return; }
+            if (!AuthOper.Authorized("AW")) { this.isListen = true; return; }
 
             FrmItemEdit frm = new FrmItemEdit(OperType.修改优惠, this.mlAmt);
             frm.TopMost = true;
@@ -38,8 +37,7 @@ namespace MILELOR.Clound.VALVOZO
 
                 // Authorises a second time, now against the amount entered. Abs is used because
                 // refunds hold the amount as a negative number.
-                bool SucessNew = AuthOper.Authorized("AW", Math.Abs(newMlAmt));
-                if (!SucessNew) { this.isListen = true; return; }
+                if (!AuthOper.Authorized("AW", Math.Abs(newMlAmt))) { this.isListen = true; return; }
 
                 // Rejects a rounding that would cover the rest of the bill. With payable 100 and
                 // paid 60, rounding 40 gives 40 + 60 - 100 = 0 and is refused, so at least some

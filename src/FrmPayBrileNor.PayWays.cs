@@ -153,8 +153,7 @@ namespace MILELOR.Clound.VALVOZO
                         }
                         // A second A7 check is made with the rebate as a percentage, for example
                         // 87.5 for a rebate of 0.875.
-                        bool flag = AuthOper.Authorized("A7", disrebate * 100);
-                        if (!flag)
+                        if (!AuthOper.Authorized("A7", disrebate * 100))
                         {
                             // disType is reset on every rejection so the form does not stay in a
                             // discounted state with nothing applied.
@@ -808,8 +807,7 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 decimal alDebt = 0;
                 //检查当前会员是否可签账
-                bool pret = VipDebtCertain(out alDebt);
-                if (!pret) { isListen = true; return; }
+                if (!VipDebtCertain(out alDebt)) { isListen = true; return; }
                 payWay = "102";
                 FrmVipDebt pay = new FrmVipDebt(vipInfo);
                 pay.orderAmt = amt;
