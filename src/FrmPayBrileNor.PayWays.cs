@@ -76,7 +76,7 @@ namespace MILELOR.Clound.VALVOZO
                         lblDais.Text = "0.00";
                         BizLog.AddLog(new pos_log
                         {
-                            oper_type = UtilityHandler.ToStringEx(2),
+                            oper_type = ((int)LogType.Item_Discount).ToStringEx(),
                             sheet_no = SheetNo,
                             oper_txt = string.Format("取消整单折扣，应付金额：{0}", this.uTotalAmt.sale_amt)
                         });
@@ -201,7 +201,7 @@ namespace MILELOR.Clound.VALVOZO
                         lblDiscount.Text = UtilityHandler.ToStrForMat(Math.Abs(discount), "0.00");
                         BizLog.AddLog(new pos_log
                         {
-                            oper_type = UtilityHandler.ToStringEx(2),
+                            oper_type = ((int)LogType.Item_Discount).ToStringEx(),
                             sheet_no = SheetNo,
                             oper_txt = string.Format("整单折扣：{0}，应付金额：{1}", this.lblDiscount.Text, this.uTotalAmt.sale_amt)
                         });
@@ -399,7 +399,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Key codes 48 to 57 are the top-row digits, 96 to 105 the numeric-pad digits, 110
                 // the pad decimal point and 190 the period key. Letter shortcuts fall outside
                 // these ranges.
-                if ((keyValue > 47 && keyValue < 58) || (keyValue > 95 && keyValue < 106) || keyValue == 110 || keyValue == 190)
+                if ((keyValue >= (int)Keys.D0 && keyValue <= (int)Keys.D9) || (keyValue >= (int)Keys.NumPad0 && keyValue <= (int)Keys.NumPad9) || keyValue == (int)Keys.Decimal || keyValue == (int)Keys.OemPeriod)
                 {
                     #region 数字键盘或者小键盘
                     // Until the first digit, the prefilled amount is cleared, so typing replaces
@@ -490,13 +490,13 @@ namespace MILELOR.Clound.VALVOZO
                     isFirst = true; 
                     #endregion
                 }
-                else if (keyValue == 8)
+                else if (keyValue == (int)Keys.Back)
                 {
                     // Backspace removes one character from uPayAmt only. The length check stops
                     // Substring failing on an empty string.
                     if (uPayAmt.sale_amt.Length > 0) uPayAmt.sale_amt = uPayAmt.sale_amt.Substring(0, uPayAmt.sale_amt.Length - 1);
                 }
-                else if (keyValue == 46)
+                else if (keyValue == (int)Keys.Delete)
                 {
                     // The Delete key resets to zero, as "-0" on return orders so the next digit
                     // keeps the sign.
