@@ -373,12 +373,10 @@ namespace MILELOR.Clound.VALVOZO
                     {
                         if (vipInfo.is_spare == "1")
                         {
-                            decimal? zs_amt1 = vipInfo.spare_amt;
-                            decimal jx_amt1 = vipInfo.least_amt;
                             // yk is the usable stored value, spare_amt less least_amt, so 50 minus
                             // 20 gives 30. If spare_amt is null, yk is null and "yk > 0" is false,
                             // so only a refund goes on to stored value.
-                            decimal? yk = zs_amt1 - jx_amt1;
+                            decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                             // A refund moves to stored value even when there is no usable balance.
                             if (yk > 0 || sellWay == SellWay.NoValid)
                             {
@@ -421,9 +419,7 @@ namespace MILELOR.Clound.VALVOZO
                     {
                         if (vipInfo.is_spare == "1")
                         {
-                            decimal? zs_amt1 = vipInfo.spare_amt;
-                            decimal jx_amt1 = vipInfo.least_amt;
-                            decimal? yk = zs_amt1 - jx_amt1;
+                            decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                             if (yk > 0 || sellWay == SellWay.NoValid)
                             {
                                 if (BizCommon.GetPosPayWayIsUse("200"))
@@ -516,9 +512,7 @@ namespace MILELOR.Clound.VALVOZO
                             {
                                 if (vipInfo.is_spare == "1")
                                 {
-                                    decimal? zs_amt1 = vipInfo.spare_amt;
-                                    decimal jx_amt1 = vipInfo.least_amt;
-                                    decimal? yk = zs_amt1 - jx_amt1;
+                                    decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                     if (yk > 0 || sellWay == SellWay.NoValid)
                                     {
                                         if (BizCommon.GetPosPayWayIsUse("200"))
@@ -558,9 +552,7 @@ namespace MILELOR.Clound.VALVOZO
                         {
                             if (vipInfo.is_spare == "1")
                             {
-                                decimal? zs_amt1 = vipInfo.spare_amt;
-                                decimal jx_amt1 = vipInfo.least_amt;
-                                decimal? yk = zs_amt1 - jx_amt1;
+                                decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                 if (yk > 0  || sellWay == SellWay.NoValid)
                                 {
                                     if (BizCommon.GetPosPayWayIsUse("200"))
@@ -604,9 +596,7 @@ namespace MILELOR.Clound.VALVOZO
                             {
                                 if (vipInfo.is_spare == "1")
                                 {
-                                    decimal? zs_amt1 = vipInfo.spare_amt;
-                                    decimal jx_amt1 = vipInfo.least_amt;
-                                    decimal? yk = zs_amt1 - jx_amt1;
+                                    decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                     if (yk > 0 || sellWay == SellWay.NoValid)
                                     {
                                         if (BizCommon.GetPosPayWayIsUse("200"))
@@ -645,9 +635,7 @@ namespace MILELOR.Clound.VALVOZO
                         {
                             if (vipInfo.is_spare == "1")
                             {
-                                decimal? zs_amt1 = vipInfo.spare_amt;
-                                decimal jx_amt1 = vipInfo.least_amt;
-                                decimal? yk = zs_amt1 - jx_amt1;
+                                decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                 if (yk > 0 || sellWay == SellWay.NoValid)
                                 {
                                     if (BizCommon.GetPosPayWayIsUse("200"))
