@@ -59,11 +59,11 @@ namespace MILELOR.Clound.VALVOZO
                         SaleDetail = disItemInfo.details;
                         payable = disItemInfo.disPay;
                         //不管折扣如何抹零都要计算
-                        string localItem = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
+                        string isMoneyRudPriceAmt = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
                         // Setting value "3" makes the payable get rounded again after any discount
                         // change. roundAmt keeps the difference so it can be shown, and payable
                         // keeps the rounded figure.
-                        if (localItem == "3")
+                        if (isMoneyRudPriceAmt == "3")
                         {
                             decimal rudPay = BizPrice.GetPosdecimal(payable);
                             this.roundAmt = payable - rudPay;
@@ -185,8 +185,8 @@ namespace MILELOR.Clound.VALVOZO
                             }
                         }
                         //不管折扣如何抹零都要计算
-                        string localItem = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
-                        if (localItem == "3")
+                        string isMoneyRudPriceAmt = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
+                        if (isMoneyRudPriceAmt == "3")
                         {
                             decimal rudPay = BizPrice.GetPosdecimal(payable);
                             this.roundAmt = payable - rudPay;

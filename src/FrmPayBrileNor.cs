@@ -723,8 +723,8 @@ namespace MILELOR.Clound.VALVOZO
 
                 // Up to seven characters fit the large font. 1234.56 fits, while 12345.67 (eight
                 // characters) drops to 18.25pt, and so does -1234.56 because the sign counts.
-                var pattern = payable.ToString("0.00");
-                if (pattern.Length > 7)
+                var payableText = payable.ToString("0.00");
+                if (payableText.Length > 7)
                 {
                     uTotalAmt.AmtFont = new Font("微软雅黑", 18.25F, FontStyle.Bold);
                 }
