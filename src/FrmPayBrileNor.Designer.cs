@@ -57,7 +57,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum2 = new MILELOR.Cloud.POS.ControlEx.Bntex();
             this.btnnum3 = new MILELOR.Cloud.POS.ControlEx.Bntex();
             this.btnnum0 = new MILELOR.Cloud.POS.ControlEx.Bntex();
-            this.btnnum1_ = new MILELOR.Cloud.POS.ControlEx.Bntex();
+            this.btnnumDot = new MILELOR.Cloud.POS.ControlEx.Bntex();
             this.btnDel = new MILELOR.Cloud.POS.ControlEx.Bntex();
             this.btnPay = new MILELOR.Cloud.POS.ControlEx.Bntex();
             this.pnlPayType = new MILELOR.Cloud.POS.ControlEx.PanelLine(this.components);
@@ -429,7 +429,7 @@ namespace MILELOR.Clound.VALVOZO
             this.pnlControl.Controls.Add(this.btnnum2);
             this.pnlControl.Controls.Add(this.btnnum3);
             this.pnlControl.Controls.Add(this.btnnum0);
-            this.pnlControl.Controls.Add(this.btnnum1_);
+            this.pnlControl.Controls.Add(this.btnnumDot);
             this.pnlControl.Controls.Add(this.btnDel);
             this.pnlControl.Controls.Add(this.btnPay);
             this.pnlControl.Location = new System.Drawing.Point(415, 135);
@@ -535,16 +535,16 @@ namespace MILELOR.Clound.VALVOZO
             this.btnnum0.TabStop = false;
             this.btnnum0.Tag = System.Windows.Forms.Keys.D0;
             this.btnnum0.Click += new System.EventHandler(this.btnNum_Click);
-            // btnnum1_
-            this.btnnum1_.Location = new System.Drawing.Point(140, 178);
-            this.btnnum1_.Size = new System.Drawing.Size(64, 54);
-            this.btnnum1_.Name = "btnnum1_";
-            this.btnnum1_.ButtonText = ".";
-            this.btnnum1_.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
-            this.btnnum1_.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
-            this.btnnum1_.TabStop = false;
-            this.btnnum1_.Tag = System.Windows.Forms.Keys.OemPeriod;
-            this.btnnum1_.Click += new System.EventHandler(this.btnNum_Click);
+            // btnnumDot
+            this.btnnumDot.Location = new System.Drawing.Point(140, 178);
+            this.btnnumDot.Size = new System.Drawing.Size(64, 54);
+            this.btnnumDot.Name = "btnnumDot";
+            this.btnnumDot.ButtonText = ".";
+            this.btnnumDot.ButtonLostColor = System.Drawing.Color.FromArgb(236, 240, 241);
+            this.btnnumDot.ForeFont = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Bold);
+            this.btnnumDot.TabStop = false;
+            this.btnnumDot.Tag = System.Windows.Forms.Keys.OemPeriod;
+            this.btnnumDot.Click += new System.EventHandler(this.btnNum_Click);
             // btnDel
             this.btnDel.Location = new System.Drawing.Point(208, 4);
             this.btnDel.Size = new System.Drawing.Size(68, 112);

@@ -832,7 +832,7 @@ namespace MILELOR.Clound.VALVOZO
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum9;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum6;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum5;
-        private MILELOR.Cloud.POS.ControlEx.Bntex btnnum1_;
+        private MILELOR.Cloud.POS.ControlEx.Bntex btnnumDot;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum8;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum2;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum3;
