@@ -6,7 +6,7 @@ namespace MILELOR.Clound.VALVOZO
     
 
 	/// <summary>
-	/// 换行类型
+	/// 折扣类型
 	/// </summary>
     public enum DisType : byte
     {
