@@ -197,7 +197,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                string str = uPayAmt.sale_amt;
                 switch (code)
                 {
                     // Codes 48 to 57 are the character codes of the digits 0 to 9. Any other code
@@ -242,7 +241,7 @@ namespace MILELOR.Clound.VALVOZO
                 {
                     txtPay.Text = uPayAmt.sale_amt = "";
                 }
-                payStr = (uPayAmt as MILELOR.Cloud.POS.ControlEx.UserAmt).sale_amt;
+                payStr = uPayAmt.sale_amt;
                 // Rejects a second decimal point. The switch above sets digits only, so no "."
                 // reaches this check.
                 if (enterStr == "." && payStr.IndexOf(".") > -1)
@@ -374,12 +373,10 @@ namespace MILELOR.Clound.VALVOZO
                     {
                         if (vipInfo.is_spare == "1")
                         {
-                            decimal? zs_amt1 = vipInfo.spare_amt;
-                            decimal jx_amt1 = vipInfo.least_amt;
                             // yk is the usable stored value, spare_amt less least_amt, so 50 minus
                             // 20 gives 30. If spare_amt is null, yk is null and "yk > 0" is false,
                             // so only a refund goes on to stored value.
-                            decimal? yk = zs_amt1 - jx_amt1;
+                            decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                             // A refund moves to stored value even when there is no usable balance.
                             if (yk > 0 || sellWay == SellWay.NoValid)
                             {
@@ -422,9 +419,7 @@ namespace MILELOR.Clound.VALVOZO
                     {
                         if (vipInfo.is_spare == "1")
                         {
-                            decimal? zs_amt1 = vipInfo.spare_amt;
-                            decimal jx_amt1 = vipInfo.least_amt;
-                            decimal? yk = zs_amt1 - jx_amt1;
+                            decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                             if (yk > 0 || sellWay == SellWay.NoValid)
                             {
                                 if (BizCommon.GetPosPayWayIsUse("200"))
@@ -517,9 +512,7 @@ namespace MILELOR.Clound.VALVOZO
                             {
                                 if (vipInfo.is_spare == "1")
                                 {
-                                    decimal? zs_amt1 = vipInfo.spare_amt;
-                                    decimal jx_amt1 = vipInfo.least_amt;
-                                    decimal? yk = zs_amt1 - jx_amt1;
+                                    decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                     if (yk > 0 || sellWay == SellWay.NoValid)
                                     {
                                         if (BizCommon.GetPosPayWayIsUse("200"))
@@ -559,9 +552,7 @@ namespace MILELOR.Clound.VALVOZO
                         {
                             if (vipInfo.is_spare == "1")
                             {
-                                decimal? zs_amt1 = vipInfo.spare_amt;
-                                decimal jx_amt1 = vipInfo.least_amt;
-                                decimal? yk = zs_amt1 - jx_amt1;
+                                decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                 if (yk > 0  || sellWay == SellWay.NoValid)
                                 {
                                     if (BizCommon.GetPosPayWayIsUse("200"))
@@ -605,9 +596,7 @@ namespace MILELOR.Clound.VALVOZO
                             {
                                 if (vipInfo.is_spare == "1")
                                 {
-                                    decimal? zs_amt1 = vipInfo.spare_amt;
-                                    decimal jx_amt1 = vipInfo.least_amt;
-                                    decimal? yk = zs_amt1 - jx_amt1;
+                                    decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                     if (yk > 0 || sellWay == SellWay.NoValid)
                                     {
                                         if (BizCommon.GetPosPayWayIsUse("200"))
@@ -646,9 +635,7 @@ namespace MILELOR.Clound.VALVOZO
                         {
                             if (vipInfo.is_spare == "1")
                             {
-                                decimal? zs_amt1 = vipInfo.spare_amt;
-                                decimal jx_amt1 = vipInfo.least_amt;
-                                decimal? yk = zs_amt1 - jx_amt1;
+                                decimal? yk = vipInfo.spare_amt - vipInfo.least_amt;
                                 if (yk > 0 || sellWay == SellWay.NoValid)
                                 {
                                     if (BizCommon.GetPosPayWayIsUse("200"))
@@ -736,8 +723,8 @@ namespace MILELOR.Clound.VALVOZO
 
                 // Up to seven characters fit the large font. 1234.56 fits, while 12345.67 (eight
                 // characters) drops to 18.25pt, and so does -1234.56 because the sign counts.
-                var pattern = payable.ToString("0.00");
-                if (pattern.Length > 7)
+                var payableText = payable.ToString("0.00");
+                if (payableText.Length > 7)
                 {
                     uTotalAmt.AmtFont = new Font("微软雅黑", 18.25F, FontStyle.Bold);
                 }
@@ -845,7 +832,7 @@ namespace MILELOR.Clound.VALVOZO
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum9;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum6;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum5;
-        private MILELOR.Cloud.POS.ControlEx.Bntex btnnum1_;
+        private MILELOR.Cloud.POS.ControlEx.Bntex btnnumDot;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum8;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum2;
         private MILELOR.Cloud.POS.ControlEx.Bntex btnnum3;

@@ -35,7 +35,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Clears TopMost before the wait dialog and message boxes that this step may show.
                 if (this.TopMost) this.TopMost = false;
 
-                string showpSaleOrgSheet = "0";
+                string payWayIsIntegral = "0";
 
                 //整单打折后，将折扣信息进行备注
                 if (disrebate != 1)
@@ -181,10 +181,9 @@ namespace MILELOR.Clound.VALVOZO
                         pay.vipin_id = pay.pay_memo;
                     pays.Add(pay);
 
-                    // The variable is reused here to hold the row's paywayIsIntegral flag. Rows
-                    // flagged "0" add to the amount paid with points.
-                    showpSaleOrgSheet = dr.Cells["paywayIsIntegral"].Value.ToStringEx();
-                    if (showpSaleOrgSheet == "0")
+                    // Rows whose paywayIsIntegral flag is "0" add to the amount paid with points.
+                    payWayIsIntegral = dr.Cells["paywayIsIntegral"].Value.ToStringEx();
+                    if (payWayIsIntegral == "0")
                         vipIntegralAmt += pay.pay_amt.ToDecimal();
                 }
 
@@ -466,30 +465,30 @@ namespace MILELOR.Clound.VALVOZO
                     // isPrint has already checked the printer name and IsPrint. IsNormalPrint
                     // gates the normal receipt. The TD receipt is gated on its own by TDPrintName
                     // and IsTDPrint.
-                    bool flag = false;
+                    bool isNormalPrint = false;
                     if (string.IsNullOrWhiteSpace(SysPara.Instance.setupPrintSet.PrinterName))
-                        flag = false;
+                        isNormalPrint = false;
                     else if (!SysPara.Instance.setupPrintSet.IsNormalPrint)
-                        flag = false;
+                        isNormalPrint = false;
                     else
                     {
-                        flag = true;
+                        isNormalPrint = true;
                     }
-                    if (flag)
+                    if (isNormalPrint)
                     {
                         DoPrint();
                     }
 
-                    bool falg2 = false;
+                    bool isTDPrint = false;
                     if (string.IsNullOrWhiteSpace(SysPara.Instance.setupPrintSet.TDPrintName))
-                        falg2 = false;
+                        isTDPrint = false;
                     else if (!SysPara.Instance.setupPrintSet.IsTDPrint)
-                        falg2 = false;
+                        isTDPrint = false;
                     else
                     {
-                        falg2 = true;
+                        isTDPrint = true;
                     }
-                    if (falg2)
+                    if (isTDPrint)
                     {
                         DoTDPrint();
                     }
@@ -517,7 +516,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                Result result = new Result();
                 string msg = string.Empty;
                 if (this.result.bResult)
                 {
@@ -561,7 +559,6 @@ namespace MILELOR.Clound.VALVOZO
         {
             try
             {
-                Result result = new Result();
                 BizPrintTD print = new BizPrintTD();
                 string msg = string.Empty;
                 if (this.result.bResult)

@@ -20,8 +20,7 @@ namespace MILELOR.Clound.VALVOZO
             // back on (Pay does on success).
             this.isListen = false;
 
-            bool Sucess = AuthOper.Authorized("AW");
-            if (!Sucess) { this.isListen = true; return; }
+            if (!AuthOper.Authorized("AW")) { this.isListen = true; return; }
 
             FrmItemEdit frm = new FrmItemEdit(OperType.修改优惠, this.mlAmt);
             frm.TopMost = true;
@@ -38,8 +37,7 @@ namespace MILELOR.Clound.VALVOZO
 
                 // Authorises a second time, now against the amount entered. Abs is used because
                 // refunds hold the amount as a negative number.
-                bool SucessNew = AuthOper.Authorized("AW", Math.Abs(newMlAmt));
-                if (!SucessNew) { this.isListen = true; return; }
+                if (!AuthOper.Authorized("AW", Math.Abs(newMlAmt))) { this.isListen = true; return; }
 
                 // Rejects a rounding that would cover the rest of the bill. With payable 100 and
                 // paid 60, rounding 40 gives 40 + 60 - 100 = 0 and is refused, so at least some
@@ -185,7 +183,7 @@ namespace MILELOR.Clound.VALVOZO
                         btnZhifb_Click(sender, e); break;
                     case "500":
                     case "btnWeiXin":
-                        btnBank_Click(sender, e); break;
+                        btnWeiXin_Click(sender, e); break;
                     case "502":
                     case "btnBWPay":
                         btnBWPay_Click(sender, e); break;
@@ -194,7 +192,7 @@ namespace MILELOR.Clound.VALVOZO
                         bntVipPay_Click(sender, e); break;
                     case "300":
                     case "btnBank":
-                        btnBank_Click_1(sender, e); break;
+                        btnBank_Click(sender, e); break;
                     case "102":
                     case "btnvipDebt":
                         btnvipDebt_Click(sender, e); break;
@@ -222,12 +220,12 @@ namespace MILELOR.Clound.VALVOZO
 
                 if (this.disType != DisType.None) //回退折扣操作
                 {
-                    bq(DisType.CancelDis, this.disrebate);
+                    OnItemDiscount(DisType.CancelDis, this.disrebate);
                     BizLog.AddLog(new pos_log() { oper_type = ((int)LogType.Item_Discount).ToStringEx(), sheet_no = this.SheetNo, oper_txt = "取消整单折扣" });
                 }
                 else
                 {
-                    bq(DisType.None, 1);
+                    OnItemDiscount(DisType.None, 1);
                 }
 
                 this.tokenList = null;

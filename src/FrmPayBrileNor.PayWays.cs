@@ -53,17 +53,17 @@ namespace MILELOR.Clound.VALVOZO
                         this.pnlDis.Visible = false;
                         // Recalculating with CancelDis and a rebate of 1 rebuilds the sale lines
                         // and payable at full price.
-                        DiscountItemInfo disItemInfo = bq(DisType.CancelDis, disrebate);
+                        DiscountItemInfo disItemInfo = OnItemDiscount(DisType.CancelDis, disrebate);
 
                         SaleDetail = new List<pos_detail>();
                         SaleDetail = disItemInfo.details;
                         payable = disItemInfo.disPay;
                         //不管折扣如何抹零都要计算
-                        string localItem = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
+                        string isMoneyRudPriceAmt = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
                         // Setting value "3" makes the payable get rounded again after any discount
                         // change. roundAmt keeps the difference so it can be shown, and payable
                         // keeps the rounded figure.
-                        if (localItem == "3")
+                        if (isMoneyRudPriceAmt == "3")
                         {
                             decimal rudPay = BizPrice.GetPosdecimal(payable);
                             this.roundAmt = payable - rudPay;
@@ -76,7 +76,7 @@ namespace MILELOR.Clound.VALVOZO
                         lblDais.Text = "0.00";
                         BizLog.AddLog(new pos_log
                         {
-                            oper_type = UtilityHandler.ToStringEx(2),
+                            oper_type = ((int)LogType.Item_Discount).ToStringEx(),
                             sheet_no = SheetNo,
                             oper_txt = string.Format("取消整单折扣，应付金额：{0}", this.uTotalAmt.sale_amt)
                         });
@@ -122,7 +122,7 @@ namespace MILELOR.Clound.VALVOZO
                             case DisType.Price:
                                 // The net price is made positive here. For the return sell way it
                                 // is then negated, because return prices are negative.
-                                discountPrice = Math.Abs((decimal)fda.disValue);
+                                discountPrice = Math.Abs(fda.disValue);
                                 //小于零的价格表示倒冲(折扣侯) 退货单价格为负数(折扣侯) 强行转换为正数
                                 if (sellWay == SellWay.Return)
                                     {
@@ -135,9 +135,9 @@ namespace MILELOR.Clound.VALVOZO
                                 // disPayable 80, entered 90 gives (90 - 100 + 80) / 80 = 0.875.
                                 if (this.disPayable != 0)
                                 {
-                                    if ((decimal)fda.disValue - Math.Abs(mainPayable) + Math.Abs(disPayable) >= 0)
+                                    if (fda.disValue - Math.Abs(mainPayable) + Math.Abs(disPayable) >= 0)
                                     {
-                                        disrebate = Math.Abs(((decimal)fda.disValue - Math.Abs(mainPayable) + Math.Abs(this.disPayable)) / this.disPayable);
+                                        disrebate = Math.Abs((fda.disValue - Math.Abs(mainPayable) + Math.Abs(this.disPayable)) / this.disPayable);
                                     }
                                     else
                                     {
@@ -153,8 +153,7 @@ namespace MILELOR.Clound.VALVOZO
                         }
                         // A second A7 check is made with the rebate as a percentage, for example
                         // 87.5 for a rebate of 0.875.
-                        bool flag = AuthOper.Authorized("A7", disrebate * 100);
-                        if (!flag)
+                        if (!AuthOper.Authorized("A7", disrebate * 100))
                         {
                             // disType is reset on every rejection so the form does not stay in a
                             // discounted state with nothing applied.
@@ -162,7 +161,7 @@ namespace MILELOR.Clound.VALVOZO
                             return;
                         }
                         pnlDis.Visible = true;
-                        DiscountItemInfo disItemInfo = bq(disType, disrebate);
+                        DiscountItemInfo disItemInfo = OnItemDiscount(disType, disrebate);
                         SaleDetail = new List<pos_detail>();
                         SaleDetail = disItemInfo.details;
                         if (disType == DisType.Discount)
@@ -186,8 +185,8 @@ namespace MILELOR.Clound.VALVOZO
                             }
                         }
                         //不管折扣如何抹零都要计算
-                        string localItem = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
-                        if (localItem == "3")
+                        string isMoneyRudPriceAmt = BizSystem.GetValue("IsMoneyRudPriceAmt", false);
+                        if (isMoneyRudPriceAmt == "3")
                         {
                             decimal rudPay = BizPrice.GetPosdecimal(payable);
                             this.roundAmt = payable - rudPay;
@@ -202,7 +201,7 @@ namespace MILELOR.Clound.VALVOZO
                         lblDiscount.Text = UtilityHandler.ToStrForMat(Math.Abs(discount), "0.00");
                         BizLog.AddLog(new pos_log
                         {
-                            oper_type = UtilityHandler.ToStringEx(2),
+                            oper_type = ((int)LogType.Item_Discount).ToStringEx(),
                             sheet_no = SheetNo,
                             oper_txt = string.Format("整单折扣：{0}，应付金额：{1}", this.lblDiscount.Text, this.uTotalAmt.sale_amt)
                         });
@@ -292,7 +291,7 @@ namespace MILELOR.Clound.VALVOZO
         #endregion
 
         #region 微信支付
-        private void btnBank_Click(object sender, EventArgs e)
+        private void btnWeiXin_Click(object sender, EventArgs e)
         {
             try
             {
@@ -379,13 +378,13 @@ namespace MILELOR.Clound.VALVOZO
                             btnZhifb_Click(sender, e); break;
                     case Keys.W:
                         if (weiXinKey)
-                            btnBank_Click(sender, e); break;
+                            btnWeiXin_Click(sender, e); break;
                     case Keys.V:
                         if (vipPayKey)
                             bntVipPay_Click(sender, e); break;
                     case Keys.B:
                         if (bankPayKey)
-                            btnBank_Click_1(sender, e); break;
+                            btnBank_Click(sender, e); break;
                     case Keys.Y:
                         if (bwPayKwy)
                             btnBWPay_Click(sender, e); break;
@@ -400,7 +399,7 @@ namespace MILELOR.Clound.VALVOZO
                 // Key codes 48 to 57 are the top-row digits, 96 to 105 the numeric-pad digits, 110
                 // the pad decimal point and 190 the period key. Letter shortcuts fall outside
                 // these ranges.
-                if ((keyValue > 47 && keyValue < 58) || (keyValue > 95 && keyValue < 106) || keyValue == 110 || keyValue == 190)
+                if ((keyValue >= (int)Keys.D0 && keyValue <= (int)Keys.D9) || (keyValue >= (int)Keys.NumPad0 && keyValue <= (int)Keys.NumPad9) || keyValue == (int)Keys.Decimal || keyValue == (int)Keys.OemPeriod)
                 {
                     #region 数字键盘或者小键盘
                     // Until the first digit, the prefilled amount is cleared, so typing replaces
@@ -491,13 +490,13 @@ namespace MILELOR.Clound.VALVOZO
                     isFirst = true; 
                     #endregion
                 }
-                else if (keyValue == 8)
+                else if (keyValue == (int)Keys.Back)
                 {
                     // Backspace removes one character from uPayAmt only. The length check stops
                     // Substring failing on an empty string.
                     if (uPayAmt.sale_amt.Length > 0) uPayAmt.sale_amt = uPayAmt.sale_amt.Substring(0, uPayAmt.sale_amt.Length - 1);
                 }
-                else if (keyValue == 46)
+                else if (keyValue == (int)Keys.Delete)
                 {
                     // The Delete key resets to zero, as "-0" on return orders so the next digit
                     // keeps the sign.
@@ -645,7 +644,7 @@ namespace MILELOR.Clound.VALVOZO
         /// <summary>
         /// 银行付款
         /// </summary>
-        private void btnBank_Click_1(object sender, EventArgs e)
+        private void btnBank_Click(object sender, EventArgs e)
         {
             try
             {
@@ -808,8 +807,7 @@ namespace MILELOR.Clound.VALVOZO
                 }
                 decimal alDebt = 0;
                 //检查当前会员是否可签账
-                bool pret = VipDebtCertain(out alDebt);
-                if (!pret) { isListen = true; return; }
+                if (!VipDebtCertain(out alDebt)) { isListen = true; return; }
                 payWay = "102";
                 FrmVipDebt pay = new FrmVipDebt(vipInfo);
                 pay.orderAmt = amt;
