@@ -171,9 +171,7 @@ namespace MILELOR.Clound.VALVOZO
             // match.
             decimal dRet = 0;
 
-            List<UserItem> list = new List<UserItem>();
-
-            list = FrmSaleBrileNor.listUserItem;
+            List<UserItem> list = FrmSaleBrileNor.listUserItem;
 
             foreach (UserItem ui in list)
             {
@@ -333,9 +331,7 @@ namespace MILELOR.Clound.VALVOZO
             // Component children are skipped.
             decimal dRet = 0;
 
-            List<UserItem> list = new List<UserItem>();
-
-            list = FrmSaleBrileNor.listUserItem;
+            List<UserItem> list = FrmSaleBrileNor.listUserItem;
 
             foreach (UserItem ui in list)
             {
@@ -379,9 +375,7 @@ namespace MILELOR.Clound.VALVOZO
             // changed by hand are left out.
             decimal dRet = 0;
 
-            List<UserItem> list = new List<UserItem>();
-
-            list = FrmSaleBrileNor.listUserItem;
+            List<UserItem> list = FrmSaleBrileNor.listUserItem;
 
             foreach (UserItem ui in list)
             {

@@ -55,7 +55,6 @@ namespace MILELOR.Clound.VALVOZO
                         // and payable at full price.
                         DiscountItemInfo disItemInfo = OnItemDiscount(DisType.CancelDis, disrebate);
 
-                        SaleDetail = new List<pos_detail>();
                         SaleDetail = disItemInfo.details;
                         payable = disItemInfo.disPay;
                         //不管折扣如何抹零都要计算
@@ -162,7 +161,6 @@ namespace MILELOR.Clound.VALVOZO
                         }
                         pnlDis.Visible = true;
                         DiscountItemInfo disItemInfo = OnItemDiscount(disType, disrebate);
-                        SaleDetail = new List<pos_detail>();
                         SaleDetail = disItemInfo.details;
                         if (disType == DisType.Discount)
                         {

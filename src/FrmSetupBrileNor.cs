@@ -2387,7 +2387,7 @@ namespace MILELOR.Clound.VALVOZO
                         break;
                 }
                 //测试参数
-                BizCommon bizCommon = new BizCommon(); ;//公共业务类
+                BizCommon bizCommon = new BizCommon();//公共业务类
                 try
                 {
                     DataTable dt = bizCommon.GetTabFieldDesc(tableSet);
