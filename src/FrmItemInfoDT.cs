@@ -113,16 +113,16 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panelLine1
             // 
-            this.panelLine1.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
+            this.panelLine1.BorderColor = System.Drawing.Color.FromArgb(165, 172, 181);
             this.panelLine1.BorderType = System.Windows.Forms.DockStyle.None;
             this.panelLine1.Controls.Add(this.dgvItemlist);
             this.panelLine1.Controls.Add(this.panelLine2);
             this.panelLine1.CornerRadius = 8;
             this.panelLine1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panelLine1.GotColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(153)))), ((int)(((byte)(255)))));
+            this.panelLine1.GotColor = System.Drawing.Color.FromArgb(51, 153, 255);
             this.panelLine1.Grp = 1;
             this.panelLine1.Location = new System.Drawing.Point(0, 61);
-            this.panelLine1.LostColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.panelLine1.LostColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.panelLine1.Name = "panelLine1";
             this.panelLine1.Size = new System.Drawing.Size(848, 580);
             this.panelLine1.TabIndex = 0;
@@ -137,8 +137,8 @@ namespace MILELOR.Clound.VALVOZO
             this.dgvItemlist.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.None;
             this.dgvItemlist.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(244)))), ((int)(((byte)(244)))), ((int)(((byte)(244)))));
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(244, 244, 244);
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             dataGridViewCellStyle1.ForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -156,7 +156,7 @@ namespace MILELOR.Clound.VALVOZO
             this.ColSalePrice});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             dataGridViewCellStyle2.ForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -171,7 +171,7 @@ namespace MILELOR.Clound.VALVOZO
             this.dgvItemlist.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             dataGridViewCellStyle3.ForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -248,7 +248,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panelLine2
             // 
-            this.panelLine2.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
+            this.panelLine2.BorderColor = System.Drawing.Color.FromArgb(165, 172, 181);
             this.panelLine2.BorderType = System.Windows.Forms.DockStyle.None;
             this.panelLine2.Controls.Add(this.btnNew);
             this.panelLine2.Controls.Add(this.btnPageQuery);
@@ -268,14 +268,14 @@ namespace MILELOR.Clound.VALVOZO
             this.btnNew.BorderColor = System.Drawing.Color.Transparent;
             this.btnNew.BorderType = System.Windows.Forms.DockStyle.None;
             this.btnNew.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.STYLE2;
-            this.btnNew.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(13)))), ((int)(((byte)(202)))), ((int)(((byte)(220)))));
-            this.btnNew.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(21)))), ((int)(((byte)(184)))), ((int)(((byte)(199)))));
+            this.btnNew.ButtonGotColor = System.Drawing.Color.FromArgb(13, 202, 220);
+            this.btnNew.ButtonLostColor = System.Drawing.Color.FromArgb(21, 184, 199);
             this.btnNew.ButtonText = "新增";
             this.btnNew.CornerRadius = 8;
             this.btnNew.EnterColor = System.Drawing.Color.Green;
-            this.btnNew.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnNew.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnNew.ForeFont = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnNew.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnNew.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnNew.ForeFont = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.btnNew.Grp = 2;
             this.btnNew.HotKey = "";
             this.btnNew.IsPay = "0";
@@ -290,7 +290,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // btnPageQuery
             // 
-            this.btnPageQuery.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.btnPageQuery.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.btnPageQuery.indexPage = 1;
             this.btnPageQuery.Location = new System.Drawing.Point(15, 7);
             this.btnPageQuery.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -305,13 +305,13 @@ namespace MILELOR.Clound.VALVOZO
             this.btnCancel.BorderColor = System.Drawing.Color.Transparent;
             this.btnCancel.BorderType = System.Windows.Forms.DockStyle.None;
             this.btnCancel.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.STYLE2;
-            this.btnCancel.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(245)))), ((int)(((byte)(2)))));
-            this.btnCancel.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
+            this.btnCancel.ButtonGotColor = System.Drawing.Color.FromArgb(204, 245, 2);
+            this.btnCancel.ButtonLostColor = System.Drawing.Color.FromArgb(168, 202, 2);
             this.btnCancel.ButtonText = "取消";
             this.btnCancel.CornerRadius = 8;
             this.btnCancel.EnterColor = System.Drawing.Color.Green;
-            this.btnCancel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnCancel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+            this.btnCancel.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnCancel.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.btnCancel.ForeFont = new System.Drawing.Font("微软雅黑", 9F);
             this.btnCancel.Grp = 2;
             this.btnCancel.HotKey = "";
@@ -340,7 +340,7 @@ namespace MILELOR.Clound.VALVOZO
             // panelLine4
             // 
             this.panelLine4.BackColor = System.Drawing.Color.White;
-            this.panelLine4.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
+            this.panelLine4.BorderColor = System.Drawing.Color.FromArgb(165, 172, 181);
             this.panelLine4.BorderType = System.Windows.Forms.DockStyle.None;
             this.panelLine4.Controls.Add(this.txtSechKey);
             this.panelLine4.Controls.Add(this.picSearch);
@@ -355,7 +355,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // txtSechKey
             // 
-            this.txtSechKey.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtSechKey.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtSechKey.HintText = "条码/货号/名称";
             this.txtSechKey.Location = new System.Drawing.Point(3, 5);
             this.txtSechKey.MaxLength = 30;
@@ -379,8 +379,8 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // lblTitle
             // 
-            this.lblTitle.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.lblTitle.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.lblTitle.Location = new System.Drawing.Point(11, 16);
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new System.Drawing.Size(103, 29);

@@ -56,7 +56,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panelLine1
             // 
-            this.panelLine1.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
+            this.panelLine1.BorderColor = System.Drawing.Color.FromArgb(165, 172, 181);
             this.panelLine1.BorderType = System.Windows.Forms.DockStyle.Fill;
             this.panelLine1.Controls.Add(this.cmbItemFlag);
             this.panelLine1.Controls.Add(this.label6);
@@ -118,9 +118,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSize.ButtonText = "";
             this.btnSize.CornerRadius = 8;
             this.btnSize.EnterColor = System.Drawing.Color.Green;
-            this.btnSize.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnSize.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnSize.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnSize.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnSize.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnSize.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnSize.Grp = 2;
             this.btnSize.HotKey = "";
             this.btnSize.IsPay = "0";
@@ -177,9 +177,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnUnit.ButtonText = "";
             this.btnUnit.CornerRadius = 8;
             this.btnUnit.EnterColor = System.Drawing.Color.Green;
-            this.btnUnit.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnUnit.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnUnit.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnUnit.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnUnit.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnUnit.Grp = 2;
             this.btnUnit.HotKey = "";
             this.btnUnit.IsPay = "0";
@@ -203,9 +203,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSalePrice.ButtonText = "";
             this.btnSalePrice.CornerRadius = 8;
             this.btnSalePrice.EnterColor = System.Drawing.Color.Green;
-            this.btnSalePrice.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnSalePrice.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnSalePrice.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnSalePrice.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnSalePrice.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnSalePrice.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnSalePrice.Grp = 2;
             this.btnSalePrice.HotKey = "";
             this.btnSalePrice.IsPay = "0";
@@ -229,9 +229,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnName.ButtonText = "";
             this.btnName.CornerRadius = 8;
             this.btnName.EnterColor = System.Drawing.Color.Green;
-            this.btnName.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnName.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnName.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnName.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnName.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnName.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnName.Grp = 2;
             this.btnName.HotKey = "";
             this.btnName.IsPay = "0";
@@ -255,9 +255,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnInPrice.ButtonText = "";
             this.btnInPrice.CornerRadius = 8;
             this.btnInPrice.EnterColor = System.Drawing.Color.Green;
-            this.btnInPrice.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnInPrice.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnInPrice.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnInPrice.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnInPrice.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnInPrice.ForeFont = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnInPrice.Grp = 2;
             this.btnInPrice.HotKey = "";
             this.btnInPrice.IsPay = "0";
@@ -293,14 +293,14 @@ namespace MILELOR.Clound.VALVOZO
             this.bntClose.BorderColor = System.Drawing.Color.Transparent;
             this.bntClose.BorderType = System.Windows.Forms.DockStyle.None;
             this.bntClose.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.Custom;
-            this.bntClose.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(245)))), ((int)(((byte)(2)))));
-            this.bntClose.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(168)))), ((int)(((byte)(202)))), ((int)(((byte)(2)))));
+            this.bntClose.ButtonGotColor = System.Drawing.Color.FromArgb(204, 245, 2);
+            this.bntClose.ButtonLostColor = System.Drawing.Color.FromArgb(168, 202, 2);
             this.bntClose.ButtonText = "取消(Esc)";
             this.bntClose.CornerRadius = 8;
             this.bntClose.EnterColor = System.Drawing.Color.Green;
-            this.bntClose.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.bntClose.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.bntClose.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.bntClose.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.bntClose.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.bntClose.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.bntClose.Grp = 2;
             this.bntClose.HotKey = "";
             this.bntClose.IsPay = "0";
@@ -318,14 +318,14 @@ namespace MILELOR.Clound.VALVOZO
             this.btnNew.BorderColor = System.Drawing.Color.Transparent;
             this.btnNew.BorderType = System.Windows.Forms.DockStyle.None;
             this.btnNew.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.Custom;
-            this.btnNew.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(13)))), ((int)(((byte)(202)))), ((int)(((byte)(220)))));
-            this.btnNew.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(13)))), ((int)(((byte)(202)))), ((int)(((byte)(200)))));
+            this.btnNew.ButtonGotColor = System.Drawing.Color.FromArgb(13, 202, 220);
+            this.btnNew.ButtonLostColor = System.Drawing.Color.FromArgb(13, 202, 200);
             this.btnNew.ButtonText = "新建(F5)";
             this.btnNew.CornerRadius = 8;
             this.btnNew.EnterColor = System.Drawing.Color.Green;
-            this.btnNew.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnNew.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnNew.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnNew.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnNew.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnNew.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnNew.Grp = 2;
             this.btnNew.HotKey = "";
             this.btnNew.IsPay = "0";
@@ -360,7 +360,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // txtInPrice
             // 
-            this.txtInPrice.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtInPrice.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtInPrice.HintText = null;
             this.txtInPrice.Location = new System.Drawing.Point(70, 213);
             this.txtInPrice.MaxLength = 15;
@@ -375,7 +375,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // txtItemName
             // 
-            this.txtItemName.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtItemName.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtItemName.HintText = null;
             this.txtItemName.Location = new System.Drawing.Point(333, 78);
             this.txtItemName.MaxLength = 50;
@@ -387,9 +387,9 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // lblTitle
             // 
-            this.lblTitle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(154)))), ((int)(((byte)(229)))));
+            this.lblTitle.BackColor = System.Drawing.Color.FromArgb(0, 154, 229);
             this.lblTitle.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblTitle.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblTitle.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.lblTitle.ForeColor = System.Drawing.Color.White;
             this.lblTitle.Location = new System.Drawing.Point(0, 0);
             this.lblTitle.Name = "lblTitle";
@@ -419,7 +419,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // txtSalePrice
             // 
-            this.txtSalePrice.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtSalePrice.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtSalePrice.HintText = null;
             this.txtSalePrice.Location = new System.Drawing.Point(333, 213);
             this.txtSalePrice.MaxLength = 15;
@@ -434,7 +434,7 @@ namespace MILELOR.Clound.VALVOZO
             // txtBarCode
             // 
             this.txtBarCode.BackColor = System.Drawing.Color.White;
-            this.txtBarCode.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtBarCode.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtBarCode.HintText = null;
             this.txtBarCode.Location = new System.Drawing.Point(70, 78);
             this.txtBarCode.Name = "txtBarCode";

@@ -145,7 +145,7 @@ namespace MILELOR.Clound.VALVOZO
             this.dgvItemlist.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             headerStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             headerStyle.BackColor = System.Drawing.Color.FromArgb(244, 244, 244);
-            headerStyle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            headerStyle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             headerStyle.ForeColor = System.Drawing.Color.Black;
             headerStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             headerStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -168,7 +168,7 @@ namespace MILELOR.Clound.VALVOZO
             this.col_totalAmt});
             defaultStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             defaultStyle.BackColor = System.Drawing.SystemColors.Window;
-            defaultStyle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            defaultStyle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             defaultStyle.ForeColor = System.Drawing.Color.Black;
             defaultStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             defaultStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -182,7 +182,7 @@ namespace MILELOR.Clound.VALVOZO
             this.dgvItemlist.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             rowHeaderStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             rowHeaderStyle.BackColor = System.Drawing.SystemColors.Control;
-            rowHeaderStyle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            rowHeaderStyle.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             rowHeaderStyle.ForeColor = System.Drawing.Color.Black;
             rowHeaderStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             rowHeaderStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -321,7 +321,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnDelete.CornerRadius = 8;
             this.btnDelete.EnterColor = System.Drawing.Color.Green;
             this.btnDelete.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.btnDelete.ForeFont = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnDelete.ForeFont = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.btnDelete.Grp = 0;
             this.btnDelete.HotKey = "";
             this.btnDelete.IsPay = "0";
@@ -344,7 +344,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSave.CornerRadius = 8;
             this.btnSave.EnterColor = System.Drawing.Color.Green;
             this.btnSave.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.btnSave.ForeFont = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnSave.ForeFont = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.btnSave.Grp = 0;
             this.btnSave.HotKey = "";
             this.btnSave.IsPay = "0";
@@ -367,7 +367,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnSelItem.CornerRadius = 8;
             this.btnSelItem.EnterColor = System.Drawing.Color.Green;
             this.btnSelItem.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.btnSelItem.ForeFont = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnSelItem.ForeFont = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.btnSelItem.Grp = 0;
             this.btnSelItem.HotKey = "";
             this.btnSelItem.IsPay = "0";

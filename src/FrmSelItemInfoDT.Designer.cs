@@ -76,7 +76,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panelLine2
             // 
-            this.panelLine2.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
+            this.panelLine2.BorderColor = System.Drawing.Color.FromArgb(165, 172, 181);
             this.panelLine2.BorderType = System.Windows.Forms.DockStyle.Top;
             this.panelLine2.Controls.Add(this.btnPageQuery);
             this.panelLine2.Controls.Add(this.btnOk);
@@ -92,7 +92,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // btnPageQuery
             // 
-            this.btnPageQuery.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.btnPageQuery.BackColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.btnPageQuery.indexPage = 1;
             this.btnPageQuery.Location = new System.Drawing.Point(18, 7);
             this.btnPageQuery.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -107,14 +107,14 @@ namespace MILELOR.Clound.VALVOZO
             this.btnOk.BorderColor = System.Drawing.Color.Transparent;
             this.btnOk.BorderType = System.Windows.Forms.DockStyle.None;
             this.btnOk.BtnStyle = MILELOR.Cloud.POS.ControlEx.Bntex.ButtonStyle.STYLE6;
-            this.btnOk.ButtonGotColor = System.Drawing.Color.FromArgb(((int)(((byte)(13)))), ((int)(((byte)(202)))), ((int)(((byte)(220)))));
-            this.btnOk.ButtonLostColor = System.Drawing.Color.FromArgb(((int)(((byte)(21)))), ((int)(((byte)(184)))), ((int)(((byte)(199)))));
+            this.btnOk.ButtonGotColor = System.Drawing.Color.FromArgb(13, 202, 220);
+            this.btnOk.ButtonLostColor = System.Drawing.Color.FromArgb(21, 184, 199);
             this.btnOk.ButtonText = "确定";
             this.btnOk.CornerRadius = 8;
             this.btnOk.EnterColor = System.Drawing.Color.Green;
-            this.btnOk.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnOk.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-            this.btnOk.ForeFont = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnOk.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
+            this.btnOk.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.btnOk.ForeFont = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.btnOk.Grp = 2;
             this.btnOk.HotKey = "";
             this.btnOk.IsPay = "0";
@@ -129,7 +129,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panelLine1
             // 
-            this.panelLine1.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
+            this.panelLine1.BorderColor = System.Drawing.Color.FromArgb(165, 172, 181);
             this.panelLine1.BorderType = System.Windows.Forms.DockStyle.None;
             this.panelLine1.Controls.Add(this.chkSelAll);
             this.panelLine1.Controls.Add(this.dgvItemlist);
@@ -146,7 +146,7 @@ namespace MILELOR.Clound.VALVOZO
             // chkSelAll
             // 
             this.chkSelAll.AutoSize = true;
-            this.chkSelAll.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(77)))), ((int)(((byte)(77)))), ((int)(((byte)(77)))));
+            this.chkSelAll.BackColor = System.Drawing.Color.FromArgb(77, 77, 77);
             this.chkSelAll.Checked = true;
             this.chkSelAll.CheckState = System.Windows.Forms.CheckState.Checked;
             this.chkSelAll.ForeColor = System.Drawing.Color.White;
@@ -167,8 +167,8 @@ namespace MILELOR.Clound.VALVOZO
             this.dgvItemlist.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.None;
             this.dgvItemlist.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-            dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(244)))), ((int)(((byte)(244)))), ((int)(((byte)(244)))));
-            dataGridViewCellStyle1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(244, 244, 244);
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             dataGridViewCellStyle1.ForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -191,7 +191,7 @@ namespace MILELOR.Clound.VALVOZO
             this.ColSalePrice});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             dataGridViewCellStyle2.ForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -206,7 +206,7 @@ namespace MILELOR.Clound.VALVOZO
             this.dgvItemlist.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             dataGridViewCellStyle3.ForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -235,10 +235,10 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // panelLine7
             // 
-            this.panelLine7.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.panelLine7.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             this.panelLine7.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("panelLine7.BackgroundImage")));
             this.panelLine7.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.panelLine7.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(172)))), ((int)(((byte)(181)))));
+            this.panelLine7.BorderColor = System.Drawing.Color.FromArgb(165, 172, 181);
             this.panelLine7.BorderType = System.Windows.Forms.DockStyle.None;
             this.panelLine7.CornerRadius = 8;
             this.panelLine7.GotColor = System.Drawing.Color.Transparent;
@@ -252,8 +252,8 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // lblTitle
             // 
-            this.lblTitle.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(50)))), ((int)(((byte)(50)))), ((int)(((byte)(50)))));
+            this.lblTitle.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
+            this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(50, 50, 50);
             this.lblTitle.Location = new System.Drawing.Point(14, 13);
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new System.Drawing.Size(103, 29);
