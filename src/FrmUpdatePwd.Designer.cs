@@ -84,9 +84,9 @@ namespace MILELOR.Clound.VALVOZO
             this.bntClose.ButtonText = "取消(Esc)";
             this.bntClose.CornerRadius = 8;
             this.bntClose.EnterColor = System.Drawing.Color.Green;
-            this.bntClose.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.bntClose.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.bntClose.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.bntClose.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.bntClose.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.bntClose.Grp = 2;
             this.bntClose.HotKey = "";
             this.bntClose.IsPay = "0";
@@ -109,9 +109,9 @@ namespace MILELOR.Clound.VALVOZO
             this.btnUpdate.ButtonText = "确认(F1)";
             this.btnUpdate.CornerRadius = 8;
             this.btnUpdate.EnterColor = System.Drawing.Color.Green;
-            this.btnUpdate.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnUpdate.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnUpdate.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.btnUpdate.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnUpdate.ForeFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnUpdate.Grp = 2;
             this.btnUpdate.HotKey = "";
             this.btnUpdate.IsPay = "0";
@@ -143,7 +143,7 @@ namespace MILELOR.Clound.VALVOZO
             this.btnmobilecode.ButtonText = "获取验证码";
             this.btnmobilecode.CornerRadius = 8;
             this.btnmobilecode.EnterColor = System.Drawing.Color.Green;
-            this.btnmobilecode.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.btnmobilecode.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.btnmobilecode.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
             this.btnmobilecode.ForeFont = new System.Drawing.Font("微软雅黑", 9F);
             this.btnmobilecode.Grp = 2;
@@ -160,7 +160,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // txtMoblieCode
             // 
-            this.txtMoblieCode.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtMoblieCode.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtMoblieCode.ForeColor = System.Drawing.Color.FromArgb(106, 107, 107);
             this.txtMoblieCode.HintText = "请输入手机号验证码";
             this.txtMoblieCode.Location = new System.Drawing.Point(140, 173);
@@ -183,7 +183,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // txtValidCode
             // 
-            this.txtValidCode.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtValidCode.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtValidCode.ForeColor = System.Drawing.Color.FromArgb(106, 107, 107);
             this.txtValidCode.HintText = "请输入图形验证码";
             this.txtValidCode.Location = new System.Drawing.Point(140, 120);
@@ -206,7 +206,7 @@ namespace MILELOR.Clound.VALVOZO
             // 
             // txtRegMobile
             // 
-            this.txtRegMobile.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtRegMobile.Font = new System.Drawing.Font("微软雅黑", 15F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.txtRegMobile.ForeColor = System.Drawing.Color.FromArgb(106, 107, 107);
             this.txtRegMobile.HintText = "请输入手机号(必填)";
             this.txtRegMobile.Location = new System.Drawing.Point(140, 63);
