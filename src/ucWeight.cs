@@ -177,7 +177,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lbl_weight.BorderColor = Color.FromArgb(165, 172, 181);
             this.lbl_weight.BorderType = DockStyle.None;
             this.lbl_weight.BorderWidth = 1;
-            this.lbl_weight.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lbl_weight.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lbl_weight.ForeColor = Color.FromArgb(119, 119, 119);
             this.lbl_weight.Location = new Point(2, 17);
             this.lbl_weight.Name = "lbl_weight";
@@ -192,7 +192,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lblWeight.BorderType = DockStyle.None;
             this.lblWeight.BorderWidth = 1;
             this.lblWeight.Dock = DockStyle.Bottom;
-            this.lblWeight.Font = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lblWeight.Font = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lblWeight.ForeColor = Color.FromArgb(250, 116, 2);
             this.lblWeight.Location = new Point(0, 59);
             this.lblWeight.Name = "lblWeight";
@@ -239,7 +239,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lblState.BorderColor = Color.FromArgb(165, 172, 181);
             this.lblState.BorderType = DockStyle.None;
             this.lblState.BorderWidth = 1;
-            this.lblState.Font = new Font("微软雅黑", 26.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.lblState.Font = new Font("微软雅黑", 26.25F, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.lblState.ForeColor = Color.FromArgb(247, 178, 77);
             this.lblState.Location = new Point(3, 2);
             this.lblState.Name = "lblState";
@@ -254,7 +254,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lbl_state.BorderColor = Color.FromArgb(165, 172, 181);
             this.lbl_state.BorderType = DockStyle.None;
             this.lbl_state.BorderWidth = 1;
-            this.lbl_state.Font = new Font("微软雅黑", 14.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            this.lbl_state.Font = new Font("微软雅黑", 14.25F, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.lbl_state.ForeColor = Color.FromArgb(170, 170, 170);
             this.lbl_state.Location = new Point(41, 14);
             this.lbl_state.Name = "lbl_state";
@@ -286,7 +286,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lbl_price.BorderColor = Color.FromArgb(165, 172, 181);
             this.lbl_price.BorderType = DockStyle.None;
             this.lbl_price.BorderWidth = 1;
-            this.lbl_price.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lbl_price.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lbl_price.ForeColor = Color.FromArgb(119, 119, 119);
             this.lbl_price.Location = new Point(2, 17);
             this.lbl_price.Name = "lbl_price";
@@ -301,7 +301,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lblPrice.BorderType = DockStyle.None;
             this.lblPrice.BorderWidth = 1;
             this.lblPrice.Dock = DockStyle.Bottom;
-            this.lblPrice.Font = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lblPrice.Font = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lblPrice.ForeColor = Color.FromArgb(250, 116, 2);
             this.lblPrice.Location = new Point(0, 59);
             this.lblPrice.Name = "lblPrice";
@@ -333,7 +333,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lbl_amt.BorderColor = Color.FromArgb(165, 172, 181);
             this.lbl_amt.BorderType = DockStyle.None;
             this.lbl_amt.BorderWidth = 1;
-            this.lbl_amt.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lbl_amt.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lbl_amt.ForeColor = Color.FromArgb(119, 119, 119);
             this.lbl_amt.Location = new Point(2, 17);
             this.lbl_amt.Name = "lbl_amt";
@@ -348,7 +348,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lblAmt.BorderType = DockStyle.None;
             this.lblAmt.BorderWidth = 1;
             this.lblAmt.Dock = DockStyle.Bottom;
-            this.lblAmt.Font = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lblAmt.Font = new Font("微软雅黑", 18F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lblAmt.ForeColor = Color.FromArgb(250, 116, 2);
             this.lblAmt.Location = new Point(0, 59);
             this.lblAmt.Name = "lblAmt";
@@ -380,7 +380,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lbl_Name.BorderColor = Color.FromArgb(165, 172, 181);
             this.lbl_Name.BorderType = DockStyle.None;
             this.lbl_Name.BorderWidth = 1;
-            this.lbl_Name.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lbl_Name.Font = new Font("微软雅黑", 15F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lbl_Name.ForeColor = Color.FromArgb(119, 119, 119);
             this.lbl_Name.Location = new Point(2, 17);
             this.lbl_Name.Name = "lbl_Name";
@@ -397,7 +397,7 @@ namespace MILELOR.Clound.VALVOZO
             this.lblName.BorderType = DockStyle.None;
             this.lblName.BorderWidth = 1;
             this.lblName.Dock = DockStyle.Bottom;
-            this.lblName.Font = new Font("微软雅黑", 15.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+            this.lblName.Font = new Font("微软雅黑", 15.75F, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.lblName.ForeColor = Color.FromArgb(250, 116, 2);
             this.lblName.Location = new Point(0, 59);
             this.lblName.Name = "lblName";
